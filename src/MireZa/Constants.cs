@@ -21,7 +21,7 @@ namespace MireZa
 		public static readonly string defaultTitleFontName = "LobsterTwo-Italic";
 		public static readonly string defaultMemeFontName = "Impact";
 
-		public static readonly string BASE_URL = "https://velralia.example/";
+		public static readonly string BASE_URL = Environment.GetEnvironmentVariable("VELRALIA_BASE_URL") ?? "https://velralia.example/";
 		public static readonly string URL_GOOGLE_PLAY = "https://play.google.com/store/apps/details?id=com.google.android.googlequicksearchbox";
 		public static readonly string URL_APP_STORE = "https://itunes.apple.com/us/app/sample-racer/id100000000?mt=8";
 

@@ -84,7 +84,12 @@ namespace MireZa
 		public async Task<Object> getRawAsync() {
 
 			GC.Collect();
-			var request = new RestRequest(m_currentEndpoint, m_currentMethod);
+			// RestSharp 106 moves a query string out of the resource before it fills segments, so
+			// the placeholders are filled into the path here as well.
+			String endpoint = SentParameter == null ? m_currentEndpoint : m_currentEndpoint.Replace("{urlParameter}", (String)SentParameter);
+			if (SentParameter2 != null)
+				endpoint = endpoint.Replace("{urlParameter2}", (String)SentParameter2);
+			var request = new RestRequest(endpoint, m_currentMethod);
 			request.RequestFormat = DataFormat.Json;
 
 			if (SentData != null)

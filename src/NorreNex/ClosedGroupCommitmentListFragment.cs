@@ -7,7 +7,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using MireZa;
-using MireZa.BL.Callback;
 using MireZa.BL.Commitments;
 using MireZa.BL.Session;
 using Newtonsoft.Json;

@@ -290,13 +290,13 @@ namespace NorreNex
                 PaymentList.Adapter = new PaymentListCommitmentAdapter(this.Activity, paymentPayer.Debts, thisCommitment.Payments, thisCommitment.id, thisCommitment.Name, totalValue.ToString());
             }
 
-            // Any debt that is not OPEN marks the commitment as changed, which turns off editing
+            // Any debt that is not NOT_PAID marks the commitment as changed, which turns off editing
             // and hides the lists below.
             foreach (Payment i in thisCommitment.Payments)
             {
                 foreach (Debt j in i.Debts)
                 {
-                    if (j.Status != DebtStatus.OPEN)
+                    if (j.Status != DebtStatus.NOT_PAID)
                     {
                         wasTheCommitmentEdited = true;
                     }

@@ -98,7 +98,7 @@ namespace NorreNex {
 
 
 			// Both requests send the current user's id and auth token taken from the session.
-			var getCommitmentsTask = RequestManager.Instance.request (RestSharp.Method.GET, Constants.GET_COMMITMENTS, dmUserId, subPath: null, DMauthToken: dmUserAuth, queryParams: null);
+			var getCommitmentsTask = RequestManager.Instance.request (RestSharp.Method.GET, Constants.GET_COMMITMENTS, dmUserId, parameter2: null, header: dmUserAuth, data: null);
 			var response = await getCommitmentsTask;
 			MyCommitments cmt = JsonConvert.DeserializeObject<MyCommitments> ((string)response);
 			System.Console.WriteLine (cmt.commitments);
@@ -121,7 +121,7 @@ namespace NorreNex {
 				SelectItemGroupCommit(sender, args.Position);
 			};
 
-			var getItemCommitmentsTask = RequestManager.Instance.request (RestSharp.Method.GET, Constants.GET_ITEMCOMMITMENTS, dmUserId, subPath: null, DMauthToken: dmUserAuth, queryParams: null); 
+			var getItemCommitmentsTask = RequestManager.Instance.request (RestSharp.Method.GET, Constants.GET_ITEMCOMMITMENTS, dmUserId, parameter2: null, header: dmUserAuth, data: null); 
 
 			var responseItem = await getItemCommitmentsTask;
 

@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 
 using MireZa.BL.Contacts;
 using MireZa.BL.Session;
-using NorreNex.src.settings;
 using MireZa.BL.Commitments;
 using MireZa;
 using RestSharp;
@@ -18,7 +17,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Android.Views.InputMethods;
-using NorreNex.src.item;
 using Newtonsoft.Json.Linq;
 using AndroidHUD;
 using MireZa.BL.Expenses;
@@ -83,10 +81,10 @@ namespace NorreNex
 			try{
 				notifications = new List<UserNotification>();
 				notifications = JsonConvert.DeserializeObject<MyNotifications> ((string)request).notifications;
-				// The loop stops at the first UNREAD entry, so the flag is true if any
+				// The loop stops at the first NOT_VIEWED entry, so the flag is true if any
 				// notification is unread and false only when none are.
 				foreach (var notification in notifications) {
-					if(notification.Data.Status == NotificationStatus.UNREAD){
+					if(notification.Data.Status == NotificationStatus.NOT_VIEWED){
 						newNotificationsToBeShown = true;
 						break;
 					}else{

@@ -10,12 +10,9 @@ using MireZa.BL.Memes;
 using Android.Content;
 using System.IO;
 using Android.Provider;
-using MireZa.BL.Interfaces;
 using Newtonsoft.Json;
-using MireZa.BL.Notifications;
 using System.Collections.Generic;
 using RestSharp;
-using MireZa.DataModel.Requests;
 using MireZa;
 using AndroidHUD;
 

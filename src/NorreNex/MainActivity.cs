@@ -26,11 +26,9 @@ using MireZa.BL.Contacts;
 using MireZa.BL.Memes;
 using MireZa.BL.Commitments;
 using MireZa.BL.Session;
-using MireZa.BL.Location;
 using Android.Net;
 using Android.Provider;
 using Gcm.Client;
-using MireZa.DAL.API.Session;
 using Newtonsoft.Json;
 
 namespace NorreNex
@@ -932,7 +930,7 @@ namespace NorreNex
 
         private void showCommitmentBalance()
         {
-            var commitmentBalanceFrag = new CommitmentBalanceFragment(null);
+            var commitmentBalanceFrag = new CommitmentBalanceFragment((Commitment)null);
             commitmentBalanceFrag.remindFriend += () => FSM.Advance(MainStates.REMINDERSELECTION);
 
             SwitchScreens(commitmentBalanceFrag, true, false);

@@ -11,7 +11,6 @@ using MireZa.BL.Session;
 using MireZa.BL.Contacts;
 using MireZa;
 using MireZa.BL.Memes;
-using MireZa.BL.Notifications;
 using AndroidHUD;
 using Newtonsoft.Json;
 

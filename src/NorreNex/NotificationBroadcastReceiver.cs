@@ -9,7 +9,6 @@ using MireZa;
 using Newtonsoft.Json;
 using Android.Provider;
 using Android.Media;
-using MireZa.BL.Media;
 using Android.OS;
 
 using MireZa.BL.Commitments;

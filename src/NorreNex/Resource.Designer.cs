@@ -76,6 +76,28 @@ namespace NorreNex {
 			}
 		}
 		
+		public partial class Animator {
+			
+			// aapt resource value: 0x7f0c0000
+			public const int left_to_right_slide_in = 2131492864;
+			
+			// aapt resource value: 0x7f0c0001
+			public const int right_slide_out = 2131492865;
+			
+			// aapt resource value: 0x7f0c0002
+			public const int slide_left_to_right = 2131492866;
+			
+			// aapt resource value: 0x7f0c0003
+			public const int slide_right_to_left = 2131492867;
+			
+			static Animator() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Animator() {
+			}
+		}
+		
 		public partial class Attribute {
 			
 			// aapt resource value: 0x7f010019
@@ -815,6 +837,27 @@ namespace NorreNex {
 			
 			// aapt resource value: 0x7f0200b3
 			public const int waiting_status_cell = 2130837683;
+			
+			// aapt resource value: 0x7f0200b5
+			public const int Velralia_new_icon_Gift = 2130837685;
+			
+			// aapt resource value: 0x7f0200b6
+			public const int btn_expenses_button = 2130837686;
+			
+			// aapt resource value: 0x7f0200b7
+			public const int btn_pay_button = 2130837687;
+			
+			// aapt resource value: 0x7f0200b8
+			public const int commitmentimagedefault = 2130837688;
+			
+			// aapt resource value: 0x7f0200b9
+			public const int commitmentselectfriendimage = 2130837689;
+			
+			// aapt resource value: 0x7f0200ba
+			public const int defaultcompromisso = 2130837690;
+			
+			// aapt resource value: 0x7f0200bb
+			public const int memery = 2130837691;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1615,6 +1658,492 @@ namespace NorreNex {
 			// aapt resource value: 0x7f0a000b
 			public const int withoutValueCommit = 2131361803;
 			
+			// aapt resource value: 0x7f0a0107
+			public const int COM_NAME = 2131362055;
+			
+			// aapt resource value: 0x7f0a0108
+			public const int COM_description = 2131362056;
+			
+			// aapt resource value: 0x7f0a0109
+			public const int COM_image = 2131362057;
+			
+			// aapt resource value: 0x7f0a010a
+			public const int COM_name = 2131362058;
+			
+			// aapt resource value: 0x7f0a010b
+			public const int COM_status = 2131362059;
+			
+			// aapt resource value: 0x7f0a010c
+			public const int COM_users = 2131362060;
+			
+			// aapt resource value: 0x7f0a010d
+			public const int DebtState = 2131362061;
+			
+			// aapt resource value: 0x7f0a010e
+			public const int FriendFirstUserPictureProfile = 2131362062;
+			
+			// aapt resource value: 0x7f0a010f
+			public const int FriendPictureDebtList = 2131362063;
+			
+			// aapt resource value: 0x7f0a0110
+			public const int FriendSecondUserPictureProfile = 2131362064;
+			
+			// aapt resource value: 0x7f0a0111
+			public const int GrupoAbertoRadioButton = 2131362065;
+			
+			// aapt resource value: 0x7f0a0112
+			public const int GrupoFechadoRadioButton = 2131362066;
+			
+			// aapt resource value: 0x7f0a0113
+			public const int IndividualsRadioButton = 2131362067;
+			
+			// aapt resource value: 0x7f0a0114
+			public const int MemeShareExplainText = 2131362068;
+			
+			// aapt resource value: 0x7f0a0115
+			public const int MemeShareFriendList = 2131362069;
+			
+			// aapt resource value: 0x7f0a0116
+			public const int NameCommitmentProfile = 2131362070;
+			
+			// aapt resource value: 0x7f0a0117
+			public const int NameFriendProfile = 2131362071;
+			
+			// aapt resource value: 0x7f0a0118
+			public const int ProgressBarDonutProfile = 2131362072;
+			
+			// aapt resource value: 0x7f0a0119
+			public const int ProgressBarImageItem = 2131362073;
+			
+			// aapt resource value: 0x7f0a011a
+			public const int SubmitPaymentConfirmation = 2131362074;
+			
+			// aapt resource value: 0x7f0a011b
+			public const int TitleInputEdit = 2131362075;
+			
+			// aapt resource value: 0x7f0a011c
+			public const int WaitingText = 2131362076;
+			
+			// aapt resource value: 0x7f0a011d
+			public const int action_edit_event = 2131362077;
+			
+			// aapt resource value: 0x7f0a011e
+			public const int action_new_event = 2131362078;
+			
+			// aapt resource value: 0x7f0a011f
+			public const int bgProfile = 2131362079;
+			
+			// aapt resource value: 0x7f0a0120
+			public const int btItemCommitment = 2131362080;
+			
+			// aapt resource value: 0x7f0a0121
+			public const int btPaymentCommitment = 2131362081;
+			
+			// aapt resource value: 0x7f0a0122
+			public const int btnCreateMeme = 2131362082;
+			
+			// aapt resource value: 0x7f0a0123
+			public const int btnDelete = 2131362083;
+			
+			// aapt resource value: 0x7f0a0124
+			public const int btnEdit = 2131362084;
+			
+			// aapt resource value: 0x7f0a0125
+			public const int btnLogin = 2131362085;
+			
+			// aapt resource value: 0x7f0a0126
+			public const int btnPayers = 2131362086;
+			
+			// aapt resource value: 0x7f0a0127
+			public const int btnReceived = 2131362087;
+			
+			// aapt resource value: 0x7f0a0128
+			public const int btnReceivers = 2131362088;
+			
+			// aapt resource value: 0x7f0a0129
+			public const int btnSendMeme = 2131362089;
+			
+			// aapt resource value: 0x7f0a012a
+			public const int btnSended = 2131362090;
+			
+			// aapt resource value: 0x7f0a012b
+			public const int btn_excluir_usuario_despesa = 2131362091;
+			
+			// aapt resource value: 0x7f0a012c
+			public const int btn_expenses_title = 2131362092;
+			
+			// aapt resource value: 0x7f0a012d
+			public const int btn_itens = 2131362093;
+			
+			// aapt resource value: 0x7f0a012e
+			public const int btn_payments = 2131362094;
+			
+			// aapt resource value: 0x7f0a012f
+			public const int btninviteid = 2131362095;
+			
+			// aapt resource value: 0x7f0a0130
+			public const int buttonNextMemeRequest = 2131362096;
+			
+			// aapt resource value: 0x7f0a0131
+			public const int button_languageEnglish = 2131362097;
+			
+			// aapt resource value: 0x7f0a0132
+			public const int button_languagePortugues = 2131362098;
+			
+			// aapt resource value: 0x7f0a0133
+			public const int button_settings_logout = 2131362099;
+			
+			// aapt resource value: 0x7f0a0134
+			public const int cancel_expense = 2131362100;
+			
+			// aapt resource value: 0x7f0a0135
+			public const int comitmentFriendCommitments = 2131362101;
+			
+			// aapt resource value: 0x7f0a0136
+			public const int comitmentFriendName = 2131362102;
+			
+			// aapt resource value: 0x7f0a0137
+			public const int comitmentFriendPicture = 2131362103;
+			
+			// aapt resource value: 0x7f0a0138
+			public const int commitmentImageViewChoice = 2131362104;
+			
+			// aapt resource value: 0x7f0a0139
+			public const int commitmentValue = 2131362105;
+			
+			// aapt resource value: 0x7f0a013a
+			public const int commitment_balance_title = 2131362106;
+			
+			// aapt resource value: 0x7f0a013b
+			public const int commitment_balance_value = 2131362107;
+			
+			// aapt resource value: 0x7f0a013c
+			public const int commitment_create_meme_button = 2131362108;
+			
+			// aapt resource value: 0x7f0a013d
+			public const int commitment_delete_button = 2131362109;
+			
+			// aapt resource value: 0x7f0a013e
+			public const int commitment_expensi_list = 2131362110;
+			
+			// aapt resource value: 0x7f0a013f
+			public const int commitment_finish_button = 2131362111;
+			
+			// aapt resource value: 0x7f0a0140
+			public const int commitment_header = 2131362112;
+			
+			// aapt resource value: 0x7f0a0141
+			public const int commitment_image_progress_bar = 2131362113;
+			
+			// aapt resource value: 0x7f0a0142
+			public const int commitment_no_payment_message = 2131362114;
+			
+			// aapt resource value: 0x7f0a0143
+			public const int commitment_payments = 2131362115;
+			
+			// aapt resource value: 0x7f0a0144
+			public const int commitment_small_image = 2131362116;
+			
+			// aapt resource value: 0x7f0a0145
+			public const int commitmentsToPayList = 2131362117;
+			
+			// aapt resource value: 0x7f0a0146
+			public const int commitmentsToReceiveList = 2131362118;
+			
+			// aapt resource value: 0x7f0a0147
+			public const int confirm_expense = 2131362119;
+			
+			// aapt resource value: 0x7f0a0148
+			public const int connect_with_friends = 2131362120;
+			
+			// aapt resource value: 0x7f0a0149
+			public const int container_bot_text = 2131362121;
+			
+			// aapt resource value: 0x7f0a014a
+			public const int container_image = 2131362122;
+			
+			// aapt resource value: 0x7f0a014b
+			public const int container_image_meme = 2131362123;
+			
+			// aapt resource value: 0x7f0a014c
+			public const int container_top_text = 2131362124;
+			
+			// aapt resource value: 0x7f0a014d
+			public const int cover_photo = 2131362125;
+			
+			// aapt resource value: 0x7f0a014e
+			public const int cropImage = 2131362126;
+			
+			// aapt resource value: 0x7f0a014f
+			public const int customExpenseListBtn = 2131362127;
+			
+			// aapt resource value: 0x7f0a0150
+			public const int debtvalue = 2131362128;
+			
+			// aapt resource value: 0x7f0a0151
+			public const int edit_button = 2131362129;
+			
+			// aapt resource value: 0x7f0a0152
+			public const int edittext_data_compromisso = 2131362130;
+			
+			// aapt resource value: 0x7f0a0153
+			public const int edittext_nome_compromisso = 2131362131;
+			
+			// aapt resource value: 0x7f0a0154
+			public const int edtEventName = 2131362132;
+			
+			// aapt resource value: 0x7f0a0155
+			public const int equilibrarcontaindividualList = 2131362133;
+			
+			// aapt resource value: 0x7f0a0156
+			public const int eventMembers = 2131362134;
+			
+			// aapt resource value: 0x7f0a0157
+			public const int expense_event_title = 2131362135;
+			
+			// aapt resource value: 0x7f0a0158
+			public const int expense_image = 2131362136;
+			
+			// aapt resource value: 0x7f0a0159
+			public const int expense_input_title = 2131362137;
+			
+			// aapt resource value: 0x7f0a015a
+			public const int expense_name = 2131362138;
+			
+			// aapt resource value: 0x7f0a015b
+			public const int expense_name_title = 2131362139;
+			
+			// aapt resource value: 0x7f0a015c
+			public const int expense_value = 2131362140;
+			
+			// aapt resource value: 0x7f0a015d
+			public const int expense_value_title = 2131362141;
+			
+			// aapt resource value: 0x7f0a015e
+			public const int expensesList = 2131362142;
+			
+			// aapt resource value: 0x7f0a015f
+			public const int first_string_text = 2131362143;
+			
+			// aapt resource value: 0x7f0a0160
+			public const int friendCommiList = 2131362144;
+			
+			// aapt resource value: 0x7f0a0161
+			public const int friendCommiNoValList = 2131362145;
+			
+			// aapt resource value: 0x7f0a0162
+			public const int friendImageUri = 2131362146;
+			
+			// aapt resource value: 0x7f0a0163
+			public const int friends_commitment_name = 2131362147;
+			
+			// aapt resource value: 0x7f0a0164
+			public const int gift = 2131362148;
+			
+			// aapt resource value: 0x7f0a0165
+			public const int imAccountSpinner = 2131362149;
+			
+			// aapt resource value: 0x7f0a0166
+			public const int imageview_commitment_image = 2131362150;
+			
+			// aapt resource value: 0x7f0a0167
+			public const int imgFriendProfile = 2131362151;
+			
+			// aapt resource value: 0x7f0a0168
+			public const int individualCommitmentsList = 2131362152;
+			
+			// aapt resource value: 0x7f0a0169
+			public const int itemImage = 2131362153;
+			
+			// aapt resource value: 0x7f0a016a
+			public const int item_progress = 2131362154;
+			
+			// aapt resource value: 0x7f0a016b
+			public const int item_view_add_friends_friend_name = 2131362155;
+			
+			// aapt resource value: 0x7f0a016c
+			public const int item_view_add_friends_image_id = 2131362156;
+			
+			// aapt resource value: 0x7f0a016d
+			public const int item_view_commitment_background_image_id = 2131362157;
+			
+			// aapt resource value: 0x7f0a016e
+			public const int item_view_commitment_date_debtors_text_id = 2131362158;
+			
+			// aapt resource value: 0x7f0a016f
+			public const int item_view_commitment_status_date_text_id = 2131362159;
+			
+			// aapt resource value: 0x7f0a0170
+			public const int item_view_commitment_status_text_id = 2131362160;
+			
+			// aapt resource value: 0x7f0a0171
+			public const int item_view_commitment_title_text_id = 2131362161;
+			
+			// aapt resource value: 0x7f0a0172
+			public const int ivProfilePicture = 2131362162;
+			
+			// aapt resource value: 0x7f0a0173
+			public const int list_commitment_image_background = 2131362163;
+			
+			// aapt resource value: 0x7f0a0174
+			public const int listview_left = 2131362164;
+			
+			// aapt resource value: 0x7f0a0175
+			public const int listview_right = 2131362165;
+			
+			// aapt resource value: 0x7f0a0176
+			public const int meme_generator_container = 2131362166;
+			
+			// aapt resource value: 0x7f0a0177
+			public const int name = 2131362167;
+			
+			// aapt resource value: 0x7f0a0178
+			public const int nameFriendProfile = 2131362168;
+			
+			// aapt resource value: 0x7f0a0179
+			public const int nameuser = 2131362169;
+			
+			// aapt resource value: 0x7f0a017a
+			public const int nextStep_Editcommitment = 2131362170;
+			
+			// aapt resource value: 0x7f0a017b
+			public const int nome_usuario_convidado = 2131362171;
+			
+			// aapt resource value: 0x7f0a017c
+			public const int notificationList = 2131362172;
+			
+			// aapt resource value: 0x7f0a017d
+			public const int notification_delete = 2131362173;
+			
+			// aapt resource value: 0x7f0a017e
+			public const int notification_desc = 2131362174;
+			
+			// aapt resource value: 0x7f0a017f
+			public const int notification_img = 2131362175;
+			
+			// aapt resource value: 0x7f0a0180
+			public const int novalue_list = 2131362176;
+			
+			// aapt resource value: 0x7f0a0181
+			public const int participantes = 2131362177;
+			
+			// aapt resource value: 0x7f0a0182
+			public const int payersList = 2131362178;
+			
+			// aapt resource value: 0x7f0a0183
+			public const int picture_usuario = 2131362179;
+			
+			// aapt resource value: 0x7f0a0184
+			public const int picture_usuario_convidado = 2131362180;
+			
+			// aapt resource value: 0x7f0a0185
+			public const int progressBar = 2131362181;
+			
+			// aapt resource value: 0x7f0a0186
+			public const int progressBarHome1 = 2131362182;
+			
+			// aapt resource value: 0x7f0a0187
+			public const int progressBarToolbar = 2131362183;
+			
+			// aapt resource value: 0x7f0a0188
+			public const int quantidade_usuario_convidado = 2131362184;
+			
+			// aapt resource value: 0x7f0a0189
+			public const int receivedMemesGrid = 2131362185;
+			
+			// aapt resource value: 0x7f0a018a
+			public const int receiversList = 2131362186;
+			
+			// aapt resource value: 0x7f0a018b
+			public const int remove_friend_buttom = 2131362187;
+			
+			// aapt resource value: 0x7f0a018c
+			public const int rlResumeCommit = 2131362188;
+			
+			// aapt resource value: 0x7f0a018d
+			public const int second_string_text = 2131362189;
+			
+			// aapt resource value: 0x7f0a018e
+			public const int sendMeme = 2131362190;
+			
+			// aapt resource value: 0x7f0a018f
+			public const int sendedMemesGrid = 2131362191;
+			
+			// aapt resource value: 0x7f0a0190
+			public const int settings_invite_button = 2131362192;
+			
+			// aapt resource value: 0x7f0a0191
+			public const int settings_privacy_button = 2131362193;
+			
+			// aapt resource value: 0x7f0a0192
+			public const int side_ItemTextView = 2131362194;
+			
+			// aapt resource value: 0x7f0a0193
+			public const int side_header_textView = 2131362195;
+			
+			// aapt resource value: 0x7f0a0194
+			public const int spinner = 2131362196;
+			
+			// aapt resource value: 0x7f0a0195
+			public const int textItens = 2131362197;
+			
+			// aapt resource value: 0x7f0a0196
+			public const int textMembers = 2131362198;
+			
+			// aapt resource value: 0x7f0a0197
+			public const int textValue = 2131362199;
+			
+			// aapt resource value: 0x7f0a0198
+			public const int text_nome_despesa = 2131362200;
+			
+			// aapt resource value: 0x7f0a0199
+			public const int text_valor_despesa = 2131362201;
+			
+			// aapt resource value: 0x7f0a019a
+			public const int text_view_cabec_compromisso = 2131362202;
+			
+			// aapt resource value: 0x7f0a019b
+			public const int text_view_data = 2131362203;
+			
+			// aapt resource value: 0x7f0a019c
+			public const int text_view_direita = 2131362204;
+			
+			// aapt resource value: 0x7f0a019d
+			public const int text_view_esquerda = 2131362205;
+			
+			// aapt resource value: 0x7f0a019e
+			public const int text_view_nome = 2131362206;
+			
+			// aapt resource value: 0x7f0a019f
+			public const int tvDate = 2131362207;
+			
+			// aapt resource value: 0x7f0a01a0
+			public const int tvTextNameUser = 2131362208;
+			
+			// aapt resource value: 0x7f0a01a1
+			public const int txt = 2131362209;
+			
+			// aapt resource value: 0x7f0a01a2
+			public const int userList = 2131362210;
+			
+			// aapt resource value: 0x7f0a01a3
+			public const int userPhotoLoadingSpinner = 2131362211;
+			
+			// aapt resource value: 0x7f0a01a4
+			public const int user_photo = 2131362212;
+			
+			// aapt resource value: 0x7f0a01a5
+			public const int usercommitmentlist = 2131362213;
+			
+			// aapt resource value: 0x7f0a01a6
+			public const int valueCommitment = 2131362214;
+			
+			// aapt resource value: 0x7f0a01a7
+			public const int webView_settings = 2131362215;
+			
+			// aapt resource value: 0x7f0a01a8
+			public const int webview = 2131362216;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1865,6 +2394,123 @@ namespace NorreNex {
 			// aapt resource value: 0x7f03004f
 			public const int WarningScreen = 2130903119;
 			
+			// aapt resource value: 0x7f030050
+			public const int balance_fragment = 2130903120;
+			
+			// aapt resource value: 0x7f030051
+			public const int cellNotification = 2130903121;
+			
+			// aapt resource value: 0x7f030052
+			public const int ClosedCommitmentBalance = 2130903122;
+			
+			// aapt resource value: 0x7f030053
+			public const int ClosedCommitmentList = 2130903123;
+			
+			// aapt resource value: 0x7f030054
+			public const int CommitmentHomeItem = 2130903124;
+			
+			// aapt resource value: 0x7f030055
+			public const int CommitmentListFriendItem = 2130903125;
+			
+			// aapt resource value: 0x7f030056
+			public const int commitmentListItem = 2130903126;
+			
+			// aapt resource value: 0x7f030057
+			public const int CreateCommitmentExpenseListFragment = 2130903127;
+			
+			// aapt resource value: 0x7f030058
+			public const int CreateNewCommitmentNewExpenseInput = 2130903128;
+			
+			// aapt resource value: 0x7f030059
+			public const int criar_compromisso_dados = 2130903129;
+			
+			// aapt resource value: 0x7f03005a
+			public const int DebtListPerUserItem = 2130903130;
+			
+			// aapt resource value: 0x7f03005b
+			public const int EditCommitment_DataInput = 2130903131;
+			
+			// aapt resource value: 0x7f03005c
+			public const int FacebookLogoutLayout = 2130903132;
+			
+			// aapt resource value: 0x7f03005d
+			public const int fragmentChoosePaymentType = 2130903133;
+			
+			// aapt resource value: 0x7f03005e
+			public const int fragmentFriendProfile = 2130903134;
+			
+			// aapt resource value: 0x7f03005f
+			public const int fragmentNotifications = 2130903135;
+			
+			// aapt resource value: 0x7f030060
+			public const int groupcommit = 2130903136;
+			
+			// aapt resource value: 0x7f030061
+			public const int HomeCommitment = 2130903137;
+			
+			// aapt resource value: 0x7f030062
+			public const int ImageMemeFragment = 2130903138;
+			
+			// aapt resource value: 0x7f030063
+			public const int IndividualCommitmentlist = 2130903139;
+			
+			// aapt resource value: 0x7f030064
+			public const int IndividualCommitmentlistitem = 2130903140;
+			
+			// aapt resource value: 0x7f030065
+			public const int inviteuser = 2130903141;
+			
+			// aapt resource value: 0x7f030066
+			public const int item_view_add_friends = 2130903142;
+			
+			// aapt resource value: 0x7f030067
+			public const int item_view_commitment = 2130903143;
+			
+			// aapt resource value: 0x7f030068
+			public const int landing_page = 2130903144;
+			
+			// aapt resource value: 0x7f030069
+			public const int MacFacesItem = 2130903145;
+			
+			// aapt resource value: 0x7f03006a
+			public const int MachoFacesLayout = 2130903146;
+			
+			// aapt resource value: 0x7f03006b
+			public const int MemeGeneratorFragment = 2130903147;
+			
+			// aapt resource value: 0x7f03006c
+			public const int memeShareFriendSelection = 2130903148;
+			
+			// aapt resource value: 0x7f03006d
+			public const int PaymentCheckView = 2130903149;
+			
+			// aapt resource value: 0x7f03006e
+			public const int PaymentListCommitmentItem = 2130903150;
+			
+			// aapt resource value: 0x7f03006f
+			public const int row_expense = 2130903151;
+			
+			// aapt resource value: 0x7f030070
+			public const int row_friends = 2130903152;
+			
+			// aapt resource value: 0x7f030071
+			public const int row_itemcommitment = 2130903153;
+			
+			// aapt resource value: 0x7f030072
+			public const int self_profile = 2130903154;
+			
+			// aapt resource value: 0x7f030073
+			public const int settings_fragment = 2130903155;
+			
+			// aapt resource value: 0x7f030074
+			public const int ShowWeb = 2130903156;
+			
+			// aapt resource value: 0x7f030075
+			public const int side_menu_header = 2130903157;
+			
+			// aapt resource value: 0x7f030076
+			public const int side_menu_item = 2130903158;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1877,6 +2523,9 @@ namespace NorreNex {
 			
 			// aapt resource value: 0x7f090000
 			public const int main = 2131296256;
+			
+			// aapt resource value: 0x7f090001
+			public const int OptionsMenu = 2131296257;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1989,6 +2638,12 @@ namespace NorreNex {
 			
 			// aapt resource value: 0x7f070021
 			public const int sliding_pane_layout_summary = 2131165217;
+			
+			// aapt resource value: 0x7f070022
+			public const int drawer_close = 2131165218;
+			
+			// aapt resource value: 0x7f070023
+			public const int drawer_open = 2131165219;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -9,7 +9,6 @@ using Android.Widget;
 using Android.OS;
 using System.Collections.Generic;
 using MireZa.BL.Commitments;
-using MireZa.BL.Media;
 using MireZa.BL.Session;
 using MireZa;
 using MireZa.BL.Contacts;

@@ -5,7 +5,6 @@ using System.Linq;
 using MireZa.BL.Contacts;
 using Newtonsoft.Json;
 
-using MireZa.BL.Enums;
 using NorreNex;
 using Facebook;
 using Android.Media;
@@ -15,7 +14,6 @@ using System.IO;
 using Android.Widget;
 using Android.Net;
 using Android.Provider;
-using MireZa.AndroidRequests;
 using AndroidHUD;
 using RestSharp;
 using MireZa.BL.Commitments;

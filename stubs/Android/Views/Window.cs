@@ -1,0 +1,24 @@
+// Stands in for Android.Views window manager and display: one 720x1280 screen.
+using Android.Util;
+
+namespace Android.Views
+{
+    public interface IWindowManager
+    {
+        Display DefaultDisplay { get; }
+    }
+
+    class WindowManager : Java.Lang.Object, IWindowManager
+    {
+        public Display DefaultDisplay { get; } = new Display();
+    }
+
+    public class Display : Java.Lang.Object
+    {
+        public void GetMetrics(DisplayMetrics outMetrics)
+        {
+            outMetrics.WidthPixels = 720;
+            outMetrics.HeightPixels = 1280;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+// Stands in for the Android.Widget containers and the few plain widgets: they only hold children and state.
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public class FrameLayout : ViewGroup
+    {
+        public FrameLayout(Context context) : base(context) { }
+        public FrameLayout(Context context, IAttributeSet attrs) : base(context) { }
+        public FrameLayout(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+    }
+
+    public class LinearLayout : ViewGroup
+    {
+        public LinearLayout(Context context) : base(context) { }
+        public LinearLayout(Context context, IAttributeSet attrs) : base(context) { }
+    }
+
+    public class RelativeLayout : ViewGroup
+    {
+        public RelativeLayout(Context context) : base(context) { }
+        public RelativeLayout(Context context, IAttributeSet attrs) : base(context) { }
+    }
+
+    public class ScrollView : FrameLayout
+    {
+        public ScrollView(Context context) : base(context) { }
+        public ScrollView(Context context, IAttributeSet attrs) : base(context) { }
+        public ScrollView(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+    }
+
+    public class AutoCompleteTextView : EditText
+    {
+        public AutoCompleteTextView(Context context) : base(context) { }
+        public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context) { }
+    }
+
+    public class DatePicker : FrameLayout
+    {
+        public DatePicker(Context context) : base(context) { }
+    }
+}

@@ -1,0 +1,85 @@
+// Stands in for Android.Widget.TextView and its kin (EditText, Button, CheckBox): text, hint and text-change events.
+using System;
+using Android.Content;
+using Android.Graphics;
+using Android.Text;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public class TextView : View
+    {
+        string text = "";
+
+        public TextView(Context context) : base(context) { }
+        public TextView(Context context, IAttributeSet attrs) : base(context) { }
+        public TextView(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+
+        public event EventHandler<TextChangedEventArgs> TextChanged;
+        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
+
+        public string Text
+        {
+            get => text;
+            set
+            {
+                text = value ?? "";
+                TextChanged?.Invoke(this, new TextChangedEventArgs(text));
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new CharSequence(text)));
+            }
+        }
+
+        public string Hint { get; set; }
+        public Color TextColor { get; private set; }
+
+        public void SetTextColor(Color color) { TextColor = color; }
+        public void SetTypeface(Typeface tf, TypefaceStyle style) { }
+        public void SetAllCaps(bool allCaps) { }
+    }
+
+    public class EditText : TextView
+    {
+        public EditText(Context context) : base(context) { }
+        public EditText(Context context, IAttributeSet attrs) : base(context) { }
+        public void SetSelection(int index) { }
+    }
+
+    public class Button : TextView
+    {
+        public Button(Context context) : base(context) { }
+        public Button(Context context, IAttributeSet attrs) : base(context) { }
+    }
+
+    public class CompoundButton : Button
+    {
+        public CompoundButton(Context context) : base(context) { }
+        public CompoundButton(Context context, IAttributeSet attrs) : base(context) { }
+
+        public bool Checked { get; set; }
+
+        public override bool PerformClick()
+        {
+            Checked = !Checked;
+            return base.PerformClick();
+        }
+    }
+
+    public class CheckBox : CompoundButton
+    {
+        public CheckBox(Context context) : base(context) { }
+        public CheckBox(Context context, IAttributeSet attrs) : base(context) { }
+    }
+
+    public class RadioButton : CompoundButton
+    {
+        public RadioButton(Context context) : base(context) { }
+        public RadioButton(Context context, IAttributeSet attrs) : base(context) { }
+    }
+
+    public class ProgressBar : View
+    {
+        public ProgressBar(Context context) : base(context) { }
+        public ProgressBar(Context context, IAttributeSet attrs) : base(context) { }
+    }
+}

@@ -1,0 +1,33 @@
+// Job 1 on the device: start the app and sign in.
+using Device;
+using Xunit;
+
+namespace NorreNex.Tests
+{
+    [Collection("app")]
+    public class SignInTests
+    {
+        readonly AppFixture app;
+
+        public SignInTests(AppFixture app) { this.app = app; }
+
+        [Fact]
+        public void StartAndSignIn()
+        {
+            string data = app.NewDataFolder();
+
+            // Nobody is signed in on the sign-in page: the automatic try comes back to the landing screen.
+            Assert.Contains("btnLogin Button", Phone.Start("--data", data));
+
+            // First run: the tutorial; Bruno has no friend in the app yet, so the invite screen follows it.
+            Phone.Do("signin 100002");
+            Assert.Contains("TUTORIAL_MARK", Phone.Do("tap btnLogin"));
+            Assert.Contains("INVITE_MARK", Phone.Do("TUTORIAL_DONE"));
+            Assert.Contains("side_header_textView TextView \"Bruno Lima\"", Phone.Do("drawer"));
+
+            // A second start with the same data folder signs in by itself (Ana, a friend of Bruno's) and skips the tutorial.
+            Assert.Contains("HOME_MARK", Phone.Start("--data", data, "--person", "100001"));
+            Assert.Contains("side_header_textView TextView \"Ana Souza\"", Phone.Do("drawer"));
+        }
+    }
+}
