@@ -10,6 +10,7 @@ using System.Net.Http;
 using System.Reflection;
 using System.Text;
 using Android.App;
+using Android.Content;
 using Android.Support.V4.Widget;
 using Android.Views;
 using Android.Webkit;
@@ -23,7 +24,7 @@ namespace Device
     public static class Phone
     {
         public const string Help = "commands: tap <id> | type <id> <text> | row <listId> <n> | back | menu <itemId|home> | drawer [n] |\n"
-            + "  dialog <button text|positive|negative|neutral> | date <yyyy-mm-dd>|cancel | pick <file> | signin <person id> |\n"
+            + "  dialog <button text|positive|negative> | date <yyyy-mm-dd>|cancel | pick <file> | signin <person id> |\n"
             + "  push <title>|<message> | show | quit";
         const int IdleTimeoutMs = 30000;
         static int errorsShown;
@@ -81,7 +82,18 @@ namespace Device
                     case "tap": ActivityThread.Click(Find(arg)); break;
                     case "type": ActivityThread.Type((TextView)Find(parts[0]), parts.Length > 1 ? parts[1] : ""); break;
                     case "row": ActivityThread.ClickRow((AdapterView)Find(parts[0]), int.Parse(parts[1])); break;
-                    case "back": ActivityThread.Back(); break;
+                    case "back":
+                        // As on a phone, the back key first cancels an open dialog, then closes an open drawer.
+                        Dialog open;
+                        lock (ActivityThread.Dialogs)
+                            open = ActivityThread.Dialogs.LastOrDefault(d => d.IsShowing);
+                        if (open != null)
+                            ActivityThread.Run(open.Cancel);
+                        else if (ActivityThread.DrawerOpen)
+                            ActivityThread.Run(() => ((DrawerLayout)Find("drawer_layout")).CloseDrawer(0));
+                        else
+                            ActivityThread.Back();
+                        break;
                     case "menu": ActivityThread.SelectMenuItem(arg == "home" ? Android.Resource.Id.Home : Id(arg)); break;
                     case "drawer":
                         if (((DrawerLayout)Find("drawer_layout")).DrawerLockMode != DrawerLayout.LockModeUnlocked)
@@ -161,7 +173,7 @@ namespace Device
                 text.AppendLine("(the app has closed)");
             if (activity.ActionBar.IsShowing)
                 text.AppendLine("[" + activity.ActionBar.Title + "]" + string.Concat(ActivityThread.MenuItems.Where(i => i.IsVisible)
-                    .Select(i => "  menu " + Name(typeof(NorreNex.Resource.Id), i.ItemId) + " \"" + i.Title + "\"")));
+                    .Select(i => "  menu " + ActivityThread.IdName(i.ItemId) + " \"" + i.Title + "\"")));
             foreach (var (view, depth, row) in Views())
                 text.AppendLine(new string(' ', 2 * depth) + (row >= 0 ? "row " + row + ": " : "") + Describe(view));
             lock (ActivityThread.Dialogs)
@@ -219,25 +231,17 @@ namespace Device
 
         static string Describe(View view)
         {
-            var text = new StringBuilder(view.Id != 0 ? Name(typeof(NorreNex.Resource.Id), view.Id) + " " : "").Append(view.GetType().Name);
+            var text = new StringBuilder(view.Id != 0 ? ActivityThread.IdName(view.Id) + " " : "").Append(view.GetType().Name);
             if (view is TextView tv)
                 text.Append(tv.Text != "" ? " \"" + tv.Text + "\"" : tv.Hint != null ? " (hint \"" + tv.Hint + "\")" : "");
             if (view is CompoundButton check)
                 text.Append(check.Checked ? " [x]" : " [ ]");
-            if (view is ImageView image)
-                text.Append(image.ImageBitmap != null ? " bitmap " + image.ImageBitmap.Width + "x" + image.ImageBitmap.Height
-                    : image.ImageResource != 0 ? " drawable/" + Name(typeof(NorreNex.Resource.Drawable), image.ImageResource)
-                    : image.ImageUri != null ? " " + image.ImageUri
-                    : image.Drawable != null ? " " + image.Drawable.GetType().Name : "");
+            if (view is ImageView image && ActivityThread.ImageOf(image) is string shown)
+                text.Append(" " + shown);
             if (view is WebView web)
                 text.Append(" " + web.Url);
-            if (!view.Enabled)
-                text.Append(" (disabled)");
             return text.ToString();
         }
-
-        static string Name(Type kind, int value) =>
-            kind.GetFields(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(f => f.FieldType == typeof(int) && (int)f.GetValue(null) == value)?.Name ?? value.ToString();
 
         static int Id(string name) =>
             typeof(NorreNex.Resource.Id).GetField(name, BindingFlags.Public | BindingFlags.Static) is FieldInfo f ? (int)f.GetValue(null) : throw new ArgumentException("no id " + name);

@@ -4,8 +4,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Net;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.StaticFiles;
 using Microsoft.Extensions.Logging;
@@ -22,11 +26,18 @@ public static class Server
 	/// <summary>
 	/// The server with empty data; people come from people.json beside the assembly. Start it with
 	/// StartAsync (args e.g. "--urls", "http://127.0.0.1:0"; app.Urls then gives the bound address).
+	/// Blobs are served over https too, on the next port (or a free one), with a certificate made at start
+	/// and given at /cert.pem, since the app fetches stored images over https.
 	/// </summary>
 	public static WebApplication Build(string[] args)
 	{
 		var builder = WebApplication.CreateBuilder(args);
 		builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
+		string http = builder.WebHost.GetSetting(WebHostDefaults.ServerUrlsKey) ?? "http://127.0.0.1:5000";
+		int port = new Uri(http).Port;
+		builder.WebHost.UseUrls(http, "https://127.0.0.1:" + (port == 0 ? 0 : port + 1));
+		var certificate = Certificate();
+		builder.WebHost.ConfigureKestrel(k => k.ConfigureHttpsDefaults(h => h.ServerCertificateSelector = (_, _) => certificate));
 		var app = builder.Build();
 
 		var people = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "people.json")))["people"].ToDictionary(p => (string)p["id"]);
@@ -81,6 +92,7 @@ public static class Server
 			tokens[token] = (string)user["id"];
 			return Json(new JObject { ["id"] = user["id"], ["user"] = user.DeepClone(), ["userIsnew"] = isNew, ["authToken"] = token });
 		});
+		app.MapGet("/cert.pem", () => Results.Text(certificate.ExportCertificatePem(), "application/x-pem-file"));
 		app.MapGet("/blob/{name}", (string name) =>
 			blobs.TryGetValue(name, out byte[] data) ? Results.Bytes(data, new FileExtensionContentTypeProvider().TryGetContentType(name, out string type) ? type : "application/octet-stream") : Missing());
 
@@ -246,10 +258,20 @@ public static class Server
 		{
 			string name = newId("b") + "." + (string)Field(c, "extension");
 			blobs[name] = Convert.FromBase64String((string)Field(c, "data"));
-			return Json(new JObject { ["url"] = c.Request.Scheme + "://" + c.Request.Host + "/blob/" + name });
+			return Json(new JObject { ["url"] = app.Urls.First(u => u.StartsWith("https:")) + "/blob/" + name });
 		});
 
 		return app;
+	}
+
+	static X509Certificate2 Certificate()
+	{
+		var request = new CertificateRequest("CN=localhost", ECDsa.Create(ECCurve.NamedCurves.nistP256), HashAlgorithmName.SHA256);
+		var names = new SubjectAlternativeNameBuilder();
+		names.AddIpAddress(IPAddress.Loopback);
+		names.AddDnsName("localhost");
+		request.CertificateExtensions.Add(names.Build());
+		return request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(3));
 	}
 
 	static JObject Body(HttpContext c)

@@ -21,12 +21,16 @@ namespace NorreNex.Tests
 
             // First run: the tutorial; Bruno has no friend in the app yet, so the invite screen follows it.
             Phone.Do("signin 100002");
-            Assert.Contains("TUTORIAL_MARK", Phone.Do("tap btnLogin"));
-            Assert.Contains("INVITE_MARK", Phone.Do("TUTORIAL_DONE"));
+            Assert.Contains("imageViewTutorial ImageView @drawable/tutorial_1", Phone.Do("tap btnLogin"));
+            for (int page = 1; page < 4; page++)
+                Phone.Do("tap buttonRightTutorial");
+            Assert.Contains("inviteLandingButton Button", Phone.Do("tap buttonRightTutorial"));
             Assert.Contains("side_header_textView TextView \"Bruno Lima\"", Phone.Do("drawer"));
 
             // A second start with the same data folder signs in by itself (Ana, a friend of Bruno's) and skips the tutorial.
-            Assert.Contains("HOME_MARK", Phone.Start("--data", data, "--person", "100001"));
+            string home = Phone.Start("--data", data, "--person", "100001");
+            Assert.Contains("userList ListView", home);
+            Assert.DoesNotContain("imageViewTutorial", home);
             Assert.Contains("side_header_textView TextView \"Ana Souza\"", Phone.Do("drawer"));
         }
     }
