@@ -8,6 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using Android.App;
 using Android.Content;
@@ -48,6 +49,7 @@ namespace Device
                         Environment.SetEnvironmentVariable("VELRALIA_BASE_URL", value);
                         Environment.SetEnvironmentVariable("FACEBOOK_BASE_URL", value);
                         HttpClient.DefaultProxy = new WebProxy(value);
+                        TrustServer(value);
                         break;
                     case "--person": person = value; break;
                     case "--locale": Environment.SetEnvironmentVariable("ANDROID_LOCALE", value); break;
@@ -57,6 +59,20 @@ namespace Device
             }
             if (person != null)
                 SignIn(person);
+        }
+
+        [DllImport("libc")]
+        static extern int setenv(string name, string value, int overwrite);
+
+        /// <summary>
+        /// The phone trusts the server replacement's certificate (its images are served over https), as a tester installs a
+        /// CA on a phone. OpenSSL reads SSL_CERT_FILE from the native environment once, at the first TLS use.
+        /// </summary>
+        static void TrustServer(string server)
+        {
+            string pem = Path.Combine(Path.GetTempPath(), "server-cert-" + new Uri(server).Port + ".pem");
+            File.WriteAllText(pem, new HttpClient().GetStringAsync(server + "cert.pem").Result);
+            setenv("SSL_CERT_FILE", pem, 1);
         }
 
         /// <summary>Makes the settings, then starts the launcher activity; returns the screen.</summary>

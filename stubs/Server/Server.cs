@@ -37,6 +37,7 @@ public static class Server
 		int port = new Uri(http).Port;
 		builder.WebHost.UseUrls(http, "https://127.0.0.1:" + (port == 0 ? 0 : port + 1));
 		var certificate = Certificate();
+		// A selector, not ServerCertificate: that one loads the trusted roots at start, before an in-process client can trust this certificate.
 		builder.WebHost.ConfigureKestrel(k => k.ConfigureHttpsDefaults(h => h.ServerCertificateSelector = (_, _) => certificate));
 		var app = builder.Build();
 
