@@ -616,6 +616,7 @@ namespace NorreNex
             // Null callbacks: the data input screens call FSM.Advance and then SwitchScreens
             // themselves.
             FSM.AddTransition(MainStates.NEWCOMMITMENTSTEP1, MainStates.NEWCOMMITMENTSTEPWITHPAY, null);
+            FSM.AddTransition(MainStates.NEWCOMMITMENTSTEP1, MainStates.NEWCOMMITMENTSTEPWITHOUTPAY, null);
             FSM.AddTransition(MainStates.NEWCOMMITMENTSTEPWITHPAY, MainStates.NEWCOMMITMENTSTEPEXPENSES, new Callback(showNewExpenseList));
             FSM.AddTransition(MainStates.NEWCOMMITMENTSTEPEXPENSES, MainStates.NEWCOMMITMENTSTEPEXPENSECELL, new Callback(showNewExpenseCell));
             FSM.AddTransition(MainStates.NEWCOMMITMENTSTEPEXPENSECELL, MainStates.NEWCOMMITMENTSTEPEXPENSES, new Callback(showNewExpenseList));
