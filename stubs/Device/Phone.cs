@@ -24,7 +24,7 @@ namespace Device
 {
     public static class Phone
     {
-        public const string Help = "commands: tap <id> | type <id> <text> | row <listId> <n> | back | menu <itemId|home> | drawer [n] |\n"
+        public const string Help = "commands: tap <id> [n] | type <id> <text> | row <listId> <n> | back | menu <itemId|home> | drawer [n] |\n"
             + "  dialog <button text|positive|negative> | date <yyyy-mm-dd>|cancel | pick <file> | signin <person id> |\n"
             + "  push <title>|<message> | show | quit";
         const int IdleTimeoutMs = 30000;
@@ -48,7 +48,7 @@ namespace Device
                         value = value.TrimEnd('/') + "/";
                         Environment.SetEnvironmentVariable("VELRALIA_BASE_URL", value);
                         Environment.SetEnvironmentVariable("FACEBOOK_BASE_URL", value);
-                        HttpClient.DefaultProxy = new WebProxy(value);
+                        HttpClient.DefaultProxy = new WebProxy(value, false, new[] { "^https:" });
                         TrustServer(value);
                         break;
                     case "--person": person = value; break;
@@ -95,7 +95,7 @@ namespace Device
             {
                 switch (words[0])
                 {
-                    case "tap": ActivityThread.Click(Find(arg)); break;
+                    case "tap": ActivityThread.Click(Find(parts[0], parts.Length > 1 ? int.Parse(parts[1]) : 0)); break;
                     case "type": ActivityThread.Type((TextView)Find(parts[0]), parts.Length > 1 ? parts[1] : ""); break;
                     case "row": ActivityThread.ClickRow((AdapterView)Find(parts[0]), int.Parse(parts[1])); break;
                     case "back":
@@ -262,10 +262,11 @@ namespace Device
         static int Id(string name) =>
             typeof(NorreNex.Resource.Id).GetField(name, BindingFlags.Public | BindingFlags.Static) is FieldInfo f ? (int)f.GetValue(null) : throw new ArgumentException("no id " + name);
 
-        static View Find(string name)
+        /// <summary>The shown view with that id name; the n-th of them (from 0), e.g. the one in list row n.</summary>
+        static View Find(string name, int n = 0)
         {
             int id = Id(name);
-            return ActivityThread.Run(() => Views().Select(v => v.view).FirstOrDefault(v => v.Id == id)) ?? throw new ArgumentException("no view " + name + " on the screen");
+            return ActivityThread.Run(() => Views().Select(v => v.view).Where(v => v.Id == id).ElementAtOrDefault(n)) ?? throw new ArgumentException("no view " + name + " on the screen");
         }
 
         static T Shown<T>() where T : Dialog

@@ -1,4 +1,4 @@
-// Stands in for Android.App notifications: Notify records the notification's title and text for the host.
+// Stands in for Android.App notifications: Notify records the notification's title and text for the host, replacing one of the same id.
 using System;
 using Android.Content;
 
@@ -15,6 +15,7 @@ namespace Android.App
         public string Title { get; private set; }
         public string Text { get; private set; }
         public NotificationFlags Flags { get; set; }
+        internal int Id;
 
         public class Builder : Java.Lang.Object
         {
@@ -34,7 +35,12 @@ namespace Android.App
 
         public void Notify(int id, Notification notification)
         {
-            lock (ActivityThread.Notifications) ActivityThread.Notifications.Add(notification);
+            notification.Id = id;
+            lock (ActivityThread.Notifications)
+            {
+                ActivityThread.Notifications.RemoveAll(n => n.Id == id);
+                ActivityThread.Notifications.Add(notification);
+            }
         }
     }
 
