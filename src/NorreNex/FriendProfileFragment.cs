@@ -69,6 +69,8 @@ namespace NorreNex
 
 			individualCommitmentsList = view.FindViewById<ListView> (Resource.Id.friendCommiList);
 			noValueCommitmentList = view.FindViewById<ListView> (Resource.Id.friendCommiNoValList);
+			view.FindViewById<Button> (Resource.Id.withValueCommit).Click += delegate { displayWithvalue (); };
+			view.FindViewById<Button> (Resource.Id.withoutValueCommit).Click += delegate { displayNoValue (); };
 			userName = view.FindViewById<TextView>(Resource.Id.nameFriendProfile);
 			bgPicture = view.FindViewById<ImageView> (Resource.Id.bgProfile);
 			uPicture = view.FindViewById<ImageView> (Resource.Id.imgFriendProfile);

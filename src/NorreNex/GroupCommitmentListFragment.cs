@@ -61,6 +61,8 @@ namespace NorreNex {
 			currentView = inflater.Inflate(Resource.Layout.groupcommit, null);
 			individualCommitmentsList = currentView.FindViewById<ListView>(Resource.Id.equilibrarcontaindividualList);
 			noValueCommitmentList = currentView.FindViewById<ListView>(Resource.Id.novalue_list);
+			currentView.FindViewById<Button>(Resource.Id.withValueCommit).Click += delegate { displayWithvalue(); };
+			currentView.FindViewById<Button>(Resource.Id.withoutValueCommit).Click += delegate { displayNoValue(); };
 
 
 			getUserCommitments ();

@@ -496,6 +496,7 @@ namespace NorreNex
         {
             _drawerList.SetItemChecked(position, true);
             _drawer.CloseDrawer(_drawerList);
+            lastScreenWasCreate = false;
 
             // AdvanceTo with a callback is used because the drawer can be opened from any screen,
             // and most of these target states have no registered transition from there.

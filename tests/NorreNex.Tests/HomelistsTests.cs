@@ -1,0 +1,138 @@
+// Jobs 2 and 7 on the device (Home, a friend's profile, the open commitments list), and the rules of the state machine and texts they rest on.
+using System.Collections.Generic;
+using Device;
+using MireZa;
+using Xunit;
+
+namespace NorreNex.Tests
+{
+    [Collection("app")]
+    public class HomelistsTests
+    {
+        readonly AppFixture app;
+
+        public HomelistsTests(AppFixture app) { this.app = app; }
+
+        /// <summary>A person's first run on a new phone: signed in, through the tutorial. Returns the data folder.</summary>
+        string FirstRun(string person)
+        {
+            string data = app.NewDataFolder();
+            Phone.Start("--data", data, "--person", person);
+            for (int page = 0; page < 4; page++)
+                Phone.Do("tap buttonRightTutorial");
+            return data;
+        }
+
+        /// <summary>The number of the list row showing the text.</summary>
+        static string Row(string screen, string text)
+        {
+            string before = screen.Substring(0, screen.IndexOf("\"" + text + "\""));
+            before = before.Substring(before.LastIndexOf("row ") + 4);
+            return before.Substring(0, before.IndexOf(':'));
+        }
+
+        /// <summary>From Home, a new commitment with Bruno through the creation screens; ends on its balance screen.</summary>
+        static void Create(params string[] steps)
+        {
+            Phone.Do("drawer 1");
+            Phone.Do("row createCommitmentUserSelectList " + Row(Phone.Do("menu action_new_event"), "Bruno Lima"));
+            Phone.Do("tap createCommitmentNextButton");
+            foreach (var step in steps)
+                Phone.Do(step);
+        }
+
+        static void Money(string name) => Create("tap btPaymentCommitment", "type edtEventName " + name, "tap buttonSubmit");
+
+        static void Loan(string name) => Create("tap btItemCommitment", "type edittext_nome_compromisso " + name,
+            "tap edittext_data_compromisso", "date 2030-05-10", "tap text_view_cabec_compromisso");
+
+        [Fact]
+        public void HomeAndFriendProfile()
+        {
+            // Elisa has nobody: her Home lists no one.
+            FirstRun("100005");
+            Assert.DoesNotContain("comitmentFriendName", Phone.Do("drawer 1"));
+
+            string bruno = FirstRun("100002");
+            FirstRun("100001");
+            Money("Jantar de sexta");
+            Loan("Bicicleta azul");
+
+            // Bruno's Home lists Ana; her profile shows the dinner, and behind "Sem valor" the loan; each opens its balance.
+            string profile = Phone.Do("row userList " + Row(Phone.Start("--data", bruno, "--person", "100002"), "Ana Souza"));
+            Assert.Contains("nameFriendProfile TextView \"Ana Souza\"", profile);
+            string loans = Phone.Do("tap withoutValueCommit");
+            Assert.DoesNotContain("\"Jantar de sexta\"", loans);
+            Assert.Contains("tvTextNameUser TextView \"Bicicleta azul\"", Phone.Do("row friendCommiNoValList " + Row(loans, "Bicicleta azul")));
+            Assert.StartsWith("[Jantar de sexta]", Phone.Do("row friendCommiList " + Row(Phone.Do("back"), "Jantar de sexta")));
+        }
+
+        [Fact]
+        public void OpenCommitments()
+        {
+            FirstRun("100002");
+            FirstRun("100001");
+            Money("Teatro fechado");
+            Phone.Do("tap commitment_finish_button");
+            Money("Cinema aberto");
+            Loan("Livro de receitas");
+
+            Phone.Do("drawer 1");
+            string list = Phone.Do("drawer 3");
+            Assert.Contains("COM_name TextView \"Cinema aberto\"", list);
+            Assert.DoesNotContain("\"Teatro fechado\"", list);
+            Assert.DoesNotContain("\"Livro de receitas\"", list);
+            string loans = Phone.Do("tap withoutValueCommit");
+            Assert.DoesNotContain("\"Cinema aberto\"", loans);
+            Assert.Contains("tvTextNameUser TextView \"Livro de receitas\"", Phone.Do("row novalue_list " + Row(loans, "Livro de receitas")));
+
+            // Back and drawer rows keep the state machine (the Home menu shows only in HOME) and the screen in step.
+            Assert.StartsWith("[Cinema aberto]", Phone.Do("row equilibrarcontaindividualList " + Row(Phone.Do("back"), "Cinema aberto")));
+            Assert.StartsWith("[Compromissos]", Phone.Do("back"));
+            Phone.Do("drawer 2");
+            Assert.StartsWith("[Compromissos]", Phone.Do("back"));
+            Assert.StartsWith("[Memery]  menu action_new_event", Phone.Do("back"));
+        }
+
+        [Fact]
+        public void StateMachineRules()
+        {
+            var calls = new List<string>();
+            FiniteStateMachine<MainStates> fsm = null;
+            fsm = new FiniteStateMachine<MainStates>(() => calls.Add("back to " + fsm.GetState()));
+            fsm.AddTransition(MainStates.HOME, MainStates.GROUPCOMMIT, () => calls.Add("first"));
+            fsm.AddTransition(MainStates.HOME, MainStates.GROUPCOMMIT, () => calls.Add("in " + fsm.GetState()));
+            fsm.Initialise(MainStates.HOME);
+
+            // Only a registered pair moves; the later registration wins and runs once the state is set.
+            fsm.Advance(MainStates.SETTINGS);
+            Assert.Equal(MainStates.HOME, fsm.GetState());
+            fsm.Advance(MainStates.GROUPCOMMIT);
+            fsm.AdvanceTo(MainStates.SETTINGS, null);
+            Assert.Equal(MainStates.GROUPCOMMIT, fsm.GetPrevState());
+
+            // Back returns step by step, calling the back callback once each time.
+            fsm.Back();
+            fsm.Back();
+            Assert.Equal(new[] { "in GROUPCOMMIT", "back to GROUPCOMMIT", "back to HOME" }, calls);
+        }
+
+        [Fact]
+        public void Texts()
+        {
+            LanguageConstants.startDictionaries();
+            try
+            {
+                LanguageConstants.setCurrentLanguage("ENG");
+                Assert.Equal("Commitments", LanguageConstants.getDictionary("Compromissos"));
+                Assert.Equal("05/10/2030", LanguageConstants.getDateConvertLang("10/05/2030"));
+            }
+            finally
+            {
+                LanguageConstants.setCurrentLanguage("PT");
+            }
+            Assert.Equal("Compromissos", LanguageConstants.getDictionary("Compromissos"));
+            Assert.Equal("10/05/2030", LanguageConstants.getDateConvertLang("10/05/2030"));
+        }
+    }
+}
