@@ -102,6 +102,7 @@ namespace NorreNex
 				// screen's adapter.
 				SingletonBase<MireZa.BL.Expenses.ExpenseList>.Instance.expenseList.Add(newExpense);
 				mExpenses.Add(newExpense);
+				((ExpenseListAdapter)expensesList.Adapter).NotifyDataSetChanged();
 				
 				// Clearing the amount raises TextChanged; the handler formats the empty string.
 				expenseValue.Text = "";
@@ -119,7 +120,6 @@ namespace NorreNex
 				}
 			};
 
-			// The adapter is given mExpenses itself, so later additions to it appear in the list.
 			expensesList.Adapter = new ExpenseListAdapter (Activity, mExpenses, DMId);
 
 			_imageView = currentView.FindViewById<ImageView>(Resource.Id.expense_image);
