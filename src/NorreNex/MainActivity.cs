@@ -630,6 +630,7 @@ namespace NorreNex
             FSM.AddTransition(MainStates.NOTIFICATION, MainStates.MEMESGALLERY, new Callback(showMemeGallery));
             FSM.AddTransition(MainStates.GROUPCOMMIT, MainStates.ITEMCOMMITMENTBALANCE, null);
             FSM.AddTransition(MainStates.GROUPCOMMIT, MainStates.COMMITMENTBALANCE, null);
+            FSM.AddTransition(MainStates.CLOSEDCOMMIT, MainStates.COMMITMENTBALANCE, null);
             FSM.AddTransition(MainStates.PAYMENTCHECK, MainStates.REMINDERMEME, new Callback(showReminderMeme));
             FSM.AddTransition(MainStates.FRIENDPROFILE, MainStates.COMMITMENTBALANCE, null);
             FSM.AddTransition(MainStates.FRIENDPROFILE, MainStates.ITEMCOMMITMENTBALANCE, null);

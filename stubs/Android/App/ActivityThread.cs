@@ -211,7 +211,9 @@ namespace Android.App
         public static void ClickRow(AdapterView list, int position) => Run(() =>
         {
             var rows = list.Rows();
-            list.PerformItemClick(rows[position], position, list.Adapter.GetItemId(position));
+            // As on Android, a row view with its own click listener takes the tap instead of the list.
+            if (!rows[position].PerformClick())
+                list.PerformItemClick(rows[position], position, list.Adapter.GetItemId(position));
         });
         public static void Back() => Run(() =>
         {

@@ -425,8 +425,8 @@ namespace MireZa.BL.Session
 				unitaryPayments = unitaryArray,
 				status = newCommitment.Status,
 				admin = newCommitment.Admin,
-				single = newCommitment.Split, 
-				split = newCommitment.Single
+				single = newCommitment.Single, 
+				split = newCommitment.Split
 			};
 
 			Commitment returnedCommitment;
