@@ -254,6 +254,14 @@ namespace NorreNex
             SelectedFriendsListAdapter thisFriendsListAdapter = new SelectedFriendsListAdapter(Activity, selectedItems, newCommitmentInstance.newCommitment);
 
             eventMembersList.Adapter = thisFriendsListAdapter;
+            eventMembersList.ItemClick += (s, e) =>
+            {
+                args = new Bundle();
+                args.PutString("name", selectedItems[e.Position].name);
+                args.PutString("imgurl", selectedItems[e.Position].ImageUrl);
+                args.PutString("DMId", selectedItems[e.Position].id);
+                selectFriendForExpense();
+            };
 
 
             _imageView.Clickable = true;
@@ -282,7 +290,6 @@ namespace NorreNex
             if (newCommitmentInstance.newCommitment.Name != "" && newCommitmentInstance.newCommitment.Description != "")
             {
                 newCommitmentInstance.newCommitment.Status = CommitmentStatus.Open;
-                newCommitmentInstance.newCommitment.Expenses = SingletonBase<MireZa.BL.Expenses.ExpenseList>.Instance.expenseList;
                 newCommitmentInstance.newCommitment.ImageUrl = "";
 
                 newCommitmentInstance.newCommitment.Friends = new List<String>();
@@ -302,6 +309,7 @@ namespace NorreNex
                 {
                     SingletonBase<MireZa.BL.Expenses.ExpenseList>.Instance.expenseList = new List<Expense>();
                 }
+                newCommitmentInstance.newCommitment.Expenses = SingletonBase<MireZa.BL.Expenses.ExpenseList>.Instance.expenseList;
                 //NEW PAYMENT OF THE COMMITMENT
                 if (!newCommitmentInstance.newCommitment.Split && !newCommitmentInstance.newCommitment.Single)
                 {

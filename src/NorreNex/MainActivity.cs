@@ -621,6 +621,8 @@ namespace NorreNex
             FSM.AddTransition(MainStates.NEWCOMMITMENTSTEPEXPENSECELL, MainStates.NEWCOMMITMENTSTEPEXPENSES, new Callback(showNewExpenseList));
             FSM.AddTransition(MainStates.NEWCOMMITMENTSTEPWITHPAY, MainStates.COMMITMENTBALANCE, null);
 
+            FSM.AddTransition(MainStates.COMMITMENTBALANCE, MainStates.EDITCOMMITMENTS, null);
+            FSM.AddTransition(MainStates.EDITCOMMITMENTS, MainStates.EDITCOMMITMENTSFRIENDS, null);
             FSM.AddTransition(MainStates.EDITCOMMITMENTS, MainStates.NEWCOMMITMENTSTEPEXPENSES, null);
             FSM.AddTransition(MainStates.EDITCOMMITMENTS, MainStates.COMMITMENTBALANCE, null);
 
@@ -1136,6 +1138,7 @@ namespace NorreNex
             var editCommitmentDataInputFrag = new EditCommitmentDataInputFragment(mCommitment);
 
             editCommitmentDataInputFrag.selectImageForCommitment += () => getImageForCommitment();
+            editCommitmentDataInputFrag.selectFriendForExpense += () => createExpenseListForUserScreen(editCommitmentDataInputFrag.args);
 
             FSM.Advance(MainStates.EDITCOMMITMENTS);
 

@@ -48,7 +48,7 @@ namespace Device
                         value = value.TrimEnd('/') + "/";
                         Environment.SetEnvironmentVariable("VELRALIA_BASE_URL", value);
                         Environment.SetEnvironmentVariable("FACEBOOK_BASE_URL", value);
-                        HttpClient.DefaultProxy = new WebProxy(value);
+                        HttpClient.DefaultProxy = new WebProxy(value, true);
                         TrustServer(value);
                         break;
                     case "--person": person = value; break;

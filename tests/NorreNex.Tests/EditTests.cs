@@ -1,0 +1,44 @@
+// Job 5 on the device: edit a money commitment (rename, change an expense, add a member).
+using Device;
+using Xunit;
+
+namespace NorreNex.Tests
+{
+    [Collection("app")]
+    public class EditTests
+    {
+        readonly AppFixture app;
+
+        public EditTests(AppFixture app) { this.app = app; }
+
+        [Fact]
+        public void EditMoneyCommitment()
+        {
+            foreach (string friend in new[] { "100002", "100003" })
+                Phone.Start("--data", app.NewDataFolder(), "--person", friend);
+            Phone.Start("--data", app.NewDataFolder(), "--person", "100001");
+            foreach (string step in new[] { "tap buttonRightTutorial", "tap buttonRightTutorial", "tap buttonRightTutorial",
+                "tap buttonRightTutorial", "menu action_new_event", "row createCommitmentUserSelectList 0", "tap createCommitmentNextButton",
+                "tap btPaymentCommitment", "type edtEventName Cinema", "row eventMembers 1", "type expense_name Ingressos",
+                "type expense_value 5000", "tap customExpenseListBtn", "back", "tap buttonSubmit" })
+                Phone.Do(step);
+            Assert.Contains("menu action_edit_event", Phone.Do("show"));
+
+            Phone.Do("menu action_edit_event");
+            Phone.Do("type edtEventName Cinema e pipoca");
+            Assert.Contains("text_nome_despesa TextView \"Ingressos\"", Phone.Do("row eventMembers 0"));
+            Phone.Do("tap btn_excluir_usuario_despesa");
+            Phone.Do("type expense_name Ingressos VIP");
+            Phone.Do("type expense_value 9000");
+            Phone.Do("tap customExpenseListBtn");
+            Assert.Contains("userSelectedCellValue TextView \"$90.00\"", Phone.Do("back"));
+            Phone.Do("tap edit_button");
+            Phone.Do("row createCommitmentUserSelectList 1");
+            Assert.Contains("userSelectedCellName TextView \"Carla Dias\"", Phone.Do("tap createCommitmentNextButton"));
+
+            string balance = Phone.Do("tap nextStep_Editcommitment");
+            Assert.Contains("[Cinema e pipoca]", balance);
+            Assert.Contains("commitment_balance_value TextView \"$90.00\"", balance);
+        }
+    }
+}
