@@ -22,6 +22,24 @@ namespace NorreNex.Tests
 
         public string NewDataFolder() => Directory.CreateTempSubdirectory("phone").FullName;
 
+        /// <summary>A new phone signed in as the person, past the tutorial of the first run; returns its data folder.</summary>
+        public string FirstRun(string person)
+        {
+            string data = NewDataFolder();
+            string screen = Device.Phone.Start("--data", data, "--person", person);
+            while (screen.Contains("buttonRightTutorial"))
+                screen = Device.Phone.Do("tap buttonRightTutorial");
+            return data;
+        }
+
+        /// <summary>The number of the list row showing the text.</summary>
+        public static string Row(string screen, string text)
+        {
+            string before = screen.Substring(0, screen.IndexOf("\"" + text + "\""));
+            before = before.Substring(before.LastIndexOf("row ") + 4);
+            return before.Substring(0, before.IndexOf(':'));
+        }
+
         public void Dispose() => server.StopAsync().GetAwaiter().GetResult();
     }
 

@@ -15,10 +15,10 @@ namespace NorreNex.Tests
         public void EditMoneyCommitment()
         {
             foreach (string friend in new[] { "100002", "100003" })
-                Phone.Start("--data", app.NewDataFolder(), "--person", friend);
-            Phone.Start("--data", app.NewDataFolder(), "--person", "100001");
-            foreach (string step in new[] { "tap buttonRightTutorial", "tap buttonRightTutorial", "tap buttonRightTutorial",
-                "tap buttonRightTutorial", "menu action_new_event", "row createCommitmentUserSelectList 0", "tap createCommitmentNextButton",
+                app.FirstRun(friend);
+            app.FirstRun("100001");
+            string friends = Phone.Do("menu action_new_event");
+            foreach (string step in new[] { "row createCommitmentUserSelectList " + AppFixture.Row(friends, "Bruno Lima"), "tap createCommitmentNextButton",
                 "tap btPaymentCommitment", "type edtEventName Cinema", "row eventMembers 1", "type expense_name Ingressos",
                 "type expense_value 5000", "tap customExpenseListBtn", "back", "tap buttonSubmit" })
                 Phone.Do(step);
@@ -32,8 +32,7 @@ namespace NorreNex.Tests
             Phone.Do("type expense_value 9000");
             Phone.Do("tap customExpenseListBtn");
             Assert.Contains("userSelectedCellValue TextView \"$90.00\"", Phone.Do("back"));
-            Phone.Do("tap edit_button");
-            Phone.Do("row createCommitmentUserSelectList 1");
+            Phone.Do("row createCommitmentUserSelectList " + AppFixture.Row(Phone.Do("tap edit_button"), "Carla Dias"));
             Assert.Contains("userSelectedCellName TextView \"Carla Dias\"", Phone.Do("tap createCommitmentNextButton"));
 
             string balance = Phone.Do("tap nextStep_Editcommitment");

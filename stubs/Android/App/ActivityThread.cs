@@ -231,6 +231,9 @@ namespace Android.App
             AppAssembly = launcher.Assembly;
             return Run(() =>
             {
+                // A new start is a new process: the old activity's dialogs and image request went with it.
+                lock (Dialogs) Dialogs.Clear();
+                PendingImageRequest = null;
                 var activity = (Activity)Activator.CreateInstance(launcher);
                 activity.Launch();
                 return activity;
