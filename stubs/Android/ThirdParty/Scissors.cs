@@ -1,4 +1,4 @@
-// Stands in for Lyft.Scissors.CropView: an ImageView whose Crop() cuts the shown bitmap to the view's frame.
+// Stands in for Lyft.Scissors.CropView: an ImageView whose Crop() cuts the middle of the shown bitmap to the view's frame, at the frame's size.
 using Android.Content;
 using Android.Graphics;
 using Android.Util;
@@ -24,8 +24,8 @@ namespace Lyft.Scissors
             else
                 height = width * Height / Width;
             int left = (source.Width - width) / 2, top = (source.Height - height) / 2;
-            var result = Bitmap.CreateBitmap(width, height, Bitmap.Config.Argb8888);
-            new Canvas(result).DrawBitmap(source, new Rect(left, top, left + width, top + height), new Rect(0, 0, width, height), null);
+            var result = Bitmap.CreateBitmap(Width, Height, Bitmap.Config.Argb8888);
+            new Canvas(result).DrawBitmap(source, new Rect(left, top, left + width, top + height), new Rect(0, 0, Width, Height), null);
             return result;
         }
     }

@@ -34,6 +34,8 @@ namespace Android.Views
             var view = (View)(ctor != null ? ctor.Invoke(new object[] { context, null }) : Activator.CreateInstance(type, context));
             var id = Attr(e, "id");
             if (id != null) view.Id = Ref(id);
+            if (int.TryParse(Attr(e, "layout_width")?.Replace("px", ""), out int width)) view.Width = width;
+            if (int.TryParse(Attr(e, "layout_height")?.Replace("px", ""), out int height)) view.Height = height;
             switch (Attr(e, "visibility"))
             {
                 case "gone": view.Visibility = ViewStates.Gone; break;
