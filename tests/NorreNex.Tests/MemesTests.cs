@@ -27,7 +27,7 @@ namespace NorreNex.Tests
         /// <summary>From the meme editor: picks a photo, crops it, writes both texts, sends the meme and closes the dialog.</summary>
         static string MakeAndSend()
         {
-            string photo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "meme-photo.png");
+            string photo = Path.Combine(Path.GetTempPath(), "meme-photo.png");
             using (var file = File.Create(photo))
                 Bitmap.CreateBitmap(400, 300, Bitmap.Config.Rgb565).Compress(Bitmap.CompressFormat.Png, 100, file);
             Phone.Do("pick " + photo);
