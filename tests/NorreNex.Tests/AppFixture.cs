@@ -22,13 +22,20 @@ namespace NorreNex.Tests
 
         public string NewDataFolder() => Directory.CreateTempSubdirectory("phone").FullName;
 
-        /// <summary>A new phone signed in as the person, past the tutorial of the first run; returns its data folder.</summary>
-        public string FirstRun(string person)
+        /// <summary>Starts the phone signed in as the person, past the tutorial of a first run; returns the screen.</summary>
+        public static string SignIn(string data, string person)
         {
-            string data = NewDataFolder();
             string screen = Device.Phone.Start("--data", data, "--person", person);
             while (screen.Contains("buttonRightTutorial"))
                 screen = Device.Phone.Do("tap buttonRightTutorial");
+            return screen;
+        }
+
+        /// <summary>A new phone signed in as the person, past the tutorial; returns its data folder.</summary>
+        public string FirstRun(string person)
+        {
+            string data = NewDataFolder();
+            SignIn(data, person);
             return data;
         }
 
@@ -39,6 +46,9 @@ namespace NorreNex.Tests
             before = before.Substring(before.LastIndexOf("row ") + 4);
             return before.Substring(0, before.IndexOf(':'));
         }
+
+        /// <summary>The command that clicks the row of the list showing the text.</summary>
+        public static string Row(string screen, string list, string text) => "row " + list + " " + Row(screen, text);
 
         public void Dispose() => server.StopAsync().GetAwaiter().GetResult();
     }

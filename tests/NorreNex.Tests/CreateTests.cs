@@ -2,7 +2,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Android.Graphics;
 using Device;
 using MireZa.BL.Commitments;
@@ -32,8 +31,8 @@ namespace NorreNex.Tests
             string friends = Phone.Do("menu action_new_event");
             Assert.Contains("dialog: Alerta", Phone.Do("tap createCommitmentNextButton"));
             Phone.Do("dialog Ok");
-            Phone.Do(Row(friends, "createCommitmentUserSelectList", "Bruno Lima"));
-            Phone.Do(Row(friends, "createCommitmentUserSelectList", "Carla Dias"));
+            Phone.Do(AppFixture.Row(friends, "createCommitmentUserSelectList", "Bruno Lima"));
+            Phone.Do(AppFixture.Row(friends, "createCommitmentUserSelectList", "Carla Dias"));
             Phone.Do("tap createCommitmentNextButton");
             string form = Phone.Do("tap btPaymentCommitment");
             Assert.Contains("Por favor insira todos os dados!", Phone.Do("tap buttonSubmit"));
@@ -48,12 +47,12 @@ namespace NorreNex.Tests
             Phone.Do("tap IndividualsRadioButton");
 
             // Ana paid 90, Bruno 30: each owes 40, so Bruno owes Ana 10 and Carla 40.
-            Phone.Do(Row(form, "eventMembers", "Ana Souza"));
+            Phone.Do(AppFixture.Row(form, "eventMembers", "Ana Souza"));
             Phone.Do("type expense_name Pizza");
             Phone.Do("type expense_value 9000");
             Assert.Contains("text_valor_despesa TextView \"90.00\"", Phone.Do("tap customExpenseListBtn"));
             Phone.Do("back");
-            Phone.Do(Row(form, "eventMembers", "Bruno Lima"));
+            Phone.Do(AppFixture.Row(form, "eventMembers", "Bruno Lima"));
             Phone.Do("type expense_name Taxi");
             Phone.Do("type expense_value 3000");
             Phone.Do("tap customExpenseListBtn");
@@ -65,10 +64,6 @@ namespace NorreNex.Tests
             Assert.Contains("debtvalue TextView \"$ 40.00\"", balance);
             Assert.Contains("comitmentFriendName TextView \"Carla Dias\"", Phone.Do("back"));
         }
-
-        /// <summary>The row command for the list row showing the name (other tests may sign in more friends).</summary>
-        static string Row(string screen, string list, string name) =>
-            "row " + list + " " + Regex.Matches(screen.Substring(0, screen.IndexOf(name)), @"row (\d+):").Last().Groups[1].Value;
 
         /// <summary>Each member's settled payments (other member -> signed value) after doTheMath.</summary>
         static Dictionary<string, string>[] Settle(string admin, params float[] paid)

@@ -13,29 +13,11 @@ namespace NorreNex.Tests
 
         public HomelistsTests(AppFixture app) { this.app = app; }
 
-        /// <summary>A person's first run on a new phone: signed in, through the tutorial. Returns the data folder.</summary>
-        string FirstRun(string person)
-        {
-            string data = app.NewDataFolder();
-            Phone.Start("--data", data, "--person", person);
-            for (int page = 0; page < 4; page++)
-                Phone.Do("tap buttonRightTutorial");
-            return data;
-        }
-
-        /// <summary>The number of the list row showing the text.</summary>
-        static string Row(string screen, string text)
-        {
-            string before = screen.Substring(0, screen.IndexOf("\"" + text + "\""));
-            before = before.Substring(before.LastIndexOf("row ") + 4);
-            return before.Substring(0, before.IndexOf(':'));
-        }
-
         /// <summary>From Home, a new commitment with Bruno through the creation screens; ends on its balance screen.</summary>
         static void Create(params string[] steps)
         {
             Phone.Do("drawer 1");
-            Phone.Do("row createCommitmentUserSelectList " + Row(Phone.Do("menu action_new_event"), "Bruno Lima"));
+            Phone.Do("row createCommitmentUserSelectList " + AppFixture.Row(Phone.Do("menu action_new_event"), "Bruno Lima"));
             Phone.Do("tap createCommitmentNextButton");
             foreach (var step in steps)
                 Phone.Do(step);
@@ -50,28 +32,28 @@ namespace NorreNex.Tests
         public void HomeAndFriendProfile()
         {
             // Elisa has nobody: her Home lists no one.
-            FirstRun("100005");
+            app.FirstRun("100005");
             Assert.DoesNotContain("comitmentFriendName", Phone.Do("drawer 1"));
 
-            string bruno = FirstRun("100002");
-            FirstRun("100001");
+            string bruno = app.FirstRun("100002");
+            app.FirstRun("100001");
             Money("Jantar de sexta");
             Loan("Bicicleta azul");
 
             // Bruno's Home lists Ana; her profile shows the dinner, and behind "Sem valor" the loan; each opens its balance.
-            string profile = Phone.Do("row userList " + Row(Phone.Start("--data", bruno, "--person", "100002"), "Ana Souza"));
+            string profile = Phone.Do("row userList " + AppFixture.Row(Phone.Start("--data", bruno, "--person", "100002"), "Ana Souza"));
             Assert.Contains("nameFriendProfile TextView \"Ana Souza\"", profile);
             string loans = Phone.Do("tap withoutValueCommit");
             Assert.DoesNotContain("\"Jantar de sexta\"", loans);
-            Assert.Contains("tvTextNameUser TextView \"Bicicleta azul\"", Phone.Do("row friendCommiNoValList " + Row(loans, "Bicicleta azul")));
-            Assert.StartsWith("[Jantar de sexta]", Phone.Do("row friendCommiList " + Row(Phone.Do("back"), "Jantar de sexta")));
+            Assert.Contains("tvTextNameUser TextView \"Bicicleta azul\"", Phone.Do("row friendCommiNoValList " + AppFixture.Row(loans, "Bicicleta azul")));
+            Assert.StartsWith("[Jantar de sexta]", Phone.Do("row friendCommiList " + AppFixture.Row(Phone.Do("back"), "Jantar de sexta")));
         }
 
         [Fact]
         public void OpenCommitments()
         {
-            FirstRun("100002");
-            FirstRun("100001");
+            app.FirstRun("100002");
+            app.FirstRun("100001");
             Money("Teatro fechado");
             Phone.Do("tap commitment_finish_button");
             Money("Cinema aberto");
@@ -84,10 +66,10 @@ namespace NorreNex.Tests
             Assert.DoesNotContain("\"Livro de receitas\"", list);
             string loans = Phone.Do("tap withoutValueCommit");
             Assert.DoesNotContain("\"Cinema aberto\"", loans);
-            Assert.Contains("tvTextNameUser TextView \"Livro de receitas\"", Phone.Do("row novalue_list " + Row(loans, "Livro de receitas")));
+            Assert.Contains("tvTextNameUser TextView \"Livro de receitas\"", Phone.Do("row novalue_list " + AppFixture.Row(loans, "Livro de receitas")));
 
             // Back and drawer rows keep the state machine (the Home menu shows only in HOME) and the screen in step.
-            Assert.StartsWith("[Cinema aberto]", Phone.Do("row equilibrarcontaindividualList " + Row(Phone.Do("back"), "Cinema aberto")));
+            Assert.StartsWith("[Cinema aberto]", Phone.Do("row equilibrarcontaindividualList " + AppFixture.Row(Phone.Do("back"), "Cinema aberto")));
             Assert.StartsWith("[Compromissos]", Phone.Do("back"));
             Phone.Do("drawer 2");
             Assert.StartsWith("[Compromissos]", Phone.Do("back"));

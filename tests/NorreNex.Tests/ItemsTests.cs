@@ -1,5 +1,4 @@
 // Job 6 on the device: lend an item to a friend, then edit and delete the loan.
-using System.Text.RegularExpressions;
 using Device;
 using Xunit;
 
@@ -21,7 +20,7 @@ namespace NorreNex.Tests
                 Phone.Do("tap buttonRightTutorial");
 
             string friends = Phone.Do("menu action_new_event");
-            Phone.Do("row createCommitmentUserSelectList " + (Regex.Matches(friends.Substring(0, friends.IndexOf("Diego Rocha")), "row ").Count - 1));
+            Phone.Do("row createCommitmentUserSelectList " + AppFixture.Row(friends, "Diego Rocha"));
             Phone.Do("tap createCommitmentNextButton");
             Phone.Do("tap btItemCommitment");
             Phone.Do("type edittext_nome_compromisso Tenda");

@@ -14,16 +14,6 @@ namespace NorreNex.Tests
 
         public MemesTests(AppFixture app) { this.app = app; }
 
-        /// <summary>Starts the app signed in as that person and goes past the tutorial.</summary>
-        static void SignIn(string data, string person)
-        {
-            Phone.Start("--data", data, "--person", person);
-            for (int page = 0; page < 4; page++)
-                Phone.Do("tap buttonRightTutorial");
-        }
-
-        static string Row(string screen, string name) => (Regex.Matches(screen.Substring(0, screen.IndexOf(name)), "row ").Count - 1).ToString();
-
         /// <summary>From the meme editor: picks a photo, crops it, writes both texts, sends the meme and closes the dialog.</summary>
         static string MakeAndSend()
         {
@@ -44,9 +34,9 @@ namespace NorreNex.Tests
         {
             string bruno = app.NewDataFolder();
             Phone.Start("--data", bruno, "--person", "100002");
-            SignIn(app.NewDataFolder(), "100001");
+            app.FirstRun("100001");
             string friends = Phone.Do("menu action_new_event");
-            Phone.Do("row createCommitmentUserSelectList " + Row(friends, "Bruno Lima"));
+            Phone.Do("row createCommitmentUserSelectList " + AppFixture.Row(friends, "Bruno Lima"));
             Phone.Do("tap createCommitmentNextButton");
             Phone.Do("tap btPaymentCommitment");
             Phone.Do("type edtEventName Pizza");
@@ -55,12 +45,12 @@ namespace NorreNex.Tests
             string members = Phone.Do("tap commitment_create_meme_button");
             Assert.Contains("| Selecione ao menos uma pessoa", Phone.Do("tap shareMemeWithFriendsButton"));
             Phone.Do("dialog Ok");
-            Phone.Do("row createCommitmentUserSelectListShare " + Row(members, "Bruno Lima"));
+            Phone.Do("row createCommitmentUserSelectListShare " + AppFixture.Row(members, "Bruno Lima"));
             Assert.Contains("image request", Phone.Do("tap shareMemeWithFriendsButton"));
             Assert.Contains("[Pizza]", MakeAndSend());
 
             // Bruno is told, and the uploaded meme loads in his gallery.
-            SignIn(bruno, "100002");
+            AppFixture.SignIn(bruno, "100002");
             Assert.Contains("Ana Souza te enviou um meme", Phone.Do("drawer 2"));
             Assert.Contains("memeImageView ImageView bitmap 720x720", Phone.Do("drawer 5"));
         }
@@ -71,9 +61,9 @@ namespace NorreNex.Tests
             // Carla lends Diego an item and sends him a meme from the loan: it goes to the loan's other members.
             string diego = app.NewDataFolder();
             Phone.Start("--data", diego, "--person", "100004");
-            SignIn(app.NewDataFolder(), "100003");
+            app.FirstRun("100003");
             string friends = Phone.Do("menu action_new_event");
-            Phone.Do("row createCommitmentUserSelectList " + Row(friends, "Diego Rocha"));
+            Phone.Do("row createCommitmentUserSelectList " + AppFixture.Row(friends, "Diego Rocha"));
             Phone.Do("tap createCommitmentNextButton");
             Phone.Do("tap btItemCommitment");
             Phone.Do("type edittext_nome_compromisso Bola");
@@ -83,13 +73,13 @@ namespace NorreNex.Tests
             Phone.Do("tap sendMeme");
             MakeAndSend();
 
-            SignIn(diego, "100004");
+            AppFixture.SignIn(diego, "100004");
             Assert.Single(Regex.Matches(Phone.Do("drawer 5"), "memeImageView ImageView bitmap 720x720"));
             Phone.Do("row receivedMemesGrid 0");
             string share = Phone.Do("tap sendMemeButtonShare");
             Assert.Contains("| Selecione ao menos uma pessoa", Phone.Do("tap buttonNextMemeRequest"));
             Phone.Do("dialog Ok");
-            Phone.Do("row MemeShareFriendList " + Row(share, "Carla Dias"));
+            Phone.Do("row MemeShareFriendList " + AppFixture.Row(share, "Carla Dias"));
             Assert.Contains("dialog: Meme enviado.", Phone.Do("tap buttonNextMemeRequest"));
             Phone.Do("dialog Ok");
             Assert.Contains("memeImageView ImageView bitmap 720x720", Phone.Do("tap btnSended"));

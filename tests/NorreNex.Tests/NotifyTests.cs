@@ -17,48 +17,30 @@ namespace NorreNex.Tests
 
         public NotifyTests(AppFixture app) { this.app = app; }
 
-        /// <summary>A person's first run on a new phone: signed in, through the tutorial. Returns the data folder.</summary>
-        string FirstRun(string person)
-        {
-            string data = app.NewDataFolder();
-            Phone.Start("--data", data, "--person", person);
-            for (int page = 0; page < 4; page++)
-                Phone.Do("tap buttonRightTutorial");
-            return data;
-        }
-
-        /// <summary>The number of the list row showing the text.</summary>
-        static string Row(string screen, string text)
-        {
-            string before = screen.Substring(0, screen.IndexOf("\"" + text + "\""));
-            before = before.Substring(before.LastIndexOf("row ") + 4);
-            return before.Substring(0, before.IndexOf(':'));
-        }
-
         [Fact]
         public void NotificationsAndPush()
         {
             // The device id the push service gave at start goes with Bruno's login.
-            string bruno = FirstRun("100002");
+            string bruno = app.FirstRun("100002");
             Assert.NotNull(PushHandlerService.RegistrationID);
             Assert.Equal(PushHandlerService.RegistrationID, UserSession.getUserSession().IdDevice);
 
             // Ana adds Bruno to a commitment.
-            FirstRun("100001");
-            Phone.Do("row createCommitmentUserSelectList " + Row(Phone.Do("menu action_new_event"), "Bruno Lima"));
+            app.FirstRun("100001");
+            Phone.Do("row createCommitmentUserSelectList " + AppFixture.Row(Phone.Do("menu action_new_event"), "Bruno Lima"));
             foreach (var step in new[] { "tap createCommitmentNextButton", "tap btPaymentCommitment", "type edtEventName Churrasco", "tap buttonSubmit" })
                 Phone.Do(step);
 
             // Bruno's notification opens the commitment and is then viewed; deleting it takes it off the list.
             Phone.Start("--data", bruno);
             string text = "Ana Souza te adicionou em Churrasco";
-            Assert.StartsWith("[Churrasco]", Phone.Do("tap notification_desc " + Row(Phone.Do("drawer 2"), text)));
+            Assert.StartsWith("[Churrasco]", Phone.Do("tap notification_desc " + AppFixture.Row(Phone.Do("drawer 2"), text)));
             var user = UserSession.getUserSession().GetUserData();
             var http = new HttpClient();
             http.DefaultRequestHeaders.Add("X-Auth-Token", user.DMauthToken);
             var stored = JObject.Parse(http.GetStringAsync(Constants.REST_BASE + "/notifications?userId=" + user.user.id).Result)["notifications"];
             Assert.Equal(1, (int)stored.Single(n => (string)n["data"]["commitmentName"] == "Churrasco")["data"]["status"]);
-            Assert.DoesNotContain(text, Phone.Do("tap notification_delete " + Row(Phone.Do("back"), text)));
+            Assert.DoesNotContain(text, Phone.Do("tap notification_delete " + AppFixture.Row(Phone.Do("back"), text)));
             Assert.DoesNotContain(text, Phone.Do("drawer 2"));
         }
 
@@ -75,7 +57,7 @@ namespace NorreNex.Tests
         public void SettingsInviteAndLogout()
         {
             // Elisa has no friends in the app: the invite screen's button leads to the invitation.
-            FirstRun("100005");
+            app.FirstRun("100005");
             Phone.Do("tap inviteLandingButton");
             Assert.Contains("share: Convidar Amigos | Você foi convidado a participar do Memery - Social Events.\n" + LanguageConstants.getDictionary("LinkInvite"),
                 Phone.Do("tap btninviteid"));

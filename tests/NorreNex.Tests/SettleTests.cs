@@ -1,6 +1,5 @@
 // Job 4 on the device: settle a money commitment (mark paid, confirm), find it among the closed ones and delete it.
 using System.Linq;
-using System.Text.RegularExpressions;
 using Device;
 using Xunit;
 
@@ -17,17 +16,17 @@ namespace NorreNex.Tests
         public void SettleCloseAndDelete()
         {
             string ana = app.NewDataFolder(), bruno = app.NewDataFolder();
-            Start(bruno, "100002");
+            AppFixture.SignIn(bruno, "100002");
 
             // Ana paid 40 for both: Bruno owes her 20.
-            Start(ana, "100001");
+            AppFixture.SignIn(ana, "100001");
             string friends = Phone.Do("menu action_new_event");
-            Phone.Do(Row(friends, "createCommitmentUserSelectList", "Bruno Lima"));
+            Phone.Do(AppFixture.Row(friends, "createCommitmentUserSelectList", "Bruno Lima"));
             Phone.Do("tap createCommitmentNextButton");
             string form = Phone.Do("tap btPaymentCommitment");
             Phone.Do("type edtEventName Acerto");
             Phone.Do("tap IndividualsRadioButton");
-            Phone.Do(Row(form, "eventMembers", "Ana Souza"));
+            Phone.Do(AppFixture.Row(form, "eventMembers", "Ana Souza"));
             Phone.Do("type expense_name Cinema");
             Phone.Do("type expense_value 4000");
             Phone.Do("tap customExpenseListBtn");
@@ -35,14 +34,14 @@ namespace NorreNex.Tests
             Assert.Contains("DebtState TextView \"Pendente\"", Phone.Do("tap buttonSubmit"));
 
             // Bruno marks it paid; it waits for Ana.
-            Open(Start(bruno, "100002"), "Ana Souza");
+            Open(AppFixture.SignIn(bruno, "100002"), "Ana Souza");
             Assert.Contains("\"Confirme o pagamento\"", Phone.Do("row commitment_payments 0"));
             Phone.Do("tap SubmitPaymentConfirmation");
             Phone.Do("dialog Ok");
             Assert.Contains("DebtState TextView \"Aguardando\"", Phone.Do("back"));
 
             // Ana confirms it: the commitment closes.
-            Open(Start(ana, "100001"), "Bruno Lima");
+            Open(AppFixture.SignIn(ana, "100001"), "Bruno Lima");
             Assert.Contains("\"Confirmar pagamento já efetuado\"", Phone.Do("row commitment_payments 0"));
             Phone.Do("tap SubmitPaymentConfirmation");
             Phone.Do("dialog Ok");
@@ -52,26 +51,15 @@ namespace NorreNex.Tests
 
             // It is listed under "Encerrados"; the admin opens it from there and deletes it.
             string closed = Phone.Do("drawer 4");
-            Assert.Contains("[Acerto]", Phone.Do(Row(closed, "individualCommitmentsList", "Acerto")));
+            Assert.Contains("[Acerto]", Phone.Do(AppFixture.Row(closed, "individualCommitmentsList", "Acerto")));
             Phone.Do("tap commitment_delete_button");
             Assert.Contains("userList ListView", Phone.Do("dialog Sim"));
             Assert.DoesNotContain("Acerto", Phone.Do("drawer 4"));
         }
 
-        /// <summary>Starts the app signed in as the person, past the tutorial on a first run.</summary>
-        static string Start(string data, string person)
-        {
-            string screen = Phone.Start("--data", data, "--person", person);
-            while (screen.Contains("buttonRightTutorial"))
-                screen = Phone.Do("tap buttonRightTutorial");
-            return screen;
-        }
-
         /// <summary>Opens "Acerto" from the friend's profile.</summary>
         static void Open(string home, string friend) =>
-            Phone.Do(Row(Phone.Do(Row(home, "userList", friend)), "friendCommiList", "Acerto"));
+            Phone.Do(AppFixture.Row(Phone.Do(AppFixture.Row(home, "userList", friend)), "friendCommiList", "Acerto"));
 
-        static string Row(string screen, string list, string name) =>
-            "row " + list + " " + Regex.Matches(screen.Substring(0, screen.IndexOf(name)), @"row (\d+):").Last().Groups[1].Value;
     }
 }
