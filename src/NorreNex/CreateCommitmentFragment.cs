@@ -1,11 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using Android.App;
 using Android.OS;
-using Android.Views;
-using Android.Widget;
-using MireZa;
 using MireZa.BL.Commitments;
 using MireZa.BL.Contacts;
 using MireZa.BL.Session;
@@ -18,11 +13,9 @@ namespace NorreNex
 	/// items; an item commitment being edited starts with its members picked and goes back to its
 	/// form.
 	/// </summary>
-	public class CreateCommitmentFragment : Fragment
+	public class CreateCommitmentFragment : FriendSelectionFragment
 	{
 		ItemCommitment mItemCommitment;
-		List<UserFriend> friends;
-		SelectFriendsListAdapter listAdapter;
 
 		public CreateCommitmentFragment(Commitment commitment, ItemCommitment itemCommitment)
 		{
@@ -47,53 +40,9 @@ namespace NorreNex
 			}
 		}
 
-		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+		protected override void next(List<UserFriend> chosen)
 		{
-			View view = inflater.Inflate(Resource.Layout.CreateCommitmentSelectUsers, null);
-
-			ListView userList = view.FindViewById<ListView>(Resource.Id.createCommitmentUserSelectList);
-			Button nextButton = view.FindViewById<Button>(Resource.Id.createCommitmentNextButton);
-
-			view.FindViewById<TextView>(Resource.Id.textViewSelectAtLEastCreateCommit).Text = LanguageConstants.getDictionary("Selecione ao menos uma pessoa");
-			nextButton.Text = LanguageConstants.getDictionary("Próximo");
-
-			listAdapter = new SelectFriendsListAdapter(Activity, friends, null);
-			userList.Adapter = listAdapter;
-			userList.ItemClick += (s, e) =>
-			{
-				friends[e.Position].selected = !friends[e.Position].selected;
-				listAdapter.NotifyDataSetChanged();
-			};
-
-			nextButton.Click += (a, b) => next();
-
-			MainActivity.instance.checkMenu();
-			MainActivity.instance.ActionBar.Title = LanguageConstants.getDictionary("Selecionar amigos");
-
-			return view;
-		}
-
-		void next()
-		{
-			List<UserFriend> chosen = friends.Where(f => f.selected).ToList();
-
-			if (chosen.Count == 0)
-			{
-				AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
-				AlertDialog alertDialog = builder.Create();
-				alertDialog.SetTitle(LanguageConstants.getDictionary("Alerta"));
-				alertDialog.SetIcon(Android.Resource.Drawable.IcDialogAlert);
-				alertDialog.SetMessage(LanguageConstants.getDictionary("Selecione ao menos uma pessoa"));
-				alertDialog.SetButton("Ok", (s, ev) => { alertDialog.Dismiss(); });
-				alertDialog.Show();
-				return;
-			}
-
-			UserSession session = UserSession.getUserSession();
-			UserFriend me = session.getUserFriend(session.userInfo.user.id);
-			me.selected = true;
-			chosen.Add(me);
-			session.userFriends.SelectedFriendsForCommitment = chosen;
+			selectForCommitment(chosen, UserSession.getUserSession().userInfo.user.id);
 
 			// No state change here: the choice screen's next Advance must start from
 			// NEWCOMMITMENTSTEP1, the state with a transition to NEWCOMMITMENTSTEPWITHPAY.
