@@ -139,7 +139,7 @@ namespace MireZa
 		{
 			Dictionary<string, string> texts = currentLanguage == "ENG" ? english : portuguese;
 			string text;
-			if (texts != null && texts.TryGetValue(key, out text))
+			if (texts.TryGetValue(key, out text))
 				return text;
 			return key;
 		}
@@ -150,8 +150,8 @@ namespace MireZa
 		/// </summary>
 		public static string getDateConvertLang(string date)
 		{
-			string[] parts = date == null ? null : date.Split('/');
-			if (currentLanguage != "ENG" || parts == null || parts.Length != 3)
+			string[] parts = date.Split('/');
+			if (currentLanguage != "ENG" || parts.Length != 3)
 				return date;
 			return parts[1] + "/" + parts[0] + "/" + parts[2];
 		}

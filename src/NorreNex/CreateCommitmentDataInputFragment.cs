@@ -67,13 +67,7 @@ namespace NorreNex
 			if (MainActivity.instance.isCreatingNewCommitment || newCommitmentInstance.newCommitment == null)
 			{
 				newCommitmentInstance.newCommitment = new Commitment();
-				SingletonBase<ExpenseList>.Instance.expenseList = null;
-				foreach (UserFriend f in session.userFriends.Friends)
-				{
-					f.debtOrCredit = null;
-				}
-				session.currentCommitmentUri = null;
-				session.setImageStatus(false);
+				clearSharedState();
 				MainActivity.instance.isCreatingNewCommitment = false;
 			}
 			Commitment newCommitment = newCommitmentInstance.newCommitment;
@@ -96,11 +90,7 @@ namespace NorreNex
 			eventMembersList.Adapter = new SelectedFriendsListAdapter(Activity, selectedItems, newCommitment);
 			eventMembersList.ItemClick += (s, e) =>
 			{
-				UserFriend friend = selectedItems[e.Position];
-				args = new Bundle();
-				args.PutString("name", friend.name);
-				args.PutString("imgurl", friend.ImageUrl);
-				args.PutString("DMId", friend.id);
+				args = CreateCommitmentExpenseListFragment.ArgumentsFor(selectedItems[e.Position]);
 				selectFriendForExpense();
 			};
 
@@ -142,7 +132,7 @@ namespace NorreNex
 		{
 			Commitment newCommitment = newCommitmentInstance.newCommitment;
 
-			if (string.IsNullOrEmpty(newCommitment.Name) || string.IsNullOrEmpty(newCommitment.Description))
+			if (string.IsNullOrEmpty(newCommitment.Name))
 			{
 				AlertDialog.Builder builder = new AlertDialog.Builder(Activity);
 				AlertDialog alertDialog = builder.Create();
@@ -244,20 +234,29 @@ namespace NorreNex
 		}
 
 		/// <summary>
+		/// Empties the expenses, the members' debts and the picked image shared with the expense list and the picker.
+		/// </summary>
+		private static void clearSharedState()
+		{
+			UserSession session = UserSession.getUserSession();
+			SingletonBase<ExpenseList>.Instance.expenseList = null;
+			foreach (UserFriend f in session.userFriends.Friends)
+			{
+				f.debtOrCredit = null;
+			}
+			session.currentCommitmentUri = null;
+			session.setImageStatus(false);
+		}
+
+		/// <summary>
 		/// Clears the shared state so the next commitment starts empty, then shows the balance of
 		/// the commitment the server returned; Back from there goes home.
 		/// </summary>
 		private void returnFromSubmit()
 		{
-			SingletonBase<ExpenseList>.Instance.expenseList = null;
-			foreach (UserFriend f in UserSession.getUserSession().userFriends.Friends)
-			{
-				f.debtOrCredit = null;
-			}
+			clearSharedState();
 			newCommitmentInstance.newCommitment = null;
 			bmp = null;
-			UserSession.getUserSession().currentCommitmentUri = null;
-			UserSession.getUserSession().setImageStatus(false);
 
 			MainActivity.instance.lastScreenWasCreate = true;
 			var commitmentBalanceFragment = new CommitmentBalanceFragment(UserSession.getUserSession().returnedCommitmentToProceed);

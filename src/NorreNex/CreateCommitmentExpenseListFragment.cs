@@ -42,6 +42,18 @@ namespace NorreNex
 
 		}
 
+		/// <summary>
+		/// The arguments this screen reads for a member: name, imgurl and DMId.
+		/// </summary>
+		public static Bundle ArgumentsFor(MireZa.BL.Contacts.UserFriend friend)
+		{
+			var args = new Bundle();
+			args.PutString("name", friend.name);
+			args.PutString("imgurl", friend.ImageUrl);
+			args.PutString("DMId", friend.id);
+			return args;
+		}
+
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 

@@ -254,14 +254,7 @@ namespace NorreNex
             SelectedFriendsListAdapter thisFriendsListAdapter = new SelectedFriendsListAdapter(Activity, selectedItems, newCommitmentInstance.newCommitment);
 
             eventMembersList.Adapter = thisFriendsListAdapter;
-            eventMembersList.ItemClick += (s, e) =>
-            {
-                args = new Bundle();
-                args.PutString("name", selectedItems[e.Position].name);
-                args.PutString("imgurl", selectedItems[e.Position].ImageUrl);
-                args.PutString("DMId", selectedItems[e.Position].id);
-                selectFriendForExpense();
-            };
+            eventMembersList.ItemClick += (s, e) => { args = CreateCommitmentExpenseListFragment.ArgumentsFor(selectedItems[e.Position]); selectFriendForExpense(); };
 
 
             _imageView.Clickable = true;

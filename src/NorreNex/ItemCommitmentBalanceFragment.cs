@@ -202,7 +202,7 @@ namespace NorreNex
 
             sendMeme.Click += (a, b) =>
             {
-                UserSession.getUserSession().userFriends.SelectedFriendForMeme = thisCommitment.Friends.FindAll(id => id != UserSession.getUserSession().userInfo.user.id).ConvertAll(UserSession.getUserSession().getUserFriend);
+                UserSession.getUserSession().userFriends.SelectedFriendForMeme = thisCommitment.Friends.FindAll(id => id != user.id).ConvertAll(UserSession.getUserSession().getUserFriend);
                 MainActivity.instance.FSMAdvanceToFromFragment(MainStates.REMINDERMEME);
             };
 

@@ -69,11 +69,6 @@ namespace NorreNex
 			get { return items[position]; }
 		}
 
-		public override Java.Lang.Object GetItem(int position)
-		{
-			return base.GetItem(position);
-		}
-
 		public override int Count
 		{
 			get { return items.Length; }

@@ -1,7 +1,7 @@
 // Loads a URL's image into an ImageView: fetched and decoded off the UI thread, cached by URL, set on the UI thread.
 using System;
-using System.Collections.Generic;
 using System.Net.Http;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Android.Graphics;
 using Android.Widget;
@@ -12,18 +12,18 @@ namespace NorreNex
 	{
 		// The default handler goes through the system proxy setting.
 		private static readonly HttpClient client = new HttpClient();
-		private static readonly Dictionary<ImageView, string> pending = new Dictionary<ImageView, string>();
+		private static readonly ConditionalWeakTable<ImageView, string> requested = new ConditionalWeakTable<ImageView, string>();
 
 		/// <summary>
 		/// The callers' flag (false in one place only) has no effect that the callers show.
-		/// Only the last URL asked for a view is shown, as list rows reuse their views.
+		/// Only the last URL asked for a view is shown, as list rows reuse their views. Callers may be off the UI thread.
 		/// An image that cannot be fetched or decoded leaves the view as it was.
 		/// </summary>
 		public static async void SetUrlDrawable(this ImageView imageView, string url, bool flag = true)
 		{
 			if (string.IsNullOrEmpty(url))
 				return;
-			pending[imageView] = url;
+			requested.AddOrUpdate(imageView, url);
 			Bitmap bitmap = UrlBitmapCache.Instance.Get(url);
 			if (bitmap == null)
 			{
@@ -43,8 +43,10 @@ namespace NorreNex
 					return;
 				UrlBitmapCache.Instance.Put(url, bitmap);
 			}
-			if (pending[imageView] == url)
-				imageView.SetImageBitmap(bitmap);
+			imageView.Post(() => {
+				if (requested.TryGetValue(imageView, out string last) && last == url)
+					imageView.SetImageBitmap(bitmap);
+			});
 		}
 	}
 }
