@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
@@ -15,6 +14,7 @@ using Microsoft.AspNetCore.StaticFiles;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SkiaSharp;
 
 public static class Server
 {
@@ -53,6 +53,7 @@ public static class Server
 		int lastId = 0;
 		Func<string, string> newId = prefix => prefix + ++lastId;
 		Func<List<JObject>, string, JObject> find = (list, id) => list.Find(o => (string)o["id"] == id);
+		Func<List<JObject>, string, IResult> remove = (list, id) => find(list, id) is JObject found && list.Remove(found) ? Json(found) : Missing();
 
 		// One request at a time over the shared data; the body is read here as JSON.
 		var gate = new SemaphoreSlim(1);
@@ -143,30 +144,35 @@ public static class Server
 				.Concat(Items(body, "splitPayments").Select(e => e.GetValue("OwnerId", StringComparison.OrdinalIgnoreCase)))
 				.Concat(Items(body, "unitaryPayments").SelectMany(p => new[] { p.GetValue("owner", StringComparison.OrdinalIgnoreCase) }
 					.Concat(Items(p, "debts").Select(d => d.GetValue("debtor", StringComparison.OrdinalIgnoreCase)))));
-			body["friends"] = new JArray(members.Select(m => (string)m).Where(m => !string.IsNullOrEmpty(m)).Distinct());
+			body["friends"] = Members(members);
 			return body;
 		};
 		Func<JObject, IEnumerable<JObject>> debts = c => Items(c, "unitaryPayments").SelectMany(p => Items(p, "debts"));
-		api.MapGet("/commitments", (string userId) =>
-			Json(new JObject { ["commitments"] = new JArray(commitments.Where(c => c["friends"].Any(f => (string)f == userId)).Select(c => c.DeepClone())) }));
-		api.MapGet("/commitment", (string commitmentId) =>
-			find(commitments, commitmentId) is JObject found ? Json(new JObject { ["commitment"] = found.DeepClone() }) : Missing());
-		api.MapPost("/commitment", (HttpContext c) =>
+		// List, get, create, replace and delete under /<key>, for the money and the item commitments alike.
+		void Commitments(string key, List<JObject> list, string prefix, Func<HttpContext, string, JObject> build)
 		{
-			var created = commitment(c, newId("c"));
-			commitments.Add(created);
-			return Json(created);
-		});
-		api.MapPut("/commitment/{id}", (string id, HttpContext c) =>
-		{
-			int index = commitments.FindIndex(o => (string)o["id"] == id);
-			if (index < 0)
-				return Missing();
-			commitments[index] = commitment(c, id);
-			return Json(commitments[index]);
-		});
-		api.MapDelete("/commitment/{id}", (string id) =>
-			find(commitments, id) is JObject found && commitments.Remove(found) ? Json(found) : Missing());
+			string path = "/" + key.ToLowerInvariant();
+			api.MapGet(path + "s", (string userId) =>
+				Json(new JObject { [key + "s"] = new JArray(list.Where(c => c["friends"].Any(f => (string)f == userId)).Select(c => c.DeepClone())) }));
+			api.MapGet(path, (HttpContext c) =>
+				find(list, c.Request.Query[key + "Id"]) is JObject found ? Json(new JObject { [key] = found.DeepClone() }) : Missing());
+			api.MapPost(path, (HttpContext c) =>
+			{
+				var created = build(c, newId(prefix));
+				list.Add(created);
+				return Json(created);
+			});
+			api.MapPut(path + "/{id}", (string id, HttpContext c) =>
+			{
+				int index = list.FindIndex(o => (string)o["id"] == id);
+				if (index < 0)
+					return Missing();
+				list[index] = build(c, id);
+				return Json(list[index]);
+			});
+			api.MapDelete(path + "/{id}", (string id) => remove(list, id));
+		}
+		Commitments("commitment", commitments, "c", commitment);
 		api.MapPut("/debt/status/{id}", (string id, HttpContext c) =>
 		{
 			var debt = commitments.SelectMany(debts).FirstOrDefault(d => (string)d["id"] == id);
@@ -190,30 +196,10 @@ public static class Server
 		{
 			var body = Body(c);
 			body["id"] = id;
-			body["friends"] = new JArray(new[] { "owners", "debtors" }.SelectMany(list => (IEnumerable<JToken>)Field(c, list) ?? new JArray())
-				.Select(m => (string)m).Where(m => !string.IsNullOrEmpty(m)).Distinct());
+			body["friends"] = Members(new[] { "owners", "debtors" }.SelectMany(list => (IEnumerable<JToken>)Field(c, list) ?? new JArray()));
 			return body;
 		};
-		api.MapGet("/itemcommitments", (string userId) =>
-			Json(new JObject { ["itemCommitments"] = new JArray(itemCommitments.Where(c => c["friends"].Any(f => (string)f == userId)).Select(c => c.DeepClone())) }));
-		api.MapGet("/itemcommitment", (string itemCommitmentId) =>
-			find(itemCommitments, itemCommitmentId) is JObject found ? Json(new JObject { ["itemCommitment"] = found.DeepClone() }) : Missing());
-		api.MapPost("/itemcommitment", (HttpContext c) =>
-		{
-			var created = itemCommitment(c, newId("i"));
-			itemCommitments.Add(created);
-			return Json(created);
-		});
-		api.MapPut("/itemcommitment/{id}", (string id, HttpContext c) =>
-		{
-			int index = itemCommitments.FindIndex(o => (string)o["id"] == id);
-			if (index < 0)
-				return Missing();
-			itemCommitments[index] = itemCommitment(c, id);
-			return Json(itemCommitments[index]);
-		});
-		api.MapDelete("/itemcommitment/{id}", (string id) =>
-			find(itemCommitments, id) is JObject found && itemCommitments.Remove(found) ? Json(found) : Missing());
+		Commitments("itemCommitment", itemCommitments, "i", itemCommitment);
 
 		// Notifications: listed for their receiver.
 		api.MapPost("/notification", (HttpContext c) =>
@@ -233,8 +219,7 @@ public static class Server
 			found["data"]["status"] = Field(c, "Status");
 			return Json(found);
 		});
-		api.MapDelete("/notification/{id}", (string id) =>
-			find(notifications, id) is JObject found && notifications.Remove(found) ? Json(found) : Missing());
+		api.MapDelete("/notification/{id}", (string id) => remove(notifications, id));
 
 		// Memes: the gallery sends {Creator, Receiver, Photo}, the friend picker {sender, receivers, memeUrl}.
 		api.MapPost("/meme", (HttpContext c) =>
@@ -251,8 +236,7 @@ public static class Server
 		});
 		api.MapGet("/meme", (string userId) =>
 			Json(new JObject { ["memes"] = new JArray(memes.Where(m => (string)m["Sender"] == userId || m["Receiver"].Any(r => (string)r == userId)).Select(m => m.DeepClone())) }));
-		api.MapDelete("/meme/{id}", (string id) =>
-			find(memes, id) is JObject found && memes.Remove(found) ? Json(found) : Missing());
+		api.MapDelete("/meme/{id}", (string id) => remove(memes, id));
 
 		// Blobs: base64 data and an extension, served back from /blob/{name}.
 		api.MapPost("/blob", (HttpContext c) =>
@@ -290,6 +274,11 @@ public static class Server
 		return (o.GetValue(name, StringComparison.OrdinalIgnoreCase) as JArray ?? new JArray()).OfType<JObject>();
 	}
 
+	static JArray Members(IEnumerable<JToken> members)
+	{
+		return new JArray(members.Select(m => (string)m).Where(m => !string.IsNullOrEmpty(m)).Distinct());
+	}
+
 	static IResult Json(JToken json)
 	{
 		return Results.Text(json.ToString(Formatting.None), "application/json");
@@ -308,43 +297,9 @@ public static class Server
 		uint rgb = 0;
 		foreach (char ch in id)
 			rgb = rgb * 31 + ch;
-		int stride = size * 3 + 1;
-		var pixels = new byte[size * stride];
-		for (int i = 0; i < pixels.Length; i++)
-			pixels[i] = i % stride == 0 ? (byte)0 : (byte)(rgb >> (16 - (i % stride - 1) % 3 * 8));
-		var zipped = new MemoryStream();
-		using (var zlib = new ZLibStream(zipped, CompressionLevel.Optimal, true))
-			zlib.Write(pixels);
-		var png = new MemoryStream();
-		png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
-		byte[] header = new byte[13];
-		header[2] = header[6] = (byte)(size >> 8);
-		header[3] = header[7] = (byte)size;
-		header[8] = 8;
-		header[9] = 2;
-		Chunk(png, "IHDR", header);
-		Chunk(png, "IDAT", zipped.ToArray());
-		Chunk(png, "IEND", new byte[0]);
+		using var bitmap = new SKBitmap(size, size);
+		bitmap.Erase(new SKColor(rgb | 0xFF000000));
+		using var png = bitmap.Encode(SKEncodedImageFormat.Png, 100);
 		return png.ToArray();
-	}
-
-	static void Chunk(Stream png, string type, byte[] data)
-	{
-		byte[] typed = type.Select(ch => (byte)ch).Concat(data).ToArray();
-		uint crc = 0xFFFFFFFF;
-		foreach (byte b in typed)
-		{
-			crc ^= b;
-			for (int k = 0; k < 8; k++)
-				crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-		}
-		png.Write(BigEndian((uint)data.Length));
-		png.Write(typed);
-		png.Write(BigEndian(~crc));
-	}
-
-	static byte[] BigEndian(uint value)
-	{
-		return new[] { (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value };
 	}
 }
