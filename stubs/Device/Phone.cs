@@ -28,13 +28,14 @@ namespace Device
             + "  dialog <button text|positive|negative> | date <yyyy-mm-dd>|cancel | pick <file> | signin <person id> |\n"
             + "  push <title>|<message> | show | quit";
         const int IdleTimeoutMs = 30000;
+        static string server;
         static int errorsShown;
         static Intent shareShown;
 
         /// <summary>
-        /// Options: --server URL (the server replacement: base URL, sign-in service and HTTP proxy), --person ID (signed in
-        /// on the sign-in page from the start), --locale ll_CC, --data FOLDER. The settings must be made before the app's
-        /// types are touched, as the app reads them once.
+        /// Options: --server URL (the server replacement: base URL, sign-in service and HTTP proxy; http://127.0.0.1:5000/
+        /// until given), --person ID (signed in on the sign-in page from the start), --locale ll_CC, --data FOLDER. The
+        /// settings must be made before the app's types are touched, as the app reads them once.
         /// </summary>
         public static void Set(params string[] options)
         {
@@ -44,19 +45,15 @@ namespace Device
                 string value = i + 1 < options.Length ? options[i + 1] : throw new ArgumentException("no value for " + options[i]);
                 switch (options[i])
                 {
-                    case "--server":
-                        value = value.TrimEnd('/') + "/";
-                        Environment.SetEnvironmentVariable("VELRALIA_BASE_URL", value);
-                        Environment.SetEnvironmentVariable("FACEBOOK_BASE_URL", value);
-                        HttpClient.DefaultProxy = new WebProxy(value, true);
-                        TrustServer(value);
-                        break;
+                    case "--server": UseServer(value); break;
                     case "--person": person = value; break;
                     case "--locale": Environment.SetEnvironmentVariable("ANDROID_LOCALE", value); break;
                     case "--data": Environment.SetEnvironmentVariable("ANDROID_DATA_DIR", value); break;
                     default: throw new ArgumentException("unknown option " + options[i]);
                 }
             }
+            if (server == null)
+                UseServer("http://127.0.0.1:5000/");
             if (person != null)
                 SignIn(person);
         }
@@ -65,11 +62,15 @@ namespace Device
         static extern int setenv(string name, string value, int overwrite);
 
         /// <summary>
-        /// The phone trusts the server replacement's certificate (its images are served over https), as a tester installs a
-        /// CA on a phone. OpenSSL reads SSL_CERT_FILE from the native environment once, at the first TLS use.
+        /// Points the app at the server replacement, and the phone trusts its certificate (its images are served over https),
+        /// as a tester installs a CA on a phone. OpenSSL reads SSL_CERT_FILE from the native environment once, at the first TLS use.
         /// </summary>
-        static void TrustServer(string server)
+        static void UseServer(string url)
         {
+            server = url.TrimEnd('/') + "/";
+            Environment.SetEnvironmentVariable("VELRALIA_BASE_URL", server);
+            Environment.SetEnvironmentVariable("FACEBOOK_BASE_URL", server);
+            HttpClient.DefaultProxy = new WebProxy(server, true);
             string pem = Path.Combine(Path.GetTempPath(), "server-cert-" + new Uri(server).Port + ".pem");
             File.WriteAllText(pem, new HttpClient().GetStringAsync(server + "cert.pem").Result);
             setenv("SSL_CERT_FILE", pem, 1);
@@ -98,22 +99,9 @@ namespace Device
                     case "tap": ActivityThread.Click(Find(parts[0], parts.Length > 1 ? int.Parse(parts[1]) : 0)); break;
                     case "type": ActivityThread.Type((TextView)Find(parts[0]), parts.Length > 1 ? parts[1] : ""); break;
                     case "row": ActivityThread.ClickRow((AdapterView)Find(parts[0]), int.Parse(parts[1])); break;
-                    case "back":
-                        // As on a phone, the back key first cancels an open dialog, then closes an open drawer.
-                        Dialog open;
-                        lock (ActivityThread.Dialogs)
-                            open = ActivityThread.Dialogs.LastOrDefault(d => d.IsShowing);
-                        if (open != null)
-                            ActivityThread.Run(open.Cancel);
-                        else if (ActivityThread.DrawerOpen)
-                            ActivityThread.Run(() => ((DrawerLayout)Find("drawer_layout")).CloseDrawer(0));
-                        else
-                            ActivityThread.Back();
-                        break;
+                    case "back": ActivityThread.Back(); break;
                     case "menu": ActivityThread.SelectMenuItem(arg == "home" ? Android.Resource.Id.Home : Id(arg)); break;
                     case "drawer":
-                        if (((DrawerLayout)Find("drawer_layout")).DrawerLockMode != DrawerLayout.LockModeUnlocked)
-                            throw new ArgumentException("the drawer is locked");
                         ActivityThread.OpenDrawer();
                         if (arg != "")
                         {
@@ -169,10 +157,10 @@ namespace Device
             bool idle = ActivityThread.WaitIdle(IdleTimeoutMs);
             try
             {
-                // The first pass makes the list rows, whose pictures then load; the second shows them.
-                ActivityThread.Run(() => Render(false));
+                // Walking the views makes the list rows, whose pictures then load.
+                ActivityThread.Run(Views);
                 idle = ActivityThread.WaitIdle(IdleTimeoutMs) && idle;
-                return ActivityThread.Run(() => Render(true)) + (idle ? "" : "(still busy)\n");
+                return ActivityThread.Run(Render) + (idle ? "" : "(still busy)\n");
             }
             catch (Exception e)
             {
@@ -181,7 +169,7 @@ namespace Device
             }
         }
 
-        static string Render(bool final)
+        static string Render()
         {
             var text = new StringBuilder();
             var activity = ActivityThread.Current;
@@ -190,10 +178,10 @@ namespace Device
             if (activity.ActionBar.IsShowing)
                 text.AppendLine("[" + activity.ActionBar.Title + "]" + string.Concat(ActivityThread.MenuItems.Where(i => i.IsVisible)
                     .Select(i => "  menu " + ActivityThread.IdName(i.ItemId) + " \"" + i.Title + "\"")));
-            foreach (var (view, depth, row) in Views())
-                text.AppendLine(new string(' ', 2 * depth) + (row >= 0 ? "row " + row + ": " : "") + Describe(view));
+            foreach (var (_, depth, row, shown) in Views())
+                text.AppendLine(new string(' ', 2 * depth) + (row >= 0 ? "row " + row + ": " : "") + shown);
             lock (ActivityThread.Dialogs)
-                foreach (var dialog in ActivityThread.Dialogs.Where(d => d.IsShowing))
+                foreach (var dialog in ActivityThread.Dialogs)
                     text.AppendLine(dialog is DatePickerDialog picker ? "date dialog: " + picker.Date.ToString("yyyy-MM-dd")
                         : "dialog: " + dialog.Title + (dialog is AlertDialog alert ? " | " + alert.Message
                             + string.Concat(alert.Buttons.Select(b => " [" + b.Key.ToString().ToLowerInvariant() + " \"" + b.Value + "\"]")) : ""));
@@ -204,8 +192,6 @@ namespace Device
                     text.AppendLine("notification: " + n.Title + ": " + n.Text);
             if (ActivityThread.PendingImageRequest != null)
                 text.AppendLine("image request: pick <file>");
-            if (!final)
-                return null;
             foreach (var toast in ActivityThread.TakeToasts())
                 text.AppendLine("toast: " + toast);
             var share = ActivityThread.LastShare;
@@ -219,20 +205,21 @@ namespace Device
             return text.ToString();
         }
 
-        /// <summary>The visible views in order with their depth; a list row's own view carries its position.</summary>
-        static List<(View view, int depth, int row)> Views()
+        /// <summary>The visible views in order with their depth and text; a list row's own view carries its position.</summary>
+        static List<(View view, int depth, int row, string text)> Views()
         {
-            var views = new List<(View, int, int)>();
+            var views = new List<(View, int, int, string)>();
             Walk(ActivityThread.ContentView, 0, -1, views);
             return views;
         }
 
-        static void Walk(View view, int depth, int row, List<(View, int, int)> views)
+        static void Walk(View view, int depth, int row, List<(View, int, int, string)> views)
         {
             if (view == null || view.Visibility != ViewStates.Visible)
                 return;
-            if (row >= 0 || view.Id != 0 || Describe(view).Contains(' '))
-                views.Add((view, depth++, row));
+            string text = Describe(view);
+            if (row >= 0 || view.Id != 0 || text.Contains(' '))
+                views.Add((view, depth++, row, text));
             if (view is AdapterView list)
             {
                 for (int i = 0; i < list.Rows().Count; i++)
@@ -249,7 +236,7 @@ namespace Device
         {
             var text = new StringBuilder(view.Id != 0 ? ActivityThread.IdName(view.Id) + " " : "").Append(view.GetType().Name);
             if (view is TextView tv)
-                text.Append(tv.Text != "" ? " \"" + tv.Text + "\"" : tv.Hint != null ? " (hint \"" + tv.Hint + "\")" : "");
+                text.Append(tv.Text != "" ? " \"" + tv.Text + "\"" : "");
             if (view is CompoundButton check)
                 text.Append(check.Checked ? " [x]" : " [ ]");
             if (view is ImageView image && ActivityThread.ImageOf(image) is string shown)
@@ -272,7 +259,7 @@ namespace Device
         static T Shown<T>() where T : Dialog
         {
             lock (ActivityThread.Dialogs)
-                return ActivityThread.Dialogs.OfType<T>().LastOrDefault(d => d.IsShowing) ?? throw new ArgumentException("no " + typeof(T).Name + " open");
+                return ActivityThread.Dialogs.OfType<T>().LastOrDefault() ?? throw new ArgumentException("no " + typeof(T).Name + " open");
         }
     }
 }

@@ -1,5 +1,4 @@
 // Stands in for Android.App.Activity: the lifecycle the host drives, content view, action bar, options menu and results.
-using System;
 using Android.Content;
 using Android.Content.Res;
 using Android.Database;
@@ -36,11 +35,7 @@ namespace Android.App
         public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
-        public virtual void OnBackPressed()
-        {
-            if (FragmentManager.BackStackEntryCount > 0) FragmentManager.PopBackStack();
-            else Finish();
-        }
+        public virtual void OnBackPressed() { }
 
         internal void Launch()
         {
@@ -75,11 +70,6 @@ namespace Android.App
 
         public View FindViewById(int id) => ContentView?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => ContentView?.FindViewById<T>(id);
-
-        public void RunOnUiThread(Action action)
-        {
-            if (ActivityThread.IsUiThread) action(); else ActivityThread.Post(action);
-        }
 
         public void SetProgress(int progress) { }
 

@@ -1,19 +1,21 @@
 // Stands in for Android's main thread (a looper with a SynchronizationContext), and is the host's hold on the app:
-//   Activity Start(Type launcher); Activity Current; bool IsUiThread
+//   Activity Start(Type launcher); Activity Current
 //   void Post(Action); void Run(Action); T Run<T>(Func<T>)  (Run waits and rethrows); bool WaitIdle(int timeoutMs)
 //   List<Exception> Errors (left unhandled on the UI thread, also printed)
-//   View ContentView; string Title; bool ActionBarShown; List<IMenuItem> MenuItems; bool DrawerOpen
-//   string IdName(int id); string ImageOf(ImageView); List<View> Rows(AdapterView)
-//   List<Dialog> Dialogs (AlertDialog: Title, Message, Buttons, Press(DialogButtonType); DatePickerDialog: Date, SetDate(DateTime); Dialog.Cancel())
-//   List<string> TakeToasts(); Intent PendingImageRequest; void AnswerImage(string path); void CancelImage()
+//   View ContentView; List<IMenuItem> MenuItems; string IdName(int id); string ImageOf(ImageView)
+//   List<Dialog> Dialogs, the shown ones (AlertDialog: Title, Message, Buttons, Press(DialogButtonType); DatePickerDialog: Date, SetDate(DateTime); Dialog.Cancel())
+//   List<string> TakeToasts(); Intent PendingImageRequest; void AnswerImage(string path)
 //   Intent LastShare (Extras.GetString(Intent.ExtraSubject / ExtraText)); List<Notification> Notifications (Title, Text)
-//   void Click(View); void Type(TextView, string); void ClickRow(AdapterView, int); void Back(); bool SelectMenuItem(int id); void OpenDrawer()
+//   void Click(View); void Type(TextView, string); void ClickRow(AdapterView, int); bool SelectMenuItem(int id)
+//   void Back() (the back key: cancels the open dialog, else closes the open drawer, else OnBackPressed)
+//   void OpenDrawer() (throws when the drawer is locked)
 //   Activity.IsFinishing tells whether the app finished.
 using System;
 using System.Collections.Generic;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using Android.Content;
+using Android.Support.V4.Widget;
 using Android.Views;
 using Android.Widget;
 
@@ -77,7 +79,7 @@ namespace Android.App
             }
         }
 
-        public static bool IsUiThread => Thread.CurrentThread == thread;
+        static bool IsUiThread => Thread.CurrentThread == thread;
 
         public static void Post(Action action)
         {
@@ -130,8 +132,6 @@ namespace Android.App
         static int requestCode;
 
         public static View ContentView => Current?.ContentView;
-        public static string Title => Current?.ActionBar.Title;
-        public static bool ActionBarShown => Current?.ActionBar.IsShowing ?? false;
 
         public static List<IMenuItem> MenuItems => Run(() =>
         {
@@ -145,14 +145,12 @@ namespace Android.App
 
         public static string ImageOf(ImageView view)
         {
-            var bitmap = view.ImageBitmap ?? (view.Drawable as Android.Graphics.Drawables.BitmapDrawable)?.Bitmap;
+            var bitmap = view.ImageBitmap;
             if (bitmap != null) return "bitmap " + bitmap.Width + "x" + bitmap.Height;
             if (view.ImageUri != null) return "file " + view.ImageUri.Path;
             if (view.ImageResource != 0) return "@drawable/" + (Android.Content.Res.Resources.NameOf("Drawable", view.ImageResource) ?? view.ImageResource.ToString());
-            return view.Drawable?.GetType().Name;
+            return null;
         }
-
-        public static List<View> Rows(AdapterView list) => Run(() => new List<View>(list.Rows()));
 
         public static List<string> TakeToasts()
         {
@@ -178,23 +176,19 @@ namespace Android.App
             activity.Pause();
         }
 
-        public static void AnswerImage(string path) => Answer(Result.Ok, new Intent { Data = Android.Net.Uri.FromPath(path) });
-        public static void CancelImage() => Answer(Result.Canceled, null);
-
-        static void Answer(Result result, Intent data) => Run(() =>
+        public static void AnswerImage(string path) => Run(() =>
         {
             var activity = requester ?? throw new InvalidOperationException("No activity is waiting for a result");
             requester = null;
             PendingImageRequest = null;
-            activity.DeliverResult(requestCode, result, data);
+            activity.DeliverResult(requestCode, Result.Ok, new Intent { Data = Android.Net.Uri.FromPath(path) });
         });
-
-        public static bool DrawerOpen => Run(() => Find<Android.Support.V4.Widget.DrawerLayout>(ContentView)?.IsDrawerOpen((int)GravityFlags.Start) ?? false);
 
         public static void OpenDrawer() => Run(() =>
         {
-            var drawer = Find<Android.Support.V4.Widget.DrawerLayout>(ContentView);
-            if (drawer.DrawerLockMode != Android.Support.V4.Widget.DrawerLayout.LockModeLockedClosed) drawer.OpenDrawer((int)GravityFlags.Start);
+            var drawer = Find<DrawerLayout>(ContentView);
+            if (drawer.DrawerLockMode == DrawerLayout.LockModeLockedClosed) throw new InvalidOperationException("The drawer is locked");
+            drawer.OpenDrawer((int)GravityFlags.Start);
         });
 
         static T Find<T>(View view) where T : View
@@ -217,7 +211,11 @@ namespace Android.App
         });
         public static void Back() => Run(() =>
         {
-            if (Dialogs.Count > 0) Dialogs[Dialogs.Count - 1].Cancel();
+            Dialog open;
+            lock (Dialogs) open = Dialogs.Count > 0 ? Dialogs[Dialogs.Count - 1] : null;
+            var drawer = Find<DrawerLayout>(ContentView);
+            if (open != null) open.Cancel();
+            else if (drawer?.IsDrawerOpen((int)GravityFlags.Start) == true) drawer.CloseDrawer((int)GravityFlags.Start);
             else Current.OnBackPressed();
         });
         public static bool SelectMenuItem(int id) => Run(() =>

@@ -14,7 +14,6 @@ namespace Android.App
 
         public Context Context { get; }
         public string Title { get; private set; }
-        public bool IsShowing { get; private set; }
 
         public event EventHandler DismissEvent;
 
@@ -22,17 +21,15 @@ namespace Android.App
 
         public void Show()
         {
-            if (IsShowing) return;
-            IsShowing = true;
-            lock (ActivityThread.Dialogs) ActivityThread.Dialogs.Add(this);
+            lock (ActivityThread.Dialogs)
+                if (!ActivityThread.Dialogs.Contains(this)) ActivityThread.Dialogs.Add(this);
         }
 
         public void Dismiss()
         {
-            if (!IsShowing) return;
-            IsShowing = false;
-            lock (ActivityThread.Dialogs) ActivityThread.Dialogs.Remove(this);
-            DismissEvent?.Invoke(this, EventArgs.Empty);
+            bool shown;
+            lock (ActivityThread.Dialogs) shown = ActivityThread.Dialogs.Remove(this);
+            if (shown) DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void Cancel() => Dismiss();
@@ -64,7 +61,7 @@ namespace Android.App
 
         public void Press(DialogButtonType which)
         {
-            buttons[which].handler?.Invoke(this, new DialogClickEventArgs((int)which));
+            buttons[which].handler?.Invoke(this, new DialogClickEventArgs());
             Dismiss();
         }
 
@@ -118,9 +115,5 @@ namespace Android.Content
         void Cancel();
     }
 
-    public class DialogClickEventArgs : EventArgs
-    {
-        public DialogClickEventArgs(int which) { Which = which; }
-        public int Which { get; }
-    }
+    public class DialogClickEventArgs : EventArgs { }
 }

@@ -16,35 +16,40 @@ namespace Android.Content.Res
         public Configuration Configuration { get; } = new Configuration();
         public DisplayMetrics DisplayMetrics { get; } = new DisplayMetrics();
 
-        internal static Type AppResource(string kind)
+        static readonly Dictionary<string, (Dictionary<string, int> ids, Dictionary<int, string> names)> kinds
+            = new Dictionary<string, (Dictionary<string, int>, Dictionary<int, string>)>();
+        static readonly Dictionary<string, XDocument> documents = new Dictionary<string, XDocument>();
+
+        /// <summary>The app's Resource.&lt;kind&gt; constants both ways, read once.</summary>
+        static (Dictionary<string, int> ids, Dictionary<int, string> names) Kind(string kind)
         {
-            var app = Android.App.ActivityThread.AppAssembly;
-            if (app == null) return null;
-            foreach (var t in app.GetTypes())
-                if (t.Name == "Resource" && !t.IsNested && t.GetNestedType(kind) != null) return t.GetNestedType(kind);
-            return null;
+            lock (kinds)
+            {
+                if (kinds.TryGetValue(kind, out var maps)) return maps;
+                maps = (new Dictionary<string, int>(), new Dictionary<int, string>());
+                var type = Array.Find(Android.App.ActivityThread.AppAssembly.GetTypes(), t => t.Name == "Resource" && !t.IsNested)?.GetNestedType(kind);
+                foreach (var f in type?.GetFields(BindingFlags.Public | BindingFlags.Static) ?? new FieldInfo[0])
+                    if (f.FieldType == typeof(int))
+                    {
+                        maps.ids[f.Name] = (int)f.GetValue(null);
+                        maps.names.TryAdd((int)f.GetValue(null), f.Name);
+                    }
+                return kinds[kind] = maps;
+            }
         }
 
-        internal static string NameOf(string kind, int id)
-        {
-            var t = AppResource(kind);
-            if (t != null)
-                foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.Static))
-                    if (f.FieldType == typeof(int) && (int)f.GetValue(null) == id) return f.Name;
-            return null;
-        }
+        internal static string NameOf(string kind, int id) => Kind(kind).names.TryGetValue(id, out var name) ? name : null;
 
-        internal static int IdOf(string kind, string name)
-        {
-            var f = AppResource(kind)?.GetField(name, BindingFlags.Public | BindingFlags.Static);
-            return f == null ? 0 : (int)f.GetValue(null);
-        }
+        internal static int IdOf(string kind, string name) => Kind(kind).ids.TryGetValue(name, out var id) ? id : 0;
 
         internal static XDocument Load(string path)
         {
-            var stream = Android.App.ActivityThread.AppAssembly?.GetManifestResourceStream(path);
-            if (stream == null) throw new NotFoundException("No resource " + path);
-            using (stream) return XDocument.Load(stream);
+            lock (documents)
+            {
+                if (documents.TryGetValue(path, out var document)) return document;
+                using var stream = Android.App.ActivityThread.AppAssembly.GetManifestResourceStream(path) ?? throw new NotFoundException("No resource " + path);
+                return documents[path] = XDocument.Load(stream);
+            }
         }
 
         Dictionary<string, string> strings;

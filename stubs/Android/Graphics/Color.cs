@@ -11,17 +11,10 @@ namespace Android.Graphics
         public Color(int r, int g, int b) : this(r, g, b, 255) { }
         public Color(int r, int g, int b, int a) { argb = (a & 255) << 24 | (r & 255) << 16 | (g & 255) << 8 | (b & 255); }
 
-        public byte A => (byte)(argb >> 24);
-        public byte R => (byte)(argb >> 16);
-        public byte G => (byte)(argb >> 8);
-        public byte B => (byte)argb;
-
         public static Color Black => new Color(0, 0, 0);
         public static Color Blue => new Color(0, 0, 255);
         public static Color Green => new Color(0, 128, 0);
         public static Color Red => new Color(255, 0, 0);
-
-        public int ToArgb() => argb;
 
         public static implicit operator int(Color color) => color.argb;
 

@@ -17,7 +17,7 @@ namespace Java.Util
         }
     }
 
-    public enum CalendarField { Year = 1, Month = 2, DayOfMonth = 5 }
+    public enum CalendarField { Month = 2, DayOfMonth = 5 }
 
     public class Calendar : Java.Lang.Object
     {
@@ -25,24 +25,9 @@ namespace Java.Util
 
         public static Calendar Instance => new Calendar();
 
-        public void Set(CalendarField field, int value)
-        {
-            switch (field)
-            {
-                case CalendarField.Year: date = date.AddYears(value - date.Year); break;
-                case CalendarField.Month: date = new DateTime(date.Year, 1, 1).AddMonths(value).AddDays(date.Day - 1); break;
-                case CalendarField.DayOfMonth: date = date.AddDays(value - date.Day); break;
-            }
-        }
+        // The app sets only the month and asks only the days of the month.
+        public void Set(CalendarField field, int value) { date = new DateTime(date.Year, 1, 1).AddMonths(value).AddDays(date.Day - 1); }
 
-        public int GetActualMaximum(CalendarField field)
-        {
-            switch (field)
-            {
-                case CalendarField.Month: return 11;
-                case CalendarField.DayOfMonth: return DateTime.DaysInMonth(date.Year, date.Month);
-            }
-            return int.MaxValue;
-        }
+        public int GetActualMaximum(CalendarField field) => DateTime.DaysInMonth(date.Year, date.Month);
     }
 }

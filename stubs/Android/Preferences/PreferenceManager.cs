@@ -1,4 +1,4 @@
-// Stands in for Android shared preferences: one JSON file in the data folder (ANDROID_DATA_DIR).
+// Stands in for Android shared preferences: one JSON file in the data folder (ANDROID_DATA_DIR), as DataFile keeps it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,40 +9,24 @@ namespace Android.Preferences
 {
     public static class PreferenceManager
     {
-        static readonly Dictionary<string, SharedPreferences> shared = new Dictionary<string, SharedPreferences>();
-
         public static ISharedPreferences GetDefaultSharedPreferences(Context context)
-        {
-            var dir = Environment.GetEnvironmentVariable("ANDROID_DATA_DIR") ?? Path.Combine(Path.GetTempPath(), "android-data");
-            var file = Path.Combine(dir, "shared_prefs.json");
-            lock (shared)
-            {
-                if (!shared.TryGetValue(file, out var prefs)) shared[file] = prefs = new SharedPreferences(file);
-                return prefs;
-            }
-        }
+            => new SharedPreferences(DataFile<Dictionary<string, object>>.Of("shared_prefs.json"));
     }
 
     class SharedPreferences : Java.Lang.Object, ISharedPreferences, ISharedPreferencesEditor
     {
-        readonly string file;
-        readonly Dictionary<string, object> values;
+        readonly DataFile<Dictionary<string, object>> file;
 
-        public SharedPreferences(string file)
-        {
-            this.file = file;
-            values = File.Exists(file) ? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(file)) : new Dictionary<string, object>();
-        }
+        public SharedPreferences(DataFile<Dictionary<string, object>> file) { this.file = file; }
 
-        public bool GetBoolean(string key, bool defValue) => values.TryGetValue(key, out var v) ? Convert.ToBoolean(v) : defValue;
+        public bool GetBoolean(string key, bool defValue) => file.Value.TryGetValue(key, out var v) ? Convert.ToBoolean(v) : defValue;
         public ISharedPreferencesEditor Edit() => this;
 
-        public ISharedPreferencesEditor PutBoolean(string key, bool value) { values[key] = value; return this; }
+        public ISharedPreferencesEditor PutBoolean(string key, bool value) { file.Value[key] = value; return this; }
         public void Apply() => Commit();
         public bool Commit()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, JsonConvert.SerializeObject(values));
+            file.Save();
             return true;
         }
     }
@@ -61,5 +45,36 @@ namespace Android.Content
         ISharedPreferencesEditor PutBoolean(string key, bool value);
         void Apply();
         bool Commit();
+    }
+
+    /// <summary>A JSON file in the data folder (ANDROID_DATA_DIR), read once per folder, kept in memory and written on Save.</summary>
+    class DataFile<T> where T : new()
+    {
+        static readonly Dictionary<string, DataFile<T>> files = new Dictionary<string, DataFile<T>>();
+        readonly string path;
+
+        DataFile(string path)
+        {
+            this.path = path;
+            Value = File.Exists(path) ? JsonConvert.DeserializeObject<T>(File.ReadAllText(path)) : new T();
+        }
+
+        public T Value { get; }
+
+        public static DataFile<T> Of(string name)
+        {
+            var path = Path.Combine(Environment.GetEnvironmentVariable("ANDROID_DATA_DIR") ?? Path.Combine(Path.GetTempPath(), "android-data"), name);
+            lock (files)
+            {
+                if (!files.TryGetValue(path, out var file)) files[path] = file = new DataFile<T>(path);
+                return file;
+            }
+        }
+
+        public void Save()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, JsonConvert.SerializeObject(Value));
+        }
     }
 }

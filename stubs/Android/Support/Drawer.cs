@@ -11,14 +11,13 @@ namespace Android.Support.V4.Widget
 
     public class DrawerLayout : ViewGroup
     {
-        public const int LockModeUnlocked = 0, LockModeLockedClosed = 1, LockModeLockedOpen = 2;
-        public const int StateIdle = 0, StateDragging = 1, StateSettling = 2;
+        public const int LockModeLockedClosed = 1;
+        public const int StateIdle = 0, StateSettling = 2;
 
         IDrawerListener listener;
         bool open;
 
-        public DrawerLayout(Context context) : base(context) { }
-        public DrawerLayout(Context context, IAttributeSet attrs) : base(context) { }
+        public DrawerLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public int DrawerLockMode { get; private set; }
 
@@ -28,9 +27,7 @@ namespace Android.Support.V4.Widget
 
         View Drawer => GetChildAt(ChildCount - 1);
 
-        public bool IsDrawerOpen(View drawerView) => open;
         public bool IsDrawerOpen(int gravity) => open;
-        public void OpenDrawer(View drawerView) => Move(true);
         public void OpenDrawer(int gravity) => Move(true);
         public void CloseDrawer(View drawerView) => Move(false);
         public void CloseDrawer(int gravity) => Move(false);

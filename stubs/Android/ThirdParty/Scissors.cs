@@ -8,8 +8,7 @@ namespace Lyft.Scissors
 {
     public class CropView : ImageView
     {
-        public CropView(Context context) : base(context) { }
-        public CropView(Context context, IAttributeSet attrs) : base(context) { }
+        public CropView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public CropViewExtensions WithExtensions => new CropViewExtensions(this);
 

@@ -5,8 +5,8 @@ namespace Android.Util
 {
     public class DisplayMetrics : Java.Lang.Object
     {
-        public int WidthPixels { get; set; } = 720;
-        public int HeightPixels { get; set; } = 1280;
+        public int WidthPixels { get; } = 720;
+        public int HeightPixels { get; } = 1280;
     }
 
     public interface IAttributeSet { }

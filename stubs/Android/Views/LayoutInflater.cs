@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Linq;
 using Android.Content;
 using Android.Content.Res;
-using Android.Util;
 using Android.Widget;
 
 namespace Android.Views
@@ -30,24 +29,12 @@ namespace Android.Views
         View Build(XElement e)
         {
             var type = ViewType(e.Name.LocalName) ?? throw new InvalidOperationException("No view class " + e.Name.LocalName);
-            var ctor = type.GetConstructor(new[] { typeof(Context), typeof(IAttributeSet) });
-            var view = (View)(ctor != null ? ctor.Invoke(new object[] { context, null }) : Activator.CreateInstance(type, context));
+            var view = (View)Activator.CreateInstance(type, new object[] { context, null });
             var id = Attr(e, "id");
             if (id != null) view.Id = Ref(id);
             if (int.TryParse(Attr(e, "layout_width")?.Replace("px", ""), out int width)) view.Width = width;
             if (int.TryParse(Attr(e, "layout_height")?.Replace("px", ""), out int height)) view.Height = height;
-            switch (Attr(e, "visibility"))
-            {
-                case "gone": view.Visibility = ViewStates.Gone; break;
-                case "invisible": view.Visibility = ViewStates.Invisible; break;
-            }
-            if (view is TextView text)
-            {
-                if (Attr(e, "text") != null) text.Text = Text(Attr(e, "text"));
-                if (Attr(e, "hint") != null) text.Hint = Text(Attr(e, "hint"));
-            }
-            if (view is CompoundButton button && Attr(e, "checked") == "true") button.Checked = true;
-            if (view is ImageView image && Attr(e, "src") != null) image.SetImageResource(Ref(Attr(e, "src")));
+            if (view is TextView text && Attr(e, "text") != null) text.Text = Text(Attr(e, "text"));
             if (view is ViewGroup group)
                 foreach (var child in e.Elements()) group.AddView(Build(child));
             return view;
@@ -59,7 +46,7 @@ namespace Android.Views
             if (name.Contains('.'))
                 return Android.App.ActivityThread.AppAssembly?.GetType(name)
                     ?? own.GetTypes().FirstOrDefault(t => string.Equals(t.FullName, name, StringComparison.OrdinalIgnoreCase));
-            return own.GetType("Android.Widget." + name) ?? own.GetType("Android.Views." + name) ?? own.GetType("Android.Webkit." + name);
+            return own.GetType("Android.Widget." + name) ?? own.GetType("Android.Webkit." + name);
         }
 
         internal static string Attr(XElement e, string name) => (string)e.Attributes().FirstOrDefault(a => a.Name.LocalName == name);

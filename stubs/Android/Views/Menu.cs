@@ -48,10 +48,7 @@ namespace Android.Views
         public void Inflate(int menuRes, IMenu menu)
         {
             foreach (var e in Resources.Load("Resources/menu/" + Resources.NameOf("Menu", menuRes) + ".xml").Root.Elements("item"))
-            {
-                var item = menu.Add(0, LayoutInflater.Ref(LayoutInflater.Attr(e, "id")), 0, LayoutInflater.Text(LayoutInflater.Attr(e, "title")));
-                if (LayoutInflater.Attr(e, "visible") == "false") item.SetVisible(false);
-            }
+                menu.Add(0, LayoutInflater.Ref(LayoutInflater.Attr(e, "id")), 0, LayoutInflater.Text(LayoutInflater.Attr(e, "title")));
         }
     }
 }

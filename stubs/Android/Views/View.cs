@@ -1,4 +1,4 @@
-// Stands in for Android.Views.View: keeps what the code sets (id, visibility, tag, background...) and raises its events.
+// Stands in for Android.Views.View: keeps what the code sets (id, visibility, tag...) and raises its events.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -13,9 +13,7 @@ namespace Android.Views
         static View focused;
         readonly Dictionary<int, Java.Lang.Object> keyedTags = new Dictionary<int, Java.Lang.Object>();
 
-        public View(Context context) { Context = context; }
-        public View(Context context, IAttributeSet attrs) : this(context) { }
-        public View(Context context, IAttributeSet attrs, int defStyle) : this(context) { }
+        public View(Context context, IAttributeSet attrs) { Context = context; }
 
         public Context Context { get; }
         public int Id { get; set; }
@@ -33,16 +31,14 @@ namespace Android.Views
         public int Width { get; set; }
         public int Height { get; set; }
         public ViewGroup Parent { get; internal set; }
-        public Android.Graphics.Color? BackgroundColor { get; private set; }
-        public int BackgroundResource { get; private set; }
         public bool HasFocus => focused == this;
 
         public event EventHandler Click;
         public event EventHandler<FocusChangeEventArgs> FocusChange;
         public event EventHandler<TouchEventArgs> Touch;
 
-        public void SetBackgroundColor(Android.Graphics.Color color) { BackgroundColor = color; }
-        public void SetBackgroundResource(int resid) { BackgroundResource = resid; }
+        public void SetBackgroundColor(Android.Graphics.Color color) { }
+        public void SetBackgroundResource(int resid) { }
         public void SetTag(int key, Java.Lang.Object tag) => keyedTags[key] = tag;
         public Java.Lang.Object GetTag(int key) => keyedTags.TryGetValue(key, out var tag) ? tag : null;
         public void OffsetLeftAndRight(int offset) { }

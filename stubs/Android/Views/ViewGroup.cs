@@ -9,9 +9,7 @@ namespace Android.Views
     {
         readonly List<View> children = new List<View>();
 
-        public ViewGroup(Context context) : base(context) { }
-        public ViewGroup(Context context, IAttributeSet attrs) : base(context) { }
-        public ViewGroup(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+        public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public int ChildCount => children.Count;
         public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;

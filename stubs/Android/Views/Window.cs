@@ -1,4 +1,4 @@
-// Stands in for Android.Views window manager and display: one 720x1280 screen.
+// Stands in for Android.Views window manager and display: one screen, of DisplayMetrics' size.
 using Android.Util;
 
 namespace Android.Views
@@ -15,10 +15,6 @@ namespace Android.Views
 
     public class Display : Java.Lang.Object
     {
-        public void GetMetrics(DisplayMetrics outMetrics)
-        {
-            outMetrics.WidthPixels = 720;
-            outMetrics.HeightPixels = 1280;
-        }
+        public void GetMetrics(DisplayMetrics outMetrics) { }
     }
 }

@@ -1,5 +1,5 @@
 // Stands in for Android.Webkit.WebView: fetches pages over HTTP (following redirects itself, with CookieManager's
-// cookies) and tells its clients on the UI thread. Host: Url and PageText are the page shown.
+// cookies) and tells its client on the UI thread. Host: Url is the page shown.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -14,39 +14,32 @@ namespace Android.Webkit
         static readonly HttpClient http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, UseCookies = false });
 
         WebViewClient client = new WebViewClient();
-        WebChromeClient chromeClient = new WebChromeClient();
 
-        public WebView(Context context) : base(context) { }
-        public WebView(Context context, IAttributeSet attrs) : base(context) { }
+        public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public WebSettings Settings { get; } = new WebSettings();
         public bool HorizontalScrollBarEnabled { get; set; }
         public string Url { get; private set; }
-        public string PageText { get; private set; }
 
         public void SetWebViewClient(WebViewClient client) { this.client = client; }
-        public void SetWebChromeClient(WebChromeClient client) { chromeClient = client; }
 
         public async void LoadUrl(string url)
         {
-            var (uri, text) = await Task.Run(() => Fetch(new Uri(url)));
+            var uri = await Task.Run(() => Fetch(new Uri(url)));
             Post(() =>
             {
                 Url = uri.AbsoluteUri;
-                PageText = text;
-                chromeClient.OnProgressChanged(this, 100);
                 client.OnPageFinished(this, Url);
             });
         }
 
-        static async Task<(Uri, string)> Fetch(Uri uri)
+        /// <summary>The address the page ends on, also when it cannot be fetched.</summary>
+        static async Task<Uri> Fetch(Uri uri)
         {
             try
             {
                 for (var redirects = 0; ; redirects++)
                 {
-                    if (!uri.IsLoopback && HttpClient.DefaultProxy.IsBypassed(uri))
-                        throw new HttpRequestException("no proxy to reach " + uri.Host);
                     var request = new HttpRequestMessage(HttpMethod.Get, uri);
                     var cookie = CookieManager.Instance.GetCookie(uri.AbsoluteUri);
                     if (cookie != null)
@@ -57,14 +50,14 @@ namespace Android.Webkit
                             CookieManager.Instance.SetCookie(uri.AbsoluteUri, c);
                     var location = response.Headers.Location;
                     if ((int)response.StatusCode / 100 != 3 || location == null || redirects == 20)
-                        return (uri, await response.Content.ReadAsStringAsync());
+                        return uri;
                     var next = new Uri(uri, location);
                     uri = next.Fragment == "" && uri.Fragment != "" ? new Uri(next.AbsoluteUri + uri.Fragment) : next;
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                return (uri, "Webpage not available: " + e.Message);
+                return uri;
             }
         }
     }

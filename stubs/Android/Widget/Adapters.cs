@@ -29,9 +29,7 @@ namespace Android.Widget
         BaseAdapter adapter;
         List<View> rows;
 
-        public AdapterView(Context context) : base(context) { }
-        public AdapterView(Context context, IAttributeSet attrs) : base(context) { }
-        public AdapterView(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+        public AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
 
@@ -81,8 +79,7 @@ namespace Android.Widget
 
     public class ListView : AdapterView
     {
-        public ListView(Context context) : base(context) { }
-        public ListView(Context context, IAttributeSet attrs) : base(context) { }
+        public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public bool FastScrollEnabled { get; set; }
         public void SetItemChecked(int position, bool value) { }
@@ -90,7 +87,6 @@ namespace Android.Widget
 
     public class GridView : AdapterView
     {
-        public GridView(Context context) : base(context) { }
-        public GridView(Context context, IAttributeSet attrs) : base(context) { }
+        public GridView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

@@ -1,7 +1,6 @@
-// Stands in for Android.Widget.ImageView: keeps the image it was given (bitmap, resource id, uri or drawable).
+// Stands in for Android.Widget.ImageView: keeps the image it was given (bitmap, resource id or uri).
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.Util;
 using Android.Views;
 
@@ -9,25 +8,21 @@ namespace Android.Widget
 {
     public class ImageView : View
     {
-        public ImageView(Context context) : base(context) { }
-        public ImageView(Context context, IAttributeSet attrs) : base(context) { }
-        public ImageView(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+        public ImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public Bitmap ImageBitmap { get; private set; }
         public int ImageResource { get; private set; }
         public Android.Net.Uri ImageUri { get; private set; }
-        public Drawable Drawable { get; private set; }
 
-        void Clear() { ImageBitmap = null; ImageResource = 0; ImageUri = null; Drawable = null; }
+        void Clear() { ImageBitmap = null; ImageResource = 0; ImageUri = null; }
 
         public virtual void SetImageBitmap(Bitmap bm) { Clear(); ImageBitmap = bm; }
         public virtual void SetImageResource(int resId) { Clear(); ImageResource = resId; }
         public virtual void SetImageURI(Android.Net.Uri uri) { Clear(); ImageUri = uri; }
-        public virtual void SetImageDrawable(Drawable drawable) { Clear(); Drawable = drawable; }
         public void SetScaleType(ScaleType scaleType) { }
 
         public override Bitmap GetDrawingCache(bool autoScale)
-            => ImageBitmap ?? (Drawable as BitmapDrawable)?.Bitmap ?? (ImageUri != null ? Android.Provider.MediaStore.Images.Media.GetBitmap(Context.ContentResolver, ImageUri) : null)
+            => ImageBitmap ?? (ImageUri != null ? Android.Provider.MediaStore.Images.Media.GetBitmap(Context.ContentResolver, ImageUri) : null)
                ?? BitmapFactory.DecodeResource(Context.Resources, ImageResource);
 
         public enum ScaleType { FitXy }

@@ -7,38 +7,33 @@ namespace Android.Widget
 {
     public class FrameLayout : ViewGroup
     {
-        public FrameLayout(Context context) : base(context) { }
-        public FrameLayout(Context context, IAttributeSet attrs) : base(context) { }
-        public FrameLayout(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+        public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class LinearLayout : ViewGroup
     {
-        public LinearLayout(Context context) : base(context) { }
-        public LinearLayout(Context context, IAttributeSet attrs) : base(context) { }
+        public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class RelativeLayout : ViewGroup
     {
-        public RelativeLayout(Context context) : base(context) { }
-        public RelativeLayout(Context context, IAttributeSet attrs) : base(context) { }
+        public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class ScrollView : FrameLayout
     {
-        public ScrollView(Context context) : base(context) { }
-        public ScrollView(Context context, IAttributeSet attrs) : base(context) { }
-        public ScrollView(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+        public ScrollView(Context context) : base(context, null) { }
+        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public ScrollView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs) { }
     }
 
     public class AutoCompleteTextView : EditText
     {
-        public AutoCompleteTextView(Context context) : base(context) { }
-        public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context) { }
+        public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class DatePicker : FrameLayout
     {
-        public DatePicker(Context context) : base(context) { }
+        public DatePicker(Context context) : base(context, null) { }
     }
 }

@@ -1,4 +1,4 @@
-// Stands in for Android.Widget.TextView and its kin (EditText, Button, CheckBox): text, hint and text-change events.
+// Stands in for Android.Widget.TextView and its kin (EditText, Button, CheckBox): text and text-change events.
 using System;
 using Android.Content;
 using Android.Graphics;
@@ -12,9 +12,7 @@ namespace Android.Widget
     {
         string text = "";
 
-        public TextView(Context context) : base(context) { }
-        public TextView(Context context, IAttributeSet attrs) : base(context) { }
-        public TextView(Context context, IAttributeSet attrs, int defStyle) : base(context) { }
+        public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
@@ -30,31 +28,25 @@ namespace Android.Widget
             }
         }
 
-        public string Hint { get; set; }
-        public Color TextColor { get; private set; }
-
-        public void SetTextColor(Color color) { TextColor = color; }
+        public void SetTextColor(Color color) { }
         public void SetTypeface(Typeface tf, TypefaceStyle style) { }
         public void SetAllCaps(bool allCaps) { }
     }
 
     public class EditText : TextView
     {
-        public EditText(Context context) : base(context) { }
-        public EditText(Context context, IAttributeSet attrs) : base(context) { }
+        public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public void SetSelection(int index) { }
     }
 
     public class Button : TextView
     {
-        public Button(Context context) : base(context) { }
-        public Button(Context context, IAttributeSet attrs) : base(context) { }
+        public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class CompoundButton : Button
     {
-        public CompoundButton(Context context) : base(context) { }
-        public CompoundButton(Context context, IAttributeSet attrs) : base(context) { }
+        public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public bool Checked { get; set; }
 
@@ -67,19 +59,16 @@ namespace Android.Widget
 
     public class CheckBox : CompoundButton
     {
-        public CheckBox(Context context) : base(context) { }
-        public CheckBox(Context context, IAttributeSet attrs) : base(context) { }
+        public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class RadioButton : CompoundButton
     {
-        public RadioButton(Context context) : base(context) { }
-        public RadioButton(Context context, IAttributeSet attrs) : base(context) { }
+        public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class ProgressBar : View
     {
-        public ProgressBar(Context context) : base(context) { }
-        public ProgressBar(Context context, IAttributeSet attrs) : base(context) { }
+        public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }
