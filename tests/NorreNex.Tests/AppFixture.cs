@@ -47,6 +47,13 @@ namespace NorreNex.Tests
             return before.Substring(0, before.IndexOf(':'));
         }
 
+        /// <summary>From Home, a new commitment with the friend: picks them and goes on to the choice of kind.</summary>
+        public static string NewCommitmentWith(string friend)
+        {
+            Device.Phone.Do(Row(Device.Phone.Do("menu action_new_event"), "createCommitmentUserSelectList", friend));
+            return Device.Phone.Do("tap createCommitmentNextButton");
+        }
+
         /// <summary>The command that clicks the row of the list showing the text.</summary>
         public static string Row(string screen, string list, string text) => "row " + list + " " + Row(screen, text);
 

@@ -17,9 +17,8 @@ namespace NorreNex.Tests
             foreach (string friend in new[] { "100002", "100003" })
                 app.FirstRun(friend);
             app.FirstRun("100001");
-            string friends = Phone.Do("menu action_new_event");
-            foreach (string step in new[] { "row createCommitmentUserSelectList " + AppFixture.Row(friends, "Bruno Lima"), "tap createCommitmentNextButton",
-                "tap btPaymentCommitment", "type edtEventName Cinema", "row eventMembers 1", "type expense_name Ingressos",
+            AppFixture.NewCommitmentWith("Bruno Lima");
+            foreach (string step in new[] { "tap btPaymentCommitment", "type edtEventName Cinema", "row eventMembers 1", "type expense_name Ingressos",
                 "type expense_value 5000", "tap customExpenseListBtn", "back", "tap buttonSubmit" })
                 Phone.Do(step);
             Assert.Contains("menu action_edit_event", Phone.Do("show"));

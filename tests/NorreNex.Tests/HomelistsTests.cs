@@ -17,8 +17,7 @@ namespace NorreNex.Tests
         static void Create(params string[] steps)
         {
             Phone.Do("drawer 1");
-            Phone.Do("row createCommitmentUserSelectList " + AppFixture.Row(Phone.Do("menu action_new_event"), "Bruno Lima"));
-            Phone.Do("tap createCommitmentNextButton");
+            AppFixture.NewCommitmentWith("Bruno Lima");
             foreach (var step in steps)
                 Phone.Do(step);
         }

@@ -19,9 +19,7 @@ namespace NorreNex.Tests
             for (int page = 0; page < 4; page++)
                 Phone.Do("tap buttonRightTutorial");
 
-            string friends = Phone.Do("menu action_new_event");
-            Phone.Do("row createCommitmentUserSelectList " + AppFixture.Row(friends, "Diego Rocha"));
-            Phone.Do("tap createCommitmentNextButton");
+            AppFixture.NewCommitmentWith("Diego Rocha");
             Phone.Do("tap btItemCommitment");
             Phone.Do("type edittext_nome_compromisso Tenda");
             Phone.Do("tap edittext_data_compromisso");

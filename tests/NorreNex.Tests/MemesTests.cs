@@ -35,9 +35,7 @@ namespace NorreNex.Tests
             string bruno = app.NewDataFolder();
             Phone.Start("--data", bruno, "--person", "100002");
             app.FirstRun("100001");
-            string friends = Phone.Do("menu action_new_event");
-            Phone.Do("row createCommitmentUserSelectList " + AppFixture.Row(friends, "Bruno Lima"));
-            Phone.Do("tap createCommitmentNextButton");
+            AppFixture.NewCommitmentWith("Bruno Lima");
             Phone.Do("tap btPaymentCommitment");
             Phone.Do("type edtEventName Pizza");
             Phone.Do("tap buttonSubmit");
@@ -62,9 +60,7 @@ namespace NorreNex.Tests
             string diego = app.NewDataFolder();
             Phone.Start("--data", diego, "--person", "100004");
             app.FirstRun("100003");
-            string friends = Phone.Do("menu action_new_event");
-            Phone.Do("row createCommitmentUserSelectList " + AppFixture.Row(friends, "Diego Rocha"));
-            Phone.Do("tap createCommitmentNextButton");
+            AppFixture.NewCommitmentWith("Diego Rocha");
             Phone.Do("tap btItemCommitment");
             Phone.Do("type edittext_nome_compromisso Bola");
             Phone.Do("tap edittext_data_compromisso");

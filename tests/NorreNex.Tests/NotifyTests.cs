@@ -27,8 +27,8 @@ namespace NorreNex.Tests
 
             // Ana adds Bruno to a commitment.
             app.FirstRun("100001");
-            Phone.Do("row createCommitmentUserSelectList " + AppFixture.Row(Phone.Do("menu action_new_event"), "Bruno Lima"));
-            foreach (var step in new[] { "tap createCommitmentNextButton", "tap btPaymentCommitment", "type edtEventName Churrasco", "tap buttonSubmit" })
+            AppFixture.NewCommitmentWith("Bruno Lima");
+            foreach (var step in new[] { "tap btPaymentCommitment", "type edtEventName Churrasco", "tap buttonSubmit" })
                 Phone.Do(step);
 
             // Bruno's notification opens the commitment and is then viewed; deleting it takes it off the list.

@@ -20,9 +20,7 @@ namespace NorreNex.Tests
 
             // Ana paid 40 for both: Bruno owes her 20.
             AppFixture.SignIn(ana, "100001");
-            string friends = Phone.Do("menu action_new_event");
-            Phone.Do(AppFixture.Row(friends, "createCommitmentUserSelectList", "Bruno Lima"));
-            Phone.Do("tap createCommitmentNextButton");
+            AppFixture.NewCommitmentWith("Bruno Lima");
             string form = Phone.Do("tap btPaymentCommitment");
             Phone.Do("type edtEventName Acerto");
             Phone.Do("tap IndividualsRadioButton");
