@@ -437,6 +437,14 @@ namespace NorreNex
             return currentView;
         }
 
+        // The handler leaves the shared activity event with this screen's view, so the edit action
+        // works only on the commitment shown.
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            MainActivity.instance.gotoEditEvent -= EditCommitment;
+        }
+
         public void deleteCommitmentDone()
         {
             MainActivity.instance.FSMAdvanceToFromFragment(MainStates.HOME);

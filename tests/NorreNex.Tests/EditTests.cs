@@ -37,6 +37,13 @@ namespace NorreNex.Tests
             string balance = Phone.Do("tap nextStep_Editcommitment");
             Assert.Contains("[Cinema e pipoca]", balance);
             Assert.Contains("commitment_balance_value TextView \"$90.00\"", balance);
+
+            // A second edit, a rename, keeps the amounts; the edit after it opens one form, on the commitment as saved.
+            Phone.Do("menu action_edit_event");
+            Phone.Do("type edtEventName Cinema");
+            Assert.Contains("commitment_balance_value TextView \"$90.00\"", Phone.Do("tap nextStep_Editcommitment"));
+            Assert.Contains("userSelectedCellValue TextView \"$90.00\"", Phone.Do("menu action_edit_event"));
+            Assert.StartsWith("[Cinema]", Phone.Do("back"));
         }
     }
 }
