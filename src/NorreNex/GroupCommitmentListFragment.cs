@@ -11,6 +11,7 @@ using Android.OS;
 using MireZa;
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using System.Linq;
 using MireZa.BL.Commitments;
 using MireZa.BL.Session;
 using Android.Graphics;
@@ -115,6 +116,10 @@ namespace NorreNex {
 				}
 			}
 
+			// Members the session does not know yet are fetched, so the rows can show their names.
+			foreach (string member in comOpen.SelectMany(c => c.Friends))
+				if (userSession.getUserFriend(member) == null)
+					await userSession.getUserForCommitment(member);
 			individualCommitmentsListAdapter = new IndividualCommitmentItemListAdapter(this.Activity, comOpen  );
 			individualCommitmentsList.Adapter = individualCommitmentsListAdapter;
 			// The handler is added each time this method runs, so calling it again on the same
@@ -136,6 +141,9 @@ namespace NorreNex {
 					myItemCommOpen.Add (itemComm);
 				}
 			}
+			foreach (string member in myItemCommOpen.SelectMany(c => c.Friends))
+				if (userSession.getUserFriend(member) == null)
+					await userSession.getUserForCommitment(member);
 			noValueCommitmentListAdapter = new NoValueCommitmentItemListAdapter(this.Activity, myItemCommOpen);
 			noValueCommitmentList.Adapter = noValueCommitmentListAdapter;
 			noValueCommitmentList.ItemClick += (sender, args) => {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -64,6 +65,10 @@ namespace NorreNex
 
 				MyNotifications result =  JsonConvert.DeserializeObject<MyNotifications>(apiResponse);
 				this.notificationsList = result.notifications;
+				// Senders the session does not know yet are fetched, so the rows can show their names.
+				foreach (string sender in notificationsList.Select(n => n.senderId))
+					if (session.getUserFriend(sender) == null)
+						await session.getUserForCommitment(sender);
 				
 
 				nAdapter = new NotificationsAdapter (this.Activity, this.notificationsList);
@@ -205,7 +210,6 @@ namespace NorreNex
 				view.Tag = (Java.Lang.Object)holder;
 			}
 
-			// A sender missing from the user's friends makes friend.ImageUrl throw here.
 			this.friend = session.getUserFriend(items[position].senderId);
 		
 			holder.Description.Text = this.parseEvent(items[position].Data.eventType, items[position].senderId, items[position].Data.commitmentName);

@@ -1,5 +1,6 @@
-// Jobs 8 and 11 on the device: notifications and push; settings, invite and logout.
+// Jobs 8 and 11 on the device: notifications (from a person who joined after the receiver signed in) and push; settings, invite and logout.
 using System;
+using System.Diagnostics;
 using System.Linq;
 using System.Net.Http;
 using Device;
@@ -20,20 +21,25 @@ namespace NorreNex.Tests
         [Fact]
         public void NotificationsAndPush()
         {
-            // The device id the push service gave at start goes with Bruno's login.
-            string bruno = app.FirstRun("100002");
+            // The device id the push service gave at start goes with Bruno's login; Ana in the app, he starts on Home.
+            app.FirstRun("100001");
+            app.FirstRun("100002");
             Assert.NotNull(PushHandlerService.RegistrationID);
             Assert.Equal(PushHandlerService.RegistrationID, UserSession.getUserSession().IdDevice);
 
-            // Ana adds Bruno to a commitment.
-            app.FirstRun("100001");
-            AppFixture.NewCommitmentWith("Bruno Lima");
-            foreach (var step in new[] { "tap btPaymentCommitment", "type edtEventName Churrasco", "tap buttonSubmit" })
-                Phone.Do(step);
+            // Fabio joins after Bruno signed in: on his own phone, his first run adds Bruno to a commitment.
+            var fabio = Process.Start(new ProcessStartInfo("dotnet")
+            {
+                ArgumentList = { typeof(Phone).Assembly.Location, "--server", Constants.BASE_URL, "--data", app.NewDataFolder(), "--person", "100006" },
+                RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
+            });
+            fabio.StandardError.ReadToEndAsync();
+            fabio.StandardInput.Write(string.Concat(Enumerable.Repeat("tap buttonRightTutorial\n", 4)) + "menu action_new_event\nrow createCommitmentUserSelectList 0\n"
+                + "tap createCommitmentNextButton\ntap btPaymentCommitment\ntype edtEventName Churrasco\ntap buttonSubmit\nquit\n");
+            Assert.Contains("[Churrasco]", fabio.StandardOutput.ReadToEnd());
 
-            // Bruno's notification opens the commitment and is then viewed; deleting it takes it off the list.
-            Phone.Start("--data", bruno);
-            string text = "Ana Souza te adicionou em Churrasco";
+            // Bruno's phone, still open, names him: the notification opens the commitment and is then viewed; deleting it takes it off the list.
+            string text = "Fabio Reis te adicionou em Churrasco";
             Assert.StartsWith("[Churrasco]", Phone.Do("tap notification_desc " + AppFixture.Row(Phone.Do("drawer 2"), text)));
             var user = UserSession.getUserSession().GetUserData();
             var http = new HttpClient();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 
 using MireZa.BL.Contacts;
 using Newtonsoft.Json;
@@ -215,7 +216,7 @@ namespace MireZa.BL.Session
 		/// Fetches a user who is not among the friends and appends them, so later getUserFriend
 		/// calls can resolve them; calling twice adds them twice.
 		/// </summary>
-		public  async void getUserForCommitment (string UserId)
+		public  async Task getUserForCommitment (string UserId)
 		{
 			string DMAuthToken = userInfo.DMauthToken;
 			var mJson = await SingletonBase<RequestManager>.Instance.request(Method.GET, Constants.GET_USER, UserId, null, DMAuthToken, null);
