@@ -44,14 +44,15 @@ namespace NorreNex
 		{
 			selectForCommitment(chosen, UserSession.getUserSession().userInfo.user.id);
 
-			// No state change here: the choice screen's next Advance must start from
-			// NEWCOMMITMENTSTEP1, the state with a transition to NEWCOMMITMENTSTEPWITHPAY.
+			// The choice between money and items has its own state, NEWCOMMITMENTSTEPCHOOSE, so Back
+			// from it returns to this picker in NEWCOMMITMENTSTEP1; an item being edited goes on from here.
 			if (mItemCommitment != null)
 			{
 				MainActivity.instance.editItemCommitmentdataInput(mItemCommitment);
 			}
 			else
 			{
+				MainActivity.instance.FSMAdvanceToFromFragment(MainStates.NEWCOMMITMENTSTEPCHOOSE);
 				MainActivity.instance.SwitchScreens(new ChooseItemOrPaymentCommitment(), true, false);
 			}
 		}

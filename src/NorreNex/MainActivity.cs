@@ -215,7 +215,7 @@ namespace NorreNex
 
         /// <summary>
         /// HOME and LANDING are roots, so back closes the activity instead of popping the state
-        /// machine.
+        /// machine; so is the invite prompt, shown in CHECKFRIENDSFORINVITE where HOME stands.
         /// </summary>
         public override void OnBackPressed()
         {
@@ -228,7 +228,7 @@ namespace NorreNex
 
             // Right after creating a commitment, back from the payment or balance screen goes
             // straight to HOME instead of stepping back into the creation flow.
-            if (state == MainStates.HOME || state == MainStates.LANDING)
+            if (state == MainStates.HOME || state == MainStates.LANDING || state == MainStates.CHECKFRIENDSFORINVITE)
             {
                 Finish();
             }
@@ -618,6 +618,9 @@ namespace NorreNex
             // themselves.
             FSM.AddTransition(MainStates.NEWCOMMITMENTSTEP1, MainStates.NEWCOMMITMENTSTEPWITHPAY, null);
             FSM.AddTransition(MainStates.NEWCOMMITMENTSTEP1, MainStates.NEWCOMMITMENTSTEPWITHOUTPAY, null);
+            FSM.AddTransition(MainStates.NEWCOMMITMENTSTEP1, MainStates.NEWCOMMITMENTSTEPCHOOSE, null);
+            FSM.AddTransition(MainStates.NEWCOMMITMENTSTEPCHOOSE, MainStates.NEWCOMMITMENTSTEPWITHPAY, null);
+            FSM.AddTransition(MainStates.NEWCOMMITMENTSTEPCHOOSE, MainStates.NEWCOMMITMENTSTEPWITHOUTPAY, null);
             FSM.AddTransition(MainStates.NEWCOMMITMENTSTEPWITHPAY, MainStates.NEWCOMMITMENTSTEPEXPENSES, new Callback(showNewExpenseList));
             FSM.AddTransition(MainStates.NEWCOMMITMENTSTEPEXPENSES, MainStates.NEWCOMMITMENTSTEPEXPENSECELL, new Callback(showNewExpenseCell));
             FSM.AddTransition(MainStates.NEWCOMMITMENTSTEPEXPENSECELL, MainStates.NEWCOMMITMENTSTEPEXPENSES, new Callback(showNewExpenseList));

@@ -1,4 +1,4 @@
-// Job 1 on the device: start the app and sign in.
+// Job 1 on the device: start the app and sign in; Back from the first screens after it.
 using Device;
 using Xunit;
 
@@ -34,6 +34,20 @@ namespace NorreNex.Tests
             Assert.Contains("userList ListView", home);
             Assert.DoesNotContain("imageViewTutorial", home);
             Assert.Contains("side_header_textView TextView \"Bruno Lima\"", Phone.Do("drawer"));
+
+            // Back from the choice of kind shows the friend picker, without Home's "Novo"; going on from there creates the commitment.
+            Phone.Do("back");
+            AppFixture.NewCommitmentWith("Ana Souza");
+            Assert.DoesNotContain("action_new_event", Phone.Do("back"));
+            foreach (string step in new[] { "tap createCommitmentNextButton", "tap btPaymentCommitment", "type edtEventName Museu" })
+                Phone.Do(step);
+            string balance = Phone.Do("tap buttonSubmit");
+            Assert.StartsWith("[Museu]", balance);
+            Assert.DoesNotContain("dialog:", balance);
+
+            // Elisa has no friends in the app: Back from the invite prompt closes the app.
+            app.FirstRun("100005");
+            Assert.Contains("(the app has closed)", Phone.Do("back"));
         }
     }
 }
