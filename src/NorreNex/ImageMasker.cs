@@ -156,7 +156,7 @@ namespace NorreNex {
 				sumpb = 0;
 				pk = -(radius) * width;
 				for (int i = -radius; i <= radius; i++){
-					p = Math.Max(0, pk) + x;
+					p = Math.Min(h1 * width, Math.Max(0, pk)) + x;
 					sumpr += rgb[p];
 					sumpg += stackG[p];
 					sumpb += stackB[p];

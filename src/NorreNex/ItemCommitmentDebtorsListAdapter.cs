@@ -94,13 +94,13 @@ namespace NorreNex
 					buttonRemoveFriend.Click += delegate(object sender, EventArgs args)
 					{						
 						// Adds to owners before removing here, because items[position] is read
-						// after the add. The owners adapter is not notified, so that list
-						// refreshes on its next reload.
+						// after the add; both lists are refreshed.
 						SingletonBase<OwnerAndDebtorLists>.Instance.OwnerList.Add(items[position]);
 						
 						items.Remove(items[position]);
 						
 						this.NotifyDataSetChanged();
+						((BaseAdapter)mOtherListView.Adapter).NotifyDataSetChanged();
 
 					};	
 				}

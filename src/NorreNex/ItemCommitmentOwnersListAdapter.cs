@@ -95,13 +95,14 @@ namespace NorreNex
 					
 					buttonRemoveFriend.Click += delegate(object sender, EventArgs args){
 						
-						// The friend is added to debtors before being removed here. The debtors
-						// adapter is not notified, so that list refreshes on its next reload.
+						// The friend is added to debtors before being removed here; both lists
+						// are refreshed.
 						SingletonBase<OwnerAndDebtorLists>.Instance.DebtorList.Add(items[position]);
 						
 						items.Remove(items[position]);
 						
 						this.NotifyDataSetChanged();
+						((BaseAdapter)mOtherListView.Adapter).NotifyDataSetChanged();
 
 					};	
 					

@@ -21,6 +21,10 @@ namespace NorreNex.Tests
 
             AppFixture.NewCommitmentWith("Diego Rocha");
             Phone.Do("tap btItemCommitment");
+            // Diego taken off the borrowers shows among the lenders at once; taken off there, he goes back.
+            string moved = Phone.Do("tap remove_friend_buttom 1");
+            Assert.Contains("Diego Rocha", moved.Substring(0, moved.IndexOf("listview_right")));
+            Phone.Do("tap remove_friend_buttom 1");
             Phone.Do("type edittext_nome_compromisso Tenda");
             Phone.Do("tap edittext_data_compromisso");
             Phone.Do("date cancel");
