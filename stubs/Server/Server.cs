@@ -221,7 +221,7 @@ public static class Server
 		});
 		api.MapDelete("/notification/{id}", (string id) => remove(notifications, id));
 
-		// Memes: the gallery sends {Creator, Receiver, Photo}, the friend picker {sender, receivers, memeUrl}.
+		// Memes: the editor sends {Creator, Receiver, Photo}, the share picker {sender, receivers, memeUrl}.
 		api.MapPost("/meme", (HttpContext c) =>
 		{
 			var created = new JObject

@@ -7,7 +7,7 @@
 //   List<string> TakeToasts(); Intent PendingImageRequest; void AnswerImage(string path)
 //   Intent LastShare (Extras.GetString(Intent.ExtraSubject / ExtraText)); List<Notification> Notifications (Title, Text)
 //   void Click(View); void Type(TextView, string); void ClickRow(AdapterView, int); bool SelectMenuItem(int id)
-//   void Back() (the back key: cancels the open dialog, else closes the open drawer, else OnBackPressed)
+//   void Back() (the back key: closes the image chooser, answering cancelled, else cancels the open dialog, else closes the open drawer, else OnBackPressed)
 //   void OpenDrawer() (throws when the drawer is locked)
 //   Activity.IsFinishing tells whether the app finished.
 using System;
@@ -176,13 +176,15 @@ namespace Android.App
             activity.Pause();
         }
 
-        public static void AnswerImage(string path) => Run(() =>
+        public static void AnswerImage(string path) => Run(() => Answer(Result.Ok, new Intent { Data = Android.Net.Uri.FromPath(path) }));
+
+        static void Answer(Result result, Intent data)
         {
             var activity = requester ?? throw new InvalidOperationException("No activity is waiting for a result");
             requester = null;
             PendingImageRequest = null;
-            activity.DeliverResult(requestCode, Result.Ok, new Intent { Data = Android.Net.Uri.FromPath(path) });
-        });
+            activity.DeliverResult(requestCode, result, data);
+        }
 
         public static void OpenDrawer() => Run(() =>
         {
@@ -214,7 +216,8 @@ namespace Android.App
             Dialog open;
             lock (Dialogs) open = Dialogs.Count > 0 ? Dialogs[Dialogs.Count - 1] : null;
             var drawer = Find<DrawerLayout>(ContentView);
-            if (open != null) open.Cancel();
+            if (requester != null) Answer(Result.Canceled, null);
+            else if (open != null) open.Cancel();
             else if (drawer?.IsDrawerOpen((int)GravityFlags.Start) == true) drawer.CloseDrawer((int)GravityFlags.Start);
             else Current.OnBackPressed();
         });

@@ -51,8 +51,10 @@ namespace Android.Widget
         {
             if (rows == null && adapter != null)
             {
-                rows = new List<View>();
-                for (int i = 0; i < adapter.Count; i++) rows.Add(adapter.GetView(i, null, this));
+                // Kept only once every row is made, so a GetView that throws fails again on the next showing.
+                var made = new List<View>();
+                for (int i = 0; i < adapter.Count; i++) made.Add(adapter.GetView(i, null, this));
+                rows = made;
             }
             return (IList<View>)rows ?? new View[0];
         }
