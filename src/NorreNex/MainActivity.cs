@@ -215,7 +215,8 @@ namespace NorreNex
 
         /// <summary>
         /// HOME and LANDING are roots, so back closes the activity instead of popping the state
-        /// machine; so is the invite prompt, shown in CHECKFRIENDSFORINVITE where HOME stands.
+        /// machine; so are the invite prompt, shown in CHECKFRIENDSFORINVITE where HOME stands, and
+        /// the tutorial, the first screen after the first sign-in.
         /// </summary>
         public override void OnBackPressed()
         {
@@ -228,7 +229,7 @@ namespace NorreNex
 
             // Right after creating a commitment, back from the payment or balance screen goes
             // straight to HOME instead of stepping back into the creation flow.
-            if (state == MainStates.HOME || state == MainStates.LANDING || state == MainStates.CHECKFRIENDSFORINVITE)
+            if (state == MainStates.HOME || state == MainStates.LANDING || state == MainStates.CHECKFRIENDSFORINVITE || state == MainStates.TUTORIAL)
             {
                 Finish();
             }

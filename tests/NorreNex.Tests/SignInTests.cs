@@ -21,9 +21,12 @@ namespace NorreNex.Tests
             // Nobody is signed in on the sign-in page: the automatic try comes back to the landing screen.
             Assert.Contains("btnLogin Button", Phone.Start("--data", data));
 
-            // First run: the tutorial, then Home.
+            // First run: the tutorial, whose Back closes the app; the next start shows it again, then Home.
             Phone.Do("signin 100002");
             Assert.Contains("imageViewTutorial ImageView @drawable/tutorial_1", Phone.Do("tap btnLogin"));
+            Phone.Do("tap buttonRightTutorial");
+            Assert.Contains("(the app has closed)", Phone.Do("back"));
+            Assert.Contains("imageViewTutorial ImageView @drawable/tutorial_1", Phone.Start("--data", data));
             for (int page = 1; page < 4; page++)
                 Phone.Do("tap buttonRightTutorial");
             Assert.Contains("userList ListView", Phone.Do("tap buttonRightTutorial"));
