@@ -128,7 +128,11 @@ namespace Device
                         }
                         break;
                     case "pick": ActivityThread.AnswerImage(Path.GetFullPath(arg)); break;
-                    case "signin": SignIn(arg); break;
+                    case "signin":
+                        SignIn(arg);
+                        // Typed on the open sign-in page, the credentials load it again.
+                        ActivityThread.Run(() => { foreach (var page in Views().Select(v => v.view).OfType<WebView>().Where(w => w.Url != null)) page.LoadUrl(page.Url); });
+                        break;
                     case "push":
                         var push = arg.Split('|', 2);
                         var extras = new Dictionary<string, string> { ["message"] = push[push.Length - 1] };

@@ -232,9 +232,10 @@ namespace Android.App
             AppAssembly = launcher.Assembly;
             return Run(() =>
             {
-                // A new start is a new process: the old activity's dialogs and image request went with it.
+                // A new start is a new process: the old activity's dialogs, image request and wait for it went with it.
                 lock (Dialogs) Dialogs.Clear();
                 PendingImageRequest = null;
+                requester = null;
                 var activity = (Activity)Activator.CreateInstance(launcher);
                 activity.Launch();
                 return activity;
