@@ -181,10 +181,12 @@ namespace NorreNex
             };
 
             // Removing before adding keeps a single EditCommitment handler on the shared activity
-            // event when the screen is built again.
+            // event when the screen is built again; it is added only while this view is still
+            // shown, as OnDestroyView may already have run during the request.
             MainActivity.instance.gotoEditEvent -= EditCommitment;
 
-            MainActivity.instance.gotoEditEvent += EditCommitment;
+            if (View == mCurrentView)
+                MainActivity.instance.gotoEditEvent += EditCommitment;
 
             commitmentFinish.Click += (a, b) =>
             {
@@ -475,10 +477,12 @@ namespace NorreNex
 
         /// <summary>
         /// Preselects every friend of the commitment for editing. A friend id that getUserFriend
-        /// cannot resolve would fail when selected is set.
+        /// cannot resolve would fail when selected is set. Each edit starts with no shared expense
+        /// list, so the form builds it from this commitment.
         /// </summary>
         public void EditCommitment()
         {
+            SingletonBase<ExpenseList>.Instance.expenseList = null;
             MainActivity.instance.editCommitmentdataInput(thisCommitment);
 
             UserSession session = UserSession.getUserSession();

@@ -149,8 +149,8 @@ namespace NorreNex
                     userFriends = session.userFriends.SelectedFriendsForCommitment.Where(f => f.selected).ToList();
 
                     // The shared expense list is rebuilt only when it is null. Only expenses owned
-                    // by a selected friend are kept, and the break stops one expense being added
-                    // twice when friend ids repeat.
+                    // by a selected friend are kept, also each time the form is built again, and the
+                    // break stops one expense being added twice when friend ids repeat.
                     if (!(SingletonBase<MireZa.BL.Expenses.ExpenseList>.Instance.expenseList is List<Expense>))
                     {
                         SingletonBase<ExpenseList>.Instance.expenseList = new List<Expense>();
@@ -167,6 +167,7 @@ namespace NorreNex
                             }
                         }
                     }
+                    SingletonBase<ExpenseList>.Instance.expenseList.RemoveAll(expense => !userFriends.Any(user => user.id == expense.OwnerID));
 
                     var oldUrl = mCommitment.ImageUrl;
 

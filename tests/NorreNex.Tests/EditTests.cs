@@ -1,4 +1,4 @@
-// Job 5 on the device: edit a money commitment (rename, change an expense, add a member).
+// Job 5 on the device: edit a money commitment (rename, change an expense, add a member, take one off).
 using Device;
 using Xunit;
 
@@ -42,7 +42,28 @@ namespace NorreNex.Tests
             Phone.Do("menu action_edit_event");
             Phone.Do("type edtEventName Cinema");
             Assert.Contains("commitment_balance_value TextView \"$90.00\"", Phone.Do("tap nextStep_Editcommitment"));
-            Assert.Contains("userSelectedCellValue TextView \"$90.00\"", Phone.Do("menu action_edit_event"));
+
+            string form = Phone.Do("menu action_edit_event");
+            Assert.Contains("userSelectedCellValue TextView \"$90.00\"", form);
+            Assert.StartsWith("[Cinema]", Phone.Do("back"));
+
+            // Bruno's expense in an edit left with Back is not in the next edit; there, taken off with his expense, he leaves Ana's 90.
+            string[] brunoPays = { AppFixture.Row(form, "eventMembers", "Bruno Lima"), "type expense_name Pipoca", "type expense_value 2000", "tap customExpenseListBtn", "back" };
+            Phone.Do("menu action_edit_event");
+            foreach (string step in brunoPays)
+                Phone.Do(step);
+            Phone.Do("back");
+            Assert.DoesNotContain("$20.00", Phone.Do("menu action_edit_event"));
+            foreach (string step in brunoPays)
+                Phone.Do(step);
+            Phone.Do("row createCommitmentUserSelectList " + AppFixture.Row(Phone.Do("tap edit_button"), "Bruno Lima"));
+            Phone.Do("tap createCommitmentNextButton");
+            Assert.Contains("commitment_balance_value TextView \"$90.00\"", Phone.Do("tap nextStep_Editcommitment"));
+
+            // Home re-creates the screens it pops; none of them leaves an edit handler behind.
+            Phone.Do("back");
+            Phone.Do(AppFixture.Row(Phone.Do("drawer 3"), "equilibrarcontaindividualList", "Cinema"));
+            Phone.Do("menu action_edit_event");
             Assert.StartsWith("[Cinema]", Phone.Do("back"));
         }
     }
