@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using Android.App;
 using Android.Content;
@@ -97,6 +98,8 @@ namespace NorreNex
                 txt.Visibility = ViewStates.Visible;
             }
 
+            // Members the session does not know yet are fetched, so the rows can show their names.
+            await us.getUsersForCommitment(arrayObjAux.SelectMany(c => c.Friends));
             this.individualCommitmentsListAdapter = new IndividualCommitmentItemListAdapter(this.Activity, arrayObjAux);
 
             this.individualCommitmentsList.Adapter = this.individualCommitmentsListAdapter;

@@ -123,6 +123,8 @@ namespace NorreNex
 
             // From here on the server copy replaces whatever commitment was passed in.
             thisCommitment = ThisCommitmentdata.commitment;
+            // Members the session does not know yet are fetched, so the lists can show their names.
+            await UserSession.getUserSession().getUsersForCommitment(thisCommitment.Friends);
 
             MainActivity.instance.ActionBar.Title = thisCommitment.Name;
             string admin = thisCommitment.Admin;

@@ -117,9 +117,7 @@ namespace NorreNex {
 			}
 
 			// Members the session does not know yet are fetched, so the rows can show their names.
-			foreach (string member in comOpen.SelectMany(c => c.Friends))
-				if (userSession.getUserFriend(member) == null)
-					await userSession.getUserForCommitment(member);
+			await userSession.getUsersForCommitment(comOpen.SelectMany(c => c.Friends));
 			individualCommitmentsListAdapter = new IndividualCommitmentItemListAdapter(this.Activity, comOpen  );
 			individualCommitmentsList.Adapter = individualCommitmentsListAdapter;
 			// The handler is added each time this method runs, so calling it again on the same
@@ -141,9 +139,7 @@ namespace NorreNex {
 					myItemCommOpen.Add (itemComm);
 				}
 			}
-			foreach (string member in myItemCommOpen.SelectMany(c => c.Friends))
-				if (userSession.getUserFriend(member) == null)
-					await userSession.getUserForCommitment(member);
+			await userSession.getUsersForCommitment(myItemCommOpen.SelectMany(c => c.Friends));
 			noValueCommitmentListAdapter = new NoValueCommitmentItemListAdapter(this.Activity, myItemCommOpen);
 			noValueCommitmentList.Adapter = noValueCommitmentListAdapter;
 			noValueCommitmentList.ItemClick += (sender, args) => {

@@ -120,6 +120,8 @@ namespace NorreNex
             // Replaces the object passed to the constructor with the server copy, so later edit
             // and delete calls use fresh data.
             thisCommitment = thisItemCommit.itemCommitment;
+            // Members the session does not know yet are fetched, so the lists can show their names.
+            await UserSession.getUserSession().getUsersForCommitment(thisCommitment.Friends);
             string CCadmin = thisCommitment.Admin;
             User user = UserSession.getUserSession().userInfo.user;
 
@@ -209,8 +211,7 @@ namespace NorreNex
             List<UserFriend> registerPayerArray = new List<UserFriend>();
             List<UserFriend> registerReceiverArray = new List<UserFriend>();
 
-            // Each id is looked up among the session's friends; the result is added even if the
-            // lookup finds no friend.
+            // Each id is looked up among the session's friends, which by now hold every member.
             foreach (string debtorId in this.thisCommitment.debtorList)
             {
                 registerPayerArray.Add(UserSession.getUserSession().getUserFriend(debtorId));

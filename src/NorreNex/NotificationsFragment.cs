@@ -66,9 +66,7 @@ namespace NorreNex
 				MyNotifications result =  JsonConvert.DeserializeObject<MyNotifications>(apiResponse);
 				this.notificationsList = result.notifications;
 				// Senders the session does not know yet are fetched, so the rows can show their names.
-				foreach (string sender in notificationsList.Select(n => n.senderId))
-					if (session.getUserFriend(sender) == null)
-						await session.getUserForCommitment(sender);
+				await session.getUsersForCommitment(notificationsList.Select(n => n.senderId));
 				
 
 				nAdapter = new NotificationsAdapter (this.Activity, this.notificationsList);

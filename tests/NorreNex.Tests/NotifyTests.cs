@@ -22,25 +22,29 @@ namespace NorreNex.Tests
         public void NotificationsAndPush()
         {
             // The device id the push service gave at start goes with Bruno's login; Ana in the app, he starts on Home.
+            app.FirstRun("100007");
             app.FirstRun("100001");
             app.FirstRun("100002");
             Assert.NotNull(PushHandlerService.RegistrationID);
             Assert.Equal(PushHandlerService.RegistrationID, UserSession.getUserSession().IdDevice);
 
-            // Fabio joins after Bruno signed in: on his own phone, his first run adds Bruno to a commitment.
+            // Fabio joins after Bruno signed in: on his own phone, his first run adds Bruno and Gabriela, each paying 30, to a commitment.
             var fabio = Process.Start(new ProcessStartInfo("dotnet")
             {
                 ArgumentList = { typeof(Phone).Assembly.Location, "--server", Constants.BASE_URL, "--data", app.NewDataFolder(), "--person", "100006" },
                 RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
             });
             fabio.StandardError.ReadToEndAsync();
+            string pays(int row) => "row eventMembers " + row + "\ntype expense_name Carne\ntype expense_value 3000\ntap customExpenseListBtn\nback\n";
             fabio.StandardInput.Write(string.Concat(Enumerable.Repeat("tap buttonRightTutorial\n", 4)) + "menu action_new_event\nrow createCommitmentUserSelectList 0\n"
-                + "tap createCommitmentNextButton\ntap btPaymentCommitment\ntype edtEventName Churrasco\ntap buttonSubmit\nquit\n");
+                + "row createCommitmentUserSelectList 1\ntap createCommitmentNextButton\ntap btPaymentCommitment\ntype edtEventName Churrasco\n" + pays(0) + pays(1) + "tap buttonSubmit\nquit\n");
             Assert.Contains("[Churrasco]", fabio.StandardOutput.ReadToEnd());
 
-            // Bruno's phone, still open, names him: the notification opens the commitment and is then viewed; deleting it takes it off the list.
+            // Bruno's phone, still open, names him: the notification opens the commitment, which names Gabriela too, and is then viewed;
+            // deleting it takes it off the list.
             string text = "Fabio Reis te adicionou em Churrasco";
             Assert.StartsWith("[Churrasco]", Phone.Do("tap notification_desc " + AppFixture.Row(Phone.Do("drawer 2"), text)));
+            Assert.Contains("NameFriendProfile TextView \"Gabriela Melo\"", Phone.Do("tap btn_itens"));
             var user = UserSession.getUserSession().GetUserData();
             var http = new HttpClient();
             http.DefaultRequestHeaders.Add("X-Auth-Token", user.DMauthToken);

@@ -226,6 +226,17 @@ namespace MireZa.BL.Session
 		}
 
 		/// <summary>
+		/// Fetches, one after another, the users getUserFriend does not find yet, so screens can
+		/// show every member; an id listed twice is fetched once.
+		/// </summary>
+		public async Task getUsersForCommitment (IEnumerable<string> UserIds)
+		{
+			foreach (string UserId in UserIds)
+				if (getUserFriend (UserId) == null)
+					await getUserForCommitment (UserId);
+		}
+
+		/// <summary>
 		/// Uploads the optional photo first, because the loan body must carry the URL the server
 		/// returns for it.
 		/// </summary>
