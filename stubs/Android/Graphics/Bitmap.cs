@@ -39,6 +39,9 @@ namespace Android.Graphics
 
         public static Bitmap CreateBitmap(Bitmap source) => new Bitmap(source.Sk.Copy());
 
+        /// <summary>Frees the pixels; the bitmap is not drawn or read again.</summary>
+        public void Recycle() => Sk.Dispose();
+
         public static Bitmap CreateScaledBitmap(Bitmap source, int dstWidth, int dstHeight, bool filter)
         {
             var sk = new SKBitmap(dstWidth, dstHeight);

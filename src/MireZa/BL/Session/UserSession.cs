@@ -256,6 +256,7 @@ namespace MireZa.BL.Session
 				Android.Graphics.Bitmap imageToConvert = Bitmap.CreateBitmap(newItemCommitmentImage.GetDrawingCache (true));
 				MemoryStream stream = new MemoryStream ();
 				imageToConvert.Compress (Android.Graphics.Bitmap.CompressFormat.Jpeg, 100, stream);
+				imageToConvert.Recycle ();
 				string imgBase64 = Convert.ToBase64String (stream.ToArray ());
 
 				var newImageFile = new
@@ -362,6 +363,7 @@ namespace MireZa.BL.Session
 				Android.Graphics.Bitmap imageToConvert = Bitmap.CreateBitmap(newCommitmentImage.GetDrawingCache (true));
 				MemoryStream stream = new MemoryStream ();
 				imageToConvert.Compress (Android.Graphics.Bitmap.CompressFormat.Jpeg, 100, stream);
+				imageToConvert.Recycle ();
 				string imgBase64 = Convert.ToBase64String (stream.ToArray ());
 
 				var newImageFile = new
@@ -589,12 +591,12 @@ namespace MireZa.BL.Session
 
 				if (friend.id.Equals(admin))
 				{
-					// commitment.Expenses must be non-null in this overload; Where on null throws.
-					friend.debtOrCredit.totalPayment = (totalExpenses - commitment.Expenses.Where(a => a.OwnerID.Equals(admin)).Sum(a => a.Value))*-1;
+					// With no expenses list, as in the loop above, nobody has paid anything.
+					friend.debtOrCredit.totalPayment = (totalExpenses - (commitment.Expenses?.Where(a => a.OwnerID.Equals(admin)).Sum(a => a.Value) ?? 0))*-1;
 				}
 				else
 				{
-					friend.debtOrCredit.totalPayment = commitment.Expenses.Where(a => a.OwnerID.Equals(friend.id)).Sum(a => a.Value);
+					friend.debtOrCredit.totalPayment = commitment.Expenses?.Where(a => a.OwnerID.Equals(friend.id)).Sum(a => a.Value) ?? 0;
 				}
 
 			}
