@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Newtonsoft.Json;
 
 namespace MireZa
 {
@@ -37,6 +38,22 @@ namespace MireZa
 
 			}
 			return stringData3;
+		}
+
+		/// <summary>
+		/// Reads a response as T. A failed request gives empty content, or an error page that is
+		/// not JSON, and both give null.
+		/// </summary>
+		public static T parseResponse<T>(object response) where T : class
+		{
+			try
+			{
+				return JsonConvert.DeserializeObject<T>((string)response);
+			}
+			catch (JsonException)
+			{
+				return null;
+			}
 		}
 
 		private static string checkIosFormatFix(string stringData, string commitmentTotalValue)

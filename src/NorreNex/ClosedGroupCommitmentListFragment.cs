@@ -60,8 +60,8 @@ namespace NorreNex
         }
 
         /// <summary>
-        /// async void. A null or unparsable response, or a missing commitments list, throws here
-        /// with no handler.
+        /// async void. A failed request's empty or unparsable response, or one without the
+        /// commitments list, lists no commitment.
         /// </summary>
         public async void getUserCommitments()
         {
@@ -71,10 +71,10 @@ namespace NorreNex
 
             Object get = await RequestManager.Instance.request(RestSharp.Method.GET, Constants.GET_COMMITMENTS, userId, null, DMauthToken, null);
 
-            MyCommitments convertedObject = JsonConvert.DeserializeObject<MyCommitments>((string)get);
-            Console.WriteLine(convertedObject.commitments);
+            MyCommitments convertedObject = Helper.parseResponse<MyCommitments>(get);
+            Console.WriteLine(convertedObject?.commitments);
 
-            List<Commitment> arrayObj = convertedObject.commitments;
+            List<Commitment> arrayObj = convertedObject?.commitments ?? new List<Commitment>();
 
             List<Commitment> arrayObjAux = new List<Commitment>();
 

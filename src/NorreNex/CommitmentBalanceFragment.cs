@@ -81,7 +81,7 @@ namespace NorreNex
         /// <summary>
         /// Always refetches the commitment from the server, so the passed object only supplies the
         /// id; when it is null the id given to the constructor is used. The HUD shown here is
-        /// dismissed at the end and also when the delete dialog opens.
+        /// dismissed at the end, when the commitment cannot be read and when the delete dialog opens.
         /// </summary>
         public async void constructBalance(Commitment mCommitment, string DMtoken, View mCurrentView)
         {
@@ -116,6 +116,7 @@ namespace NorreNex
                     MainActivity.instance.FSMBackFromFragment();
                     alertDialog.Dismiss();
                 });
+                AndHUD.Shared.Dismiss(MainActivity.instance);
                 alertDialog.Show();
                 return;
             }
@@ -210,7 +211,12 @@ namespace NorreNex
 
             String urlBackgroundImage;
 
-            if (urlPreview.Substring(0, 5) == @"https")
+            // A missing address, or one shorter than 5 characters, gives no picture.
+            if (urlPreview == null || urlPreview.Length < 5)
+            {
+                urlBackgroundImage = "";
+            }
+            else if (urlPreview.Substring(0, 5) == @"https")
             {
                 urlBackgroundImage = urlPreview;
             }
@@ -225,8 +231,9 @@ namespace NorreNex
 
             UrlImageViewHelper.SetUrlDrawable(backgroundImage, urlBackgroundImage, true);
 
-            // The blur source is 1.2 times the screen width, e.g. 1080 px gives 1296.
-            int blurSize = System.Convert.ToInt32(Resources.DisplayMetrics.WidthPixels * 1.2);
+            // The blur source is 1.2 times the screen width, e.g. 1080 px gives 1296. The
+            // activity's resources are read, as this screen may have been left during the requests.
+            int blurSize = System.Convert.ToInt32(MainActivity.instance.Resources.DisplayMetrics.WidthPixels * 1.2);
             Bitmap bmp = await ImageMasker.GetBlurredBitmapFromURL(urlBackgroundImage, 60, blurSize);
             headerImage.SetImageBitmap(bmp);
 

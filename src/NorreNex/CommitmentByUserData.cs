@@ -55,11 +55,11 @@ namespace NorreNex
 		}
 
 		/// <summary>
-		/// Always appends ",00", so a value of 12.5 prints as "$ 12.5,00".
+		/// Two decimals after a comma, so a value of 12.5 prints as "$ 12,50" and 12 as "$ 12,00".
 		/// </summary>
 		public String getFormattedValue()
 		{
-			return "$ " + value + ",00";
+			return "$ " + value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ",");
 		}
 
 		public String getImageName()

@@ -22,7 +22,7 @@ namespace NorreNex {
 		private ProgressBar spinner;
 		/// <summary>
 		/// view, friend, friendPicture and timer are shared by every row, so they hold whichever
-		/// row was bound last.
+		/// row was bound last; a row's picture check takes its own.
 		/// </summary>
 		private Timer t;
 		private View view;
@@ -72,26 +72,36 @@ namespace NorreNex {
 			spinner = view.FindViewById<ProgressBar> (Resource.Id.progressBar);
 			spinner.OffsetLeftAndRight(0);
 			friendName.Text = friend.name;
+			// The picture view remembers the friend its row shows now.
+			friendPicture.Tag = friend.id;
 			commitments.Text = items [position].commitmentsCount.ToString() + " " + MireZa.LanguageConstants.getDictionary ("compromissos");
 
 			Typeface tf = Typeface.CreateFromAsset (Application.Context.Assets, "fonts/lobstertwoitalic.ttf");
 			friendName.SetTypeface (tf, TypefaceStyle.Normal);
 			commitments.SetTypeface (tf, TypefaceStyle.Normal);
-			// Every GetView call creates a new timer, and earlier timers are not stopped or
-			// detached.
+			// Every GetView call creates a new timer for this row's friend and picture, which
+			// fires once each time it is started.
 			t = new Timer ();
 			t.Interval = 1000;
-			t.Elapsed += t_Elapsed;
-			checkIfImageIsAvailable ();
+			t.AutoReset = false;
+			UserFriend rowFriend = friend;
+			ImageView rowPicture = friendPicture;
+			Timer rowTimer = t;
+			t.Elapsed += (sender, e) => context.RunOnUiThread (() => t_Elapsed (rowFriend, rowPicture, rowTimer));
+			checkIfImageIsAvailable (friend, friendPicture, t);
 			return view;
 		}
 
 		/// <summary>
 		/// Loads the picture once the friend has an image URL. Until then it retries every second
-		/// through the timer.
+		/// through the timer, which is disposed once the picture is set or the row shows another
+		/// friend.
 		/// </summary>
-		void checkIfImageIsAvailable() {
-			if (friend.ImageUrl != null) {
+		void checkIfImageIsAvailable(UserFriend friend, ImageView friendPicture, Timer t) {
+			if ((string)friendPicture.Tag != friend.id) {
+				t.Dispose ();
+			} else if (friend.ImageUrl != null) {
+				t.Dispose ();
 				friendPicture.SetUrlDrawable (friend.ImageUrl);
 			} else {
 				t.Start ();
@@ -99,12 +109,12 @@ namespace NorreNex {
 		}
 
 		/// <summary>
-		/// The timer fires on a pool thread, not the UI thread. It is stopped before the retry so
-		/// only one check runs per tick.
+		/// The timer fires on a pool thread, so the check is posted to the UI thread. It is
+		/// stopped before the retry so only one check runs per tick.
 		/// </summary>
-		private void t_Elapsed (object sender, ElapsedEventArgs e) {
+		private void t_Elapsed (UserFriend friend, ImageView friendPicture, Timer t) {
 			t.Stop ();
-			checkIfImageIsAvailable ();
+			checkIfImageIsAvailable (friend, friendPicture, t);
 		}
 	}
 }

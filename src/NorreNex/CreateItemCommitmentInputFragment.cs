@@ -231,7 +231,12 @@ namespace NorreNex{
 
                 string currentUrl;
 
-                if (url.Substring(0, 5) == "https")
+                // A missing address, or one shorter than 5 characters, gives no picture.
+                if (url == null || url.Length < 5)
+                {
+                    currentUrl = "";
+                }
+                else if (url.Substring(0, 5) == "https")
                 {
                     currentUrl = url;
                 }
@@ -416,7 +421,10 @@ namespace NorreNex{
 
 				string currentUrl;
 
-				if (url.Substring (0, 5) == "https") {
+				// The commitment rebuilt at submit has an empty address until its upload returns.
+				if (url == null || url.Length < 5) {
+					currentUrl = "";
+				} else if (url.Substring (0, 5) == "https") {
 					currentUrl = url;
 				} else if (url.Substring (0, 4) == "http") {
 					currentUrl = "https" + url.Substring (4);

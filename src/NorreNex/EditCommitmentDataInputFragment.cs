@@ -173,7 +173,12 @@ namespace NorreNex
 
                     var url = "";
 
-                    if (oldUrl.Substring(0, 5) == "https")
+                    // A missing address, or one shorter than 5 characters, gives no picture.
+                    if (oldUrl == null || oldUrl.Length < 5)
+                    {
+                        url = "";
+                    }
+                    else if (oldUrl.Substring(0, 5) == "https")
                     {
                         url = oldUrl;
                     }
@@ -458,7 +463,12 @@ namespace NorreNex
 
                 var url = "";
 
-                if (oldUrl.Substring(0, 5) == "https")
+                // A missing address, or one shorter than 5 characters, gives no picture.
+                if (oldUrl == null || oldUrl.Length < 5)
+                {
+                    url = "";
+                }
+                else if (oldUrl.Substring(0, 5) == "https")
                 {
                     url = oldUrl;
                 }

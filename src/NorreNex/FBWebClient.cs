@@ -69,14 +69,16 @@ namespace NorreNex
             }
             else
             {
-                LoginSucceded(string.Empty);
+                // A denied or failed sign-in leaves like Back: the landing screen comes again.
+                instance.FragmentManager.PopBackStack();
             }
 
         }
 
         /// <summary>
         /// Being async void, exceptions here never reach OnPageFinished. It loads the profile, then
-        /// the friend ids, then creates the session.
+        /// the friend ids, then creates the session; a failed profile request ends the login on the
+        /// landing screen instead.
         /// </summary>
         private async void LoginSucceded(string accessToken)
         {
@@ -92,7 +94,6 @@ namespace NorreNex
             List<string> friendsList = new List<string>();
 
 
-            // A faulted profile request starts LoginSucceded again with the same token.
             await fb.GetTaskAsync("me?").ContinueWith(t =>
             {
                 if (!t.IsFaulted)
@@ -106,13 +107,18 @@ namespace NorreNex
                 }
                 else
                 {
-                    LoginSucceded(accessToken);
                     Console.WriteLine("ERROR" + t.Exception.StackTrace);
 
                 }
             });
+            if (id == "")
+            {
+                AndHUD.Shared.Dismiss(mActivity);
+                mActivity.loginCancelled();
+                return;
+            }
 
-            var g = fb.Get("/me/friends");
+            var g = await fb.GetTaskAsync("/me/friends");
             JObject o = JObject.Parse(g.ToString());
 
             foreach (var outdata in o["data"].Children())

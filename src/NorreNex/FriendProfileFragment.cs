@@ -126,8 +126,8 @@ namespace NorreNex
 
 		/// <summary>
 		/// Loads all commitments and all item commitments of the user, then keeps only those whose
-		/// Friends contain friendId. The HUD shown here is dismissed only at the end, so an
-		/// exception thrown before then leaves it on screen.
+		/// Friends contain friendId. A failed request's empty or unparsable response lists none, and
+		/// the HUD shown here is dismissed at the end.
 		/// </summary>
 		public async void getUserCommitments () {
 
@@ -140,10 +140,10 @@ namespace NorreNex
 			object opCommitments = await SingletonBase<RequestManager>.Instance.request(Method.GET,Constants.GET_COMMITMENTS, userId, null, authKey);
 
 			var result = (string)opCommitments;
-			MyCommitments myList = JsonConvert.DeserializeObject<MyCommitments>(result);
+			MyCommitments myList = Helper.parseResponse<MyCommitments>(result);
 
 			List<Commitment> rawCommitments = new List<Commitment> ();
-			foreach (Commitment c in myList.commitments) {
+			foreach (Commitment c in myList?.commitments ?? new List<Commitment> ()) {
 
 				// Each match is added once per occurrence of friendId, so a duplicated id in
 				// Friends lists the commitment twice.
@@ -160,10 +160,10 @@ namespace NorreNex
 			var opItemCommitments = await SingletonBase<RequestManager>.Instance.request(Method.GET,Constants.GET_ITEMCOMMITMENTS, userId, null, authKey);
 
 			var itemResult = (string)opItemCommitments;
-			MyItemCommitments myItemList = JsonConvert.DeserializeObject<MyItemCommitments>(itemResult);
+			MyItemCommitments myItemList = Helper.parseResponse<MyItemCommitments>(itemResult);
 
 			List<ItemCommitment> adaptedItemCommitments = new List<ItemCommitment> ();
-			foreach (ItemCommitment c in myItemList.itemCommitments) {
+			foreach (ItemCommitment c in myItemList?.itemCommitments ?? new List<ItemCommitment> ()) {
 
 				foreach (string id in c.Friends) {
 

@@ -103,9 +103,10 @@ namespace NorreNex {
 			// Both requests send the current user's id and auth token taken from the session.
 			var getCommitmentsTask = RequestManager.Instance.request (RestSharp.Method.GET, Constants.GET_COMMITMENTS, dmUserId, parameter2: null, header: dmUserAuth, data: null);
 			var response = await getCommitmentsTask;
-			MyCommitments cmt = JsonConvert.DeserializeObject<MyCommitments> ((string)response);
-			System.Console.WriteLine (cmt.commitments);
-			var comFiltered = cmt.commitments;
+			// A failed request's empty or unparsable response, or one without the list, lists none.
+			MyCommitments cmt = Helper.parseResponse<MyCommitments> (response);
+			System.Console.WriteLine (cmt?.commitments);
+			var comFiltered = cmt?.commitments ?? new List<Commitment> ();
 			var comOpen = new List<Commitment>();
 
 			// Only commitments whose status prints as "Open" are listed; the match is exact and
@@ -130,7 +131,7 @@ namespace NorreNex {
 
 			var responseItem = await getItemCommitmentsTask;
 
-			var myItemComm =JsonConvert.DeserializeObject<MyItemCommitments> ((string)responseItem).itemCommitments ;
+			var myItemComm = Helper.parseResponse<MyItemCommitments> (responseItem)?.itemCommitments ?? new List<ItemCommitment> ();
 			var myItemCommOpen = new List<ItemCommitment>();
 
 

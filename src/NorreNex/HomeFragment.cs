@@ -82,8 +82,9 @@ namespace NorreNex
 				notifications = new List<UserNotification>();
 				notifications = JsonConvert.DeserializeObject<MyNotifications> ((string)request).notifications;
 				// The loop stops at the first NOT_VIEWED entry, so the flag is true if any
-				// notification is unread and false only when none are.
-				foreach (var notification in notifications) {
+				// notification is unread and false only when none are; a missing list reaches the
+				// check below.
+				foreach (var notification in notifications ?? new List<UserNotification>()) {
 					if(notification.Data.Status == NotificationStatus.NOT_VIEWED){
 						newNotificationsToBeShown = true;
 						break;
@@ -202,8 +203,8 @@ namespace NorreNex
 				}catch{
 					Console.WriteLine("ERROR GETTING ITEM COMMITMENTS!!!!!");
 				}
-				// Dismissed only when parsing of the money commitments succeeds; a failure there
-				// jumps to the outer catch with the overlay still shown.
+				// Dismissed here when parsing of the money commitments succeeds; a failure there
+				// jumps to the outer catch, which dismisses it too.
 				AndHUD.Shared.Dismiss(MainActivity.instance);
 
 
@@ -221,6 +222,7 @@ namespace NorreNex
 
 			}catch{
 				Console.WriteLine("ERROR GETTING RAW DEBBITS!!!!!");
+				AndHUD.Shared.Dismiss(MainActivity.instance);
 			}
 			MainActivity.instance.ActionBar.Title = "Memery";
 		}

@@ -69,16 +69,23 @@ namespace NorreNex {
 		/// <summary>
 		/// Downloads an image, blurs it with a separable box filter of 2*radius+1 pixels, and
 		/// scales it to finalwidth keeping the aspect ratio. The download blocks the calling
-		/// thread.
+		/// thread. A URL that cannot be fetched, or gives no image, gives null.
 		/// </summary>
 		public async static Task<Bitmap> GetBlurredBitmapFromURL(string url, int radius, int finalwidth){
 			var finalheight = 0;
 			byte[] data;
 			Bitmap bitmap = null;
 			using (var webClient = new WebClient()) {
-				data = webClient.DownloadData (url);
+				try {
+					data = webClient.DownloadData (url);
+				} catch (Exception) {
+					return null;
+				}
 				if(data != null && data.Length > 0) {
 					bitmap = BitmapFactory.DecodeByteArray(data, 0, data.Length);
+				}
+				if (bitmap == null) {
+					return null;
 				}
 				// Keeps the aspect ratio. A 400x300 image with finalwidth 200 gives finalheight
 				// 150.

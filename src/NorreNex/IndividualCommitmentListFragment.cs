@@ -227,7 +227,10 @@ namespace NorreNex
 
 			string imageUrlAux = items [position].ImageUrl;
 			string imageUrl;
-			if (imageUrlAux.Substring (0, 5) == "https") {
+			// A missing address, or one shorter than 5 characters, gives no picture.
+			if (imageUrlAux == null || imageUrlAux.Length < 5) {
+				imageUrl = "";
+			} else if (imageUrlAux.Substring (0, 5) == "https") {
 				imageUrl = imageUrlAux;
 
 			} else if (imageUrlAux.Substring (0, 4) == "http") {

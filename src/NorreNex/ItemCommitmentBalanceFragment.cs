@@ -152,7 +152,7 @@ namespace NorreNex
             String novaurl = "";
 
 
-            if(this.thisCommitment.ImageUrl != "")
+            if(this.thisCommitment.ImageUrl != null && this.thisCommitment.ImageUrl.Length >= 5)
             {
                 urlImage = this.thisCommitment.ImageUrl;
 
@@ -173,7 +173,8 @@ namespace NorreNex
                 }
             }
 
-            // When ImageUrl is empty, novaurl is still "" and that is passed on as is.
+            // When ImageUrl is missing or shorter than 5 characters, novaurl is still "" and that
+            // is passed on as is.
             UrlImageViewHelper.SetUrlDrawable(image, (@novaurl), true);
             
             // Remove button not admin

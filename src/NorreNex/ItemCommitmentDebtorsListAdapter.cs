@@ -68,8 +68,8 @@ namespace NorreNex
         }
 
         /// <summary>
-        /// The remove handler is attached only when a row is first inflated, and it captures that
-        /// first position. A recycled row keeps removing the item at its original index.
+        /// The remove handler is attached only when a row is first inflated, and it reads the row's
+        /// current position from the button's Tag, which every bind refreshes.
         /// </summary>
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
@@ -93,11 +93,11 @@ namespace NorreNex
 					
 					buttonRemoveFriend.Click += delegate(object sender, EventArgs args)
 					{						
-						// Adds to owners before removing here, because items[position] is read
+						// Adds to owners before removing here, because the item is read again
 						// after the add; both lists are refreshed.
-						SingletonBase<OwnerAndDebtorLists>.Instance.OwnerList.Add(items[position]);
+						SingletonBase<OwnerAndDebtorLists>.Instance.OwnerList.Add(items[(int)buttonRemoveFriend.Tag]);
 						
-						items.Remove(items[position]);
+						items.Remove(items[(int)buttonRemoveFriend.Tag]);
 						
 						this.NotifyDataSetChanged();
 						((BaseAdapter)mOtherListView.Adapter).NotifyDataSetChanged();
@@ -105,6 +105,7 @@ namespace NorreNex
 					};	
 				}
         }
+        view.FindViewById<ImageView>(Resource.Id.remove_friend_buttom).Tag = position;
         this.parent = parent;
 
 		Android.Graphics.Color color1 = new Android.Graphics.Color ( 51, 51, 51 );

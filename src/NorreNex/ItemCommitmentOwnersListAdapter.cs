@@ -69,8 +69,8 @@ namespace NorreNex
         }
 
         /// <summary>
-        /// The remove handler is attached only when a row is first inflated, and it captures that
-        /// first position. A recycled row keeps acting on its original index.
+        /// The remove handler is attached only when a row is first inflated, and it reads the row's
+        /// current position from the button's Tag, which every bind refreshes.
         /// </summary>
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
@@ -97,9 +97,9 @@ namespace NorreNex
 						
 						// The friend is added to debtors before being removed here; both lists
 						// are refreshed.
-						SingletonBase<OwnerAndDebtorLists>.Instance.DebtorList.Add(items[position]);
+						SingletonBase<OwnerAndDebtorLists>.Instance.DebtorList.Add(items[(int)buttonRemoveFriend.Tag]);
 						
-						items.Remove(items[position]);
+						items.Remove(items[(int)buttonRemoveFriend.Tag]);
 						
 						this.NotifyDataSetChanged();
 						((BaseAdapter)mOtherListView.Adapter).NotifyDataSetChanged();
@@ -110,6 +110,7 @@ namespace NorreNex
 				
 				
 		}
+			view.FindViewById<ImageView>(Resource.Id.remove_friend_buttom).Tag = position;
 			this.parent = parent;
 
 			Android.Graphics.Color color1 = new Android.Graphics.Color ( 51, 51, 51 );

@@ -156,13 +156,12 @@ namespace NorreNex
 
             isCreatingNewCommitment = false;
 
-            // On recreation the saved state is replayed through Advance, so it only shows a screen
-            // if a transition from LOADING to that state is registered; otherwise LANDING is the
-            // only reachable start.
+            // On recreation the state machine moves straight to the saved state, with no screen
+            // callback, since the system restores the fragment shown in it.
             if (bundle != null)
             {
                 int savedState = bundle.GetInt("FSM_state");
-                FSM.Advance((MainStates)savedState);
+                FSM.AdvanceTo((MainStates)savedState, null);
             }
             else
             {
@@ -1262,14 +1261,14 @@ namespace NorreNex
             string[] projection = new [] {MediaStore.Images.Media.InterfaceConsts.Data};
 
             // ManagedQuery returns null when the provider cannot be queried, and the path is then
-            // null. Content providers without a data column make GetColumnIndexOrThrow throw.
+            // null; so it is for content providers without a data column.
             using (var cursor = ManagedQuery(uri, projection, null, null, null))
             {
                 if (cursor != null)
                 {
-                    int columnIndex = cursor.GetColumnIndexOrThrow(MediaStore.Images.Media.InterfaceConsts.Data);
+                    int columnIndex = cursor.GetColumnIndex(MediaStore.Images.Media.InterfaceConsts.Data);
                     cursor.MoveToFirst();
-                    path = cursor.GetString(columnIndex);
+                    path = columnIndex < 0 ? null : cursor.GetString(columnIndex);
                 }
             }
 

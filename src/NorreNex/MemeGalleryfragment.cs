@@ -102,9 +102,10 @@ namespace NorreNex
 
             Object get = await RequestManager.Instance.request(RestSharp.Method.GET, Constants.GET_MEME, userId, null, DMauthToken, null);
 
-            MyMemesList convertedObject = JsonConvert.DeserializeObject<MyMemesList>((string)get);
+            // A failed request's empty or unparsable response lists no meme.
+            MyMemesList convertedObject = Helper.parseResponse<MyMemesList>(get);
 
-            List<MyMeme> arrayObj = convertedObject.memes;
+            List<MyMeme> arrayObj = convertedObject?.memes ?? new List<MyMeme>();
 
             List<MyMeme> memesReceived = new List<MyMeme>();
             List<MyMeme> memesSended = new List<MyMeme>();

@@ -74,9 +74,10 @@ namespace NorreNex
 			selectImageForMeme ();
 			btnCreateMeme.Text = MireZa.LanguageConstants.getDictionary("Cortar");
 			// The same button first crops, then cropImage adds a second handler that renders the
-			// meme. Both handlers stay attached, so later clicks crop again and then render.
+			// meme. The crop runs only while the crop view is shown, so later clicks only render.
 			btnCreateMeme.Click += (object sender, EventArgs e) => {
-				cropImage();
+				if (crop.Visibility == ViewStates.Visible)
+					cropImage();
 			};
 
 			// The localized placeholder is cleared on focus and restored when the field is left
@@ -139,8 +140,6 @@ namespace NorreNex
 			// are. The text layers follow.
 			canvas.DrawBitmap(bmp, 0, 0, paint);
 
-			var offset = Resources.DisplayMetrics;
-
 			string topText;
 
 			// Any leftover placeholder text is stripped so it is never burned into the image.
@@ -149,9 +148,8 @@ namespace NorreNex
 			} else {
 				topText = containerTopText.Text.ToString ();
 			}
-			// Captions are centered on the screen width, not on the bitmap width, and the top
-			// baseline is fixed at 90 px.
-			canvas.DrawText(topText, offset.WidthPixels / 2, 90, textPaint);
+			// Captions are centered on the bitmap width, and the top baseline is fixed at 90 px.
+			canvas.DrawText(topText, bmp.Width / 2, 90, textPaint);
 
 			// Bottom captions longer than 25 characters are split at exactly index 25, with no
 			// word boundary. For example, 30 characters become 25 on the upper line and 5 on the
@@ -167,10 +165,10 @@ namespace NorreNex
 					secondHalf = containerBotText.Text.ToString().Substring(25);
 				}
 
-				// The bottom lines use the ImageView height as the baseline, with the upper line
+				// The bottom lines use the bitmap height as the baseline, with the upper line
 				// 130 px higher.
-				canvas.DrawText(firstHalf, offset.WidthPixels / 2, containerImage.Height - 130, textPaint);
-				canvas.DrawText(secondHalf, offset.WidthPixels / 2, containerImage.Height, textPaint);
+				canvas.DrawText(firstHalf, bmp.Width / 2, bmp.Height - 130, textPaint);
+				canvas.DrawText(secondHalf, bmp.Width / 2, bmp.Height, textPaint);
 			} else {
 				string oneLiner;
 
@@ -179,7 +177,7 @@ namespace NorreNex
 				} else {
 					oneLiner = containerBotText.Text.ToString ();
 				}
-				canvas.DrawText(oneLiner, offset.WidthPixels / 2, containerImage.Height, textPaint);
+				canvas.DrawText(oneLiner, bmp.Width / 2, bmp.Height, textPaint);
 			}
 
 			createNewMeme ();

@@ -124,9 +124,9 @@ namespace NorreNex
 
 			string currentUrl;
 
-			// An empty ImageUrl is passed through as empty. Any other value shorter than 5
-			// characters throws in Substring. The https rules match the create screen.
-			if (myurl == "") {
+			// A missing ImageUrl, or one shorter than 5 characters, is passed on as empty. The
+			// https rules match the create screen.
+			if (myurl == null || myurl.Length < 5) {
 				currentUrl = "";
 			} else {
 				if (myurl.Substring (0, 5) == "https") {

@@ -206,6 +206,7 @@ namespace NorreNex
 				holder.DeleteIcon = view.FindViewById<ImageView> (Resource.Id.notification_delete);
 
 				view.Tag = (Java.Lang.Object)holder;
+				this.getCommitmentAndPopulateCell(items[position].Data.commitmentID, session, position,  holder);
 			}
 
 			this.friend = session.getUserFriend(items[position].senderId);
@@ -217,8 +218,6 @@ namespace NorreNex
 			holder.Image.SetTag(Resource.Id.notification_img,position);
 			holder.Description.SetTag(Resource.Id.notification_desc,position);
 			holder.DeleteIcon.SetTag (Resource.Id.notification_delete, position);
-
-        	this.getCommitmentAndPopulateCell(items[position].Data.commitmentID, session, position,  holder);
   
 			return view;
 		}
@@ -233,8 +232,8 @@ namespace NorreNex
 		}
 
 		/// <summary>
-		/// Click handlers are added on each bind, and recycled widgets gather them, so one tap can
-		/// fire several handlers. isInUpdate lets only the first one act.
+		/// Click handlers are added once, when a row's holder is made, and read the row's position
+		/// from the widgets' tags. isInUpdate lets only the first tap act until the screen moves on.
 		/// </summary>
 		async void getCommitmentAndPopulateCell(string comID, UserSession session, int pos, NotificationHolder holder){
 

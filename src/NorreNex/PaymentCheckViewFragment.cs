@@ -158,6 +158,9 @@ namespace NorreNex {
 							// sides stay in step.
 							UserSession.getUserSession ().putPaymentStatusNotAdmin(thisDebt.PaymentId, DebtStatus.PAID, mCommitmentID);
 							UserSession.getUserSession ().putPaymentStatusNotAdmin(analogPaymentID, DebtStatus.PAID, mCommitmentID);
+							// The other side is told with the status change, however the dialog
+							// below is closed.
+							UserSession.getUserSession().createNewNotification(mCommitmentID, mCommitmentName, you.id, OwnerID, NotificationEvent.PAYMENT_CONFIRMATION, NotificationType.COMMITMENT);
 
 							var bd = new AlertDialog.Builder (Activity);
 							AlertDialog alertDialog = bd.Create ();
@@ -165,10 +168,6 @@ namespace NorreNex {
 							alertDialog.SetIcon (Android.Resource.Drawable.IcDialogAlert);
 							alertDialog.SetMessage (MireZa.LanguageConstants.getDictionary("Este pagamento está confirmado"));
 							alertDialog.SetButton ("Ok", (s, ev) => {
-								// The notification is sent only when the dialog's Ok button is
-								// pressed. If the dialog is dismissed another way, no notification
-								// goes out.
-								UserSession.getUserSession().createNewNotification(mCommitmentID, mCommitmentName, you.id, OwnerID, NotificationEvent.PAYMENT_CONFIRMATION, NotificationType.COMMITMENT);
 								alertDialog.Dismiss ();
 							});
 							alertDialog.Show ();
@@ -183,6 +182,7 @@ namespace NorreNex {
 							// above.
 							UserSession.getUserSession().putPaymentStatusNotAdmin(thisDebt.PaymentId, DebtStatus.PENDING, "");
 							UserSession.getUserSession().putPaymentStatusNotAdmin(analogPaymentID, DebtStatus.PENDING, "");
+							UserSession.getUserSession().createNewNotification(mCommitmentID, mCommitmentName, you.id, DebtorID, NotificationEvent.PAYMENT_MADE, NotificationType.COMMITMENT);
 
 							var bd = new AlertDialog.Builder (Activity);
 							AlertDialog alertDialog = bd.Create ();
@@ -190,7 +190,6 @@ namespace NorreNex {
 							alertDialog.SetIcon (Android.Resource.Drawable.IcDialogAlert);
 							alertDialog.SetMessage (MireZa.LanguageConstants.getDictionary("Requerimento de pagamento enviado!"));
 							alertDialog.SetButton ("Ok", (s, ev) => {
-								UserSession.getUserSession().createNewNotification(mCommitmentID, mCommitmentName, you.id, DebtorID, NotificationEvent.PAYMENT_MADE, NotificationType.COMMITMENT);
 								alertDialog.Dismiss ();
 							});
 							alertDialog.Show ();

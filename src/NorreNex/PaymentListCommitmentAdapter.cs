@@ -60,9 +60,10 @@ namespace NorreNex {
 			view = convertView;
 			if (view == null) {
 				view = context.LayoutInflater.Inflate (Resource.Layout.PaymentListCommitmentItem, null);
-				// The click handler is attached only when a row is first inflated. It captures
-				// that first position, so a recycled row still opens the debt it was created for.
+				// The click handler is attached only when a row is first inflated. It reads the
+				// row's current position from its Tag, so a recycled row opens the debt it shows.
 				view.Click += (sender, args) => {
+					int position = (int)((View)sender).Tag;
 					// A leading minus means the friend is owed and the current user is the debtor.
 					// Otherwise the current user is owed. An empty Value throws here.
 					if (items [position].Value [0] == '-') {
@@ -84,6 +85,7 @@ namespace NorreNex {
 					mActivity.SwitchScreens (prt, true, false);
 				};
 			}
+			view.Tag = position;
 			var friendProgressBar = view.FindViewById<ProgressBar> (Resource.Id.ProgressBarDonutProfile);
 			var friendProgressBarImage = view.FindViewById<ProgressBar> (Resource.Id.ProgressBarImageItem);
 			friendProgressBar.OffsetLeftAndRight(0);

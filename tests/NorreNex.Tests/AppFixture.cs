@@ -13,9 +13,13 @@ namespace NorreNex.Tests
     {
         readonly WebApplication server;
 
+        /// <summary>While set, the server drops every connection, as when the phone has lost the network.</summary>
+        public static bool Offline;
+
         public AppFixture()
         {
             server = global::Server.Build(new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning" });
+            server.Use(async (c, next) => { if (Offline) c.Abort(); else await next(c); });
             server.StartAsync().GetAwaiter().GetResult();
             Device.Phone.Set("--server", server.Urls.First() + "/");
         }

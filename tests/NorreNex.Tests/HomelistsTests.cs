@@ -76,6 +76,31 @@ namespace NorreNex.Tests
         }
 
         [Fact]
+        public void ListsWithoutNetwork()
+        {
+            // Ana's Home lists Bruno; then the network goes. Her friend's profile, Compromissos, Encerrados, Memes and Home
+            // come up empty, with no error and no busy mark left.
+            app.FirstRun("100002");
+            app.FirstRun("100001");
+            Money("Sem rede");
+            string home = Phone.Do("drawer 1");
+            AppFixture.Offline = true;
+            try
+            {
+                foreach (string step in new[] { "row userList " + AppFixture.Row(home, "Bruno Lima"), "back", "drawer 3", "drawer 4", "drawer 5", "drawer 1" })
+                {
+                    string screen = Phone.Do(step);
+                    Assert.DoesNotContain("error:", screen);
+                    Assert.DoesNotContain("busy", screen);
+                }
+            }
+            finally
+            {
+                AppFixture.Offline = false;
+            }
+        }
+
+        [Fact]
         public void StateMachineRules()
         {
             var calls = new List<string>();

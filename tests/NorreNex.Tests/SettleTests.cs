@@ -1,6 +1,9 @@
 // Job 4 on the device: settle a money commitment (mark paid, confirm), find it among the closed ones and delete it.
 using System.Linq;
+using System.Net.Http;
 using Device;
+using MireZa;
+using MireZa.BL.Session;
 using Xunit;
 
 namespace NorreNex.Tests
@@ -53,6 +56,27 @@ namespace NorreNex.Tests
             Phone.Do("tap commitment_delete_button");
             Assert.Contains("userList ListView", Phone.Do("dialog Sim"));
             Assert.DoesNotContain("Acerto", Phone.Do("drawer 4"));
+        }
+
+        [Fact]
+        public void DeletedWhileListed()
+        {
+            // Ana's Compromissos list still shows "Sumiu" when it is deleted on her other phone: opening it says so, and the
+            // busy mark goes with the dialog.
+            app.FirstRun("100002");
+            app.FirstRun("100001");
+            AppFixture.NewCommitmentWith("Bruno Lima");
+            Phone.Do("tap btPaymentCommitment");
+            Phone.Do("type edtEventName Sumiu");
+            Phone.Do("tap buttonSubmit");
+            string list = Phone.Do("drawer 3");
+            var session = UserSession.getUserSession();
+            var http = new HttpClient();
+            http.DefaultRequestHeaders.Add("X-Auth-Token", session.GetUserData().DMauthToken);
+            Assert.True(http.DeleteAsync(Constants.REST_BASE + Constants.DELETE_COMMITMENT.Replace("{urlParameter}", session.returnedCommitmentToProceed.id)).Result.IsSuccessStatusCode);
+            string gone = Phone.Do(AppFixture.Row(list, "equilibrarcontaindividualList", "Sumiu"));
+            Assert.Contains("Este compromisso não existe ou foi deletado", gone);
+            Assert.DoesNotContain("busy", gone);
         }
 
         /// <summary>Opens "Acerto" from the friend's profile.</summary>

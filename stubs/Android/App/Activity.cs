@@ -73,6 +73,8 @@ namespace Android.App
 
         public void SetProgress(int progress) { }
 
+        public void RunOnUiThread(System.Action action) => ActivityThread.Post(action);
+
         public virtual void Finish() { IsFinishing = true; }
 
         public void StartActivityForResult(Intent intent, int requestCode) => ActivityThread.StartedForResult(this, intent, requestCode);

@@ -6,7 +6,7 @@ namespace Android.Database
 {
     public interface ICursor : IDisposable
     {
-        int GetColumnIndexOrThrow(string columnName);
+        int GetColumnIndex(string columnName);
         bool MoveToFirst();
         string GetString(int columnIndex);
     }
@@ -19,11 +19,7 @@ namespace Android.Database
 
         public Cursor(List<string[]> rows, params string[] columns) { this.rows = rows; this.columns = columns; }
 
-        public int GetColumnIndexOrThrow(string columnName)
-        {
-            int i = Array.IndexOf(columns, columnName);
-            return i >= 0 ? i : throw new ArgumentException("column '" + columnName + "' does not exist");
-        }
+        public int GetColumnIndex(string columnName) => Array.IndexOf(columns, columnName);
         public bool MoveToFirst() { position = 0; return rows.Count > 0; }
         public string GetString(int columnIndex) => rows[position][columnIndex];
     }
