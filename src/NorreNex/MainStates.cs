@@ -1,6 +1,3 @@
-using Android.Widget;
-using Android.Graphics.Drawables;
-
 namespace NorreNex
 {
 
@@ -56,14 +53,5 @@ namespace NorreNex
         /// Friend selection reached from the gallery, kept apart from MEMEFRIENDSELECTION.
         /// </summary>
         MEMESHAREFRIENDSELECTIONFROMGALLERY
-    }
-
-
-    /// <summary>
-    /// Reports a loaded image with its url and whether it came from the cache.
-    /// </summary>
-    public interface IUrlImageViewCallback
-    {
-        void OnLoaded(ImageView imageView, Drawable loadedDrawable, string url, bool loadedFromCache);
     }
 }
