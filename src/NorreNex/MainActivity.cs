@@ -794,8 +794,8 @@ namespace NorreNex
         
         private void showHome()
         {
-            // Lock mode 0 unlocks the drawer; the tutorial sets 1 to lock it closed.
-            _drawer.SetDrawerLockMode(0);
+            // The tutorial locks the drawer closed; HOME unlocks it.
+            _drawer.SetDrawerLockMode(DrawerLayout.LockModeUnlocked);
 
 
             var homeFrag = new HomeFragment();
@@ -829,7 +829,7 @@ namespace NorreNex
         {
             var tutorialFragment = new TutorialFragment();
 
-            _drawer.SetDrawerLockMode(1);
+            _drawer.SetDrawerLockMode(DrawerLayout.LockModeLockedClosed);
 
             tutorialFragment.tutorialFinished += () => recordUserTutorialComplete();
             SwitchScreens(tutorialFragment, true, false);
@@ -846,7 +846,7 @@ namespace NorreNex
             editor.Apply();
             tutorialCompleted = true;
 
-            _drawer.SetDrawerLockMode(0);
+            _drawer.SetDrawerLockMode(DrawerLayout.LockModeUnlocked);
 
             FSM.Advance(MainStates.CHECKFRIENDSFORINVITE);
         }

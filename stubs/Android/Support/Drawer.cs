@@ -11,7 +11,7 @@ namespace Android.Support.V4.Widget
 
     public class DrawerLayout : ViewGroup
     {
-        public const int LockModeLockedClosed = 1;
+        public const int LockModeUnlocked = 0, LockModeLockedClosed = 1;
         public const int StateIdle = 0, StateSettling = 2;
 
         IDrawerListener listener;
