@@ -1,4 +1,4 @@
-// Job 3 on the device: create a money commitment and see who owes whom; and the settling rules it rests on.
+// On the device: create a money commitment and see who owes whom; and the settling rules it rests on.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

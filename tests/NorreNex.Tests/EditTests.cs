@@ -1,4 +1,4 @@
-// Job 5 on the device: edit a money commitment (rename, change an expense, add a member, take one off).
+// On the device: edit a money commitment (rename, change an expense, add a member, take one off).
 using Device;
 using Xunit;
 

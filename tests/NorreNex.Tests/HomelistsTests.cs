@@ -1,4 +1,4 @@
-// Jobs 2 and 7 on the device (Home, a friend's profile, the open commitments list), and the rules of the state machine and texts they rest on.
+// On the device: Home, a friend's profile, the open commitments list; and the rules of the state machine and texts they rest on.
 using System.Collections.Generic;
 using Device;
 using MireZa;

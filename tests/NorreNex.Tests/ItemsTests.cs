@@ -1,4 +1,4 @@
-// Job 6 on the device: lend an item to a friend, then edit and delete the loan.
+// On the device: lend an item to a friend, then edit and delete the loan.
 using Device;
 using Xunit;
 

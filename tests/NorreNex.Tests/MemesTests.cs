@@ -1,4 +1,4 @@
-// Jobs 9 and 10 on the device: make and send a reminder meme; the meme gallery (share, delete).
+// On the device: make and send a reminder meme; the meme gallery (share, delete).
 using System.IO;
 using System.Text.RegularExpressions;
 using Android.Graphics;

@@ -1,4 +1,4 @@
-// Jobs 8 and 11 on the device: notifications (from a person who joined after the receiver signed in) and push; settings, invite and logout.
+// On the device: notifications (from a person who joined after the receiver signed in) and push; settings, invite and logout.
 using System;
 using System.Diagnostics;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Job 4 on the device: settle a money commitment (mark paid, confirm), find it among the closed ones and delete it.
+// On the device: settle a money commitment (mark paid, confirm), find it among the closed ones and delete it.
 using System.Linq;
 using System.Net.Http;
 using Device;

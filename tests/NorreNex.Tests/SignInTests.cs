@@ -1,4 +1,4 @@
-// Job 1 on the device: start the app and sign in; Back from the first screens after it.
+// On the device: start the app and sign in; Back from the first screens after it.
 using Device;
 using Xunit;
 
