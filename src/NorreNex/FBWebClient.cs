@@ -59,8 +59,7 @@ namespace NorreNex
 
             if (oauthResult.IsSuccess)
             {
-                var accessToken = oauthResult.AccessToken;
-                LoginSucceded(accessToken);
+                LoginSucceded(oauthResult.AccessToken);
                 AndHUD.Shared.Show(mActivity, null, -1, MaskType.Black);
                 // loginSucceded must be true before the pop executes, or OnDestroyView would raise
                 // loginCancelled.
@@ -123,8 +122,7 @@ namespace NorreNex
 
             foreach (var outdata in o["data"].Children())
             {
-                var outobject = outdata;
-                var outid = outobject["id"].ToString().Replace("\"", "");
+                var outid = outdata["id"].ToString().Replace("\"", "");
                 friendsList.Add(outid);
 
             }
