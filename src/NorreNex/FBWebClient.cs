@@ -117,13 +117,13 @@ namespace NorreNex
                 return;
             }
 
-            var g = await fb.GetTaskAsync("/me/friends");
-            JObject o = JObject.Parse(g.ToString());
+            var friendsResponse = await fb.GetTaskAsync("/me/friends");
+            JObject friendsJson = JObject.Parse(friendsResponse.ToString());
 
-            foreach (var outdata in o["data"].Children())
+            foreach (var friend in friendsJson["data"].Children())
             {
-                var outid = outdata["id"].ToString().Replace("\"", "");
-                friendsList.Add(outid);
+                var friendId = friend["id"].ToString().Replace("\"", "");
+                friendsList.Add(friendId);
 
             }
 
