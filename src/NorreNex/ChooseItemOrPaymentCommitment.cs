@@ -30,8 +30,8 @@ namespace NorreNex
 			Button btnPayment = view.FindViewById<Button> (Resource.Id.btPaymentCommitment);
 			Button btnItem = view.FindViewById<Button> (Resource.Id.btItemCommitment);
 
-			((TextView)btnPayment).Text = LanguageConstants.getDictionary("Compromisso com valores em dinheiro");
-			((TextView)btnItem).Text = LanguageConstants.getDictionary("Compromisso sem valores em dinheiro");
+			btnPayment.Text = LanguageConstants.getDictionary("Compromisso com valores em dinheiro");
+			btnItem.Text = LanguageConstants.getDictionary("Compromisso sem valores em dinheiro");
 
 			btnPayment.Click += (a, b) => {
 				MainActivity.instance.createCommitmentdataInputwithPay();
