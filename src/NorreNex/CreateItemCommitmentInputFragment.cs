@@ -195,12 +195,12 @@ namespace NorreNex{
 				// entry is added, and Contains stops duplicates.
 				foreach (string owner in newItemCommitmentInstance.newItemCommitment.ownerList) {
 					
-					foreach (UserFriend foo in selectedFriends) {
-						if (foo.id == owner) {
+					foreach (UserFriend selectedFriend in selectedFriends) {
+						if (selectedFriend.id == owner) {
 							
-							foreach (UserFriend ooo in userSession.userFriends.Friends) {
-                                if (owner == ooo.id && !OwnersList.Contains(ooo)) {
-									OwnersList.Add (ooo);
+							foreach (UserFriend friend in userSession.userFriends.Friends) {
+                                if (owner == friend.id && !OwnersList.Contains(friend)) {
+									OwnersList.Add (friend);
 								}
 							}
 						}
@@ -209,12 +209,12 @@ namespace NorreNex{
 				}
 				foreach (string debtor in newItemCommitmentInstance.newItemCommitment.debtorList) {
 					
-					foreach (UserFriend boo in selectedFriends) {
-						if (boo.id == debtor) {
+					foreach (UserFriend selectedFriend in selectedFriends) {
+						if (selectedFriend.id == debtor) {
 							
-							foreach (UserFriend ooo in userSession.userFriends.Friends) {
-								if (debtor == ooo.id && !DebtorsList.Contains (ooo)) {
-									DebtorsList.Add (ooo);
+							foreach (UserFriend friend in userSession.userFriends.Friends) {
+								if (debtor == friend.id && !DebtorsList.Contains (friend)) {
+									DebtorsList.Add (friend);
 								}
 							}
 						}
@@ -463,11 +463,11 @@ namespace NorreNex{
             this.mEventData.Text = "";
 
             AndHUD.Shared.Show(MainActivity.instance, null);
-            ItemCommitmentBalanceFragment addcommitment = new ItemCommitmentBalanceFragment (UserSession.getUserSession().returnedItemCommitmentToProceed);
+            ItemCommitmentBalanceFragment balanceFragment = new ItemCommitmentBalanceFragment (UserSession.getUserSession().returnedItemCommitmentToProceed);
 
 			MainActivity.instance.FSMAdvanceToFromFragment(MainStates.ITEMCOMMITMENTBALANCE);
 
-			MainActivity.instance.SwitchScreens (addcommitment, true, false);
+			MainActivity.instance.SwitchScreens (balanceFragment, true, false);
 
             AndHUD.Shared.Dismiss(MainActivity.instance);
             
