@@ -70,8 +70,7 @@ namespace NorreNex
 
 					// Dots are removed as thousands separators before parsing. Any comma left in
 					// the formatted value is handled by float.Parse under the current culture.
-					var rex = expenseValue.Text.Replace(".", "");
-					newExpense.Value = float.Parse(rex);
+					newExpense.Value = float.Parse(expenseValue.Text.Replace(".", ""));
 
 				newExpense.Status = ExpensesStatus.NOT_PAID;
 					// DMId ties the expense to its event. The list screen shows only expenses
