@@ -31,7 +31,7 @@ namespace NorreNex
 		private MainActivity mActivity;
 		private EditText expenseValue;
 		/// <summary>
-		/// Guards AfterTextChangedEventArgs against reacting to its own Text assignment.
+		/// Guards formatExpenseValue against reacting to its own Text assignment.
 		/// </summary>
 		private string lastValue = "";
 		public override void OnCreate(Bundle savedInstanceState)
@@ -70,7 +70,7 @@ namespace NorreNex
 			TextView expenseNameTitle = currentView.FindViewById<TextView> (Resource.Id.expense_name_title);
 			TextView expenseValueTitle = currentView.FindViewById<TextView> (Resource.Id.expense_value_title);
 
-			expenseValue.TextChanged += AfterTextChangedEventArgs;
+			expenseValue.TextChanged += formatExpenseValue;
 			btnAddCustomExpense.Text = MireZa.LanguageConstants.getDictionary ("Adicionar despesa");
 			expenseNameTitle.Text = MireZa.LanguageConstants.getDictionary ("Nome");
 			expenseValueTitle.Text = MireZa.LanguageConstants.getDictionary ("Valor");
@@ -147,7 +147,7 @@ namespace NorreNex
 		}
 
 		//formats text
-		private void AfterTextChangedEventArgs(object sender, TextChangedEventArgs args)
+		private void formatExpenseValue(object sender, TextChangedEventArgs args)
 		{
 			// Setting Text inside this handler raises TextChanged again. This check stops that
 			// recursion.

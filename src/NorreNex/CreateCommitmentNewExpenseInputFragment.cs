@@ -52,7 +52,7 @@ namespace NorreNex
 			confirmButton = currentView.FindViewById<Button>(Resource.Id.confirm_expense);
 			cancelButton = currentView.FindViewById<Button>(Resource.Id.cancel_expense);
 
-			expenseValue.TextChanged += AfterTextChangedEventArgs;
+			expenseValue.TextChanged += formatExpenseValue;
 			title.Text = MireZa.LanguageConstants.getDictionary ("Adicione a despesa desejada");
 			expenseNameTitle.Text = MireZa.LanguageConstants.getDictionary ("Nome");
 			expenseValueTitle.Text = MireZa.LanguageConstants.getDictionary ("Valor");
@@ -103,7 +103,7 @@ namespace NorreNex
 		}
 
 		//formats text
-		private void AfterTextChangedEventArgs(object sender, TextChangedEventArgs args)
+		private void formatExpenseValue(object sender, TextChangedEventArgs args)
 		{
 			// Setting Text inside this handler raises TextChanged again. This check stops that
 			// recursion.
