@@ -102,11 +102,11 @@ namespace NorreNex
             };
 
             var EventNameTextView = currentView.FindViewById<TextView>(Resource.Id.TitleInputEdit);
-            var rd = currentView.FindViewById<RadioButton>(Resource.Id.IndividualsRadioButton);
+            var individual = currentView.FindViewById<RadioButton>(Resource.Id.IndividualsRadioButton);
             RadioButton grupoFechado = currentView.FindViewById<RadioButton>(Resource.Id.GrupoFechadoRadioButton);
             RadioButton grupoAberto = currentView.FindViewById<RadioButton>(Resource.Id.GrupoAbertoRadioButton);
             grupoAberto.Visibility = ViewStates.Invisible;
-            rd.Visibility = ViewStates.Invisible;
+            individual.Visibility = ViewStates.Invisible;
             grupoFechado.Visibility = ViewStates.Invisible;
 
             var session = UserSession.getUserSession();
@@ -240,8 +240,7 @@ namespace NorreNex
             if (currentM.Length == 1)
                 currentM = "0" + currentM;
 
-            var data = currentD + "/" + currentM + "/" + currentTime.Year;
-            newCommitmentInstance.newCommitment.Description = data;
+            newCommitmentInstance.newCommitment.Description = currentD + "/" + currentM + "/" + currentTime.Year;
 
 
             // In the non-editing path userFriends is unfiltered, so the selected flag is checked
@@ -257,9 +256,7 @@ namespace NorreNex
             // Expenses points at the shared list itself, which may still be null here.
             newCommitmentInstance.newCommitment.Expenses = SingletonBase<MireZa.BL.Expenses.ExpenseList>.Instance.expenseList;
 
-            SelectedFriendsListAdapter thisFriendsListAdapter = new SelectedFriendsListAdapter(Activity, selectedItems, newCommitmentInstance.newCommitment);
-
-            eventMembersList.Adapter = thisFriendsListAdapter;
+            eventMembersList.Adapter = new SelectedFriendsListAdapter(Activity, selectedItems, newCommitmentInstance.newCommitment);
             eventMembersList.ItemClick += (s, e) => { args = CreateCommitmentExpenseListFragment.ArgumentsFor(selectedItems[e.Position]); selectFriendForExpense(); };
 
 
@@ -512,10 +509,10 @@ namespace NorreNex
             foreach (var id in mCommitment.Friends)
             {
 
-                var fTemp = session.getUserFriend(id);
-                fTemp.selected = true;
+                var friend = session.getUserFriend(id);
+                friend.selected = true;
 
-                UserFriendCommitmentList.Add(fTemp);
+                UserFriendCommitmentList.Add(friend);
             }
             session.userFriends.SelectedFriendsForCommitment = UserFriendCommitmentList;
         }
