@@ -100,17 +100,17 @@ namespace NorreNex
             string userId = us.GetUserData().user.id;
             string DMauthToken = us.GetUserData().DMauthToken;
 
-            Object get = await RequestManager.Instance.request(RestSharp.Method.GET, Constants.GET_MEME, userId, null, DMauthToken, null);
+            Object response = await RequestManager.Instance.request(RestSharp.Method.GET, Constants.GET_MEME, userId, null, DMauthToken, null);
 
             // A failed request's empty or unparsable response lists no meme.
-            MyMemesList convertedObject = Helper.parseResponse<MyMemesList>(get);
+            MyMemesList convertedObject = Helper.parseResponse<MyMemesList>(response);
 
-            List<MyMeme> arrayObj = convertedObject?.memes ?? new List<MyMeme>();
+            List<MyMeme> memes = convertedObject?.memes ?? new List<MyMeme>();
 
             List<MyMeme> memesReceived = new List<MyMeme>();
             List<MyMeme> memesSended = new List<MyMeme>();
 
-            foreach (MyMeme m in arrayObj)
+            foreach (MyMeme m in memes)
             {
 
                 // A meme the user sent goes only to Sent, even if the user is also among its
