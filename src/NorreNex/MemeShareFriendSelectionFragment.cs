@@ -215,14 +215,14 @@ namespace NorreNex
 
 
             // Post the current memme 
-            var reponse = await reqManager.request(RestSharp.Method.POST, Constants.POST_MEME, null, null, MireZa.BL.Session.UserSession.getUserSession().userInfo.DMauthToken, message);
+            var response = await reqManager.request(RestSharp.Method.POST, Constants.POST_MEME, null, null, MireZa.BL.Session.UserSession.getUserSession().userInfo.DMauthToken, message);
 
             // See if it worked
             try
             {
                 // A null or unparsable response throws here and lands in the catch, so the error
                 // dialog also covers a failed request.
-                MireZa.BL.Memes.MyMeme myNewMeme = JsonConvert.DeserializeObject<MireZa.BL.Memes.MyMeme>((string)reponse);
+                MireZa.BL.Memes.MyMeme myNewMeme = JsonConvert.DeserializeObject<MireZa.BL.Memes.MyMeme>((string)response);
 
 
                 // Send notification updated to every user
