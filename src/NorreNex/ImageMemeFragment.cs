@@ -134,9 +134,7 @@ namespace NorreNex
 			foreach(var user in UserSession.getUserSession().userFriends.SelectedFriendForMeme)
 				users.Add(user.id);
 
-			object save = new object();
-
-			save = new
+			object save = new
 			{
 				Creator = UserSession.getUserSession().userInfo.id,
 				Receiver = users,
