@@ -189,11 +189,9 @@ namespace NorreNex {
 				}
 			}
 
-			Bitmap.Config conf = Bitmap.Config.Rgb565;
-			Bitmap bmpResult = await Task.Run(() => {
-				return Bitmap.CreateScaledBitmap(Bitmap.CreateBitmap(blurredBitmap, width, height, conf), finalwidth, finalheight, true);
+			return await Task.Run(() => {
+				return Bitmap.CreateScaledBitmap(Bitmap.CreateBitmap(blurredBitmap, width, height, Bitmap.Config.Rgb565), finalwidth, finalheight, true);
 			});
-			return bmpResult;
 
 
 		}
