@@ -102,7 +102,7 @@ namespace NorreNex {
 			int h1 = height - 1;
 			int wh = width * height;
 			int div = radius + radius + 1;
-			int[] rgb = new int[wh];
+			int[] stackR = new int[wh];
 			int[] stackG = new int[wh];
 			int[] stackB = new int[wh];
 			int[] r1 = new int[Math.Max (width, height)];
@@ -135,7 +135,7 @@ namespace NorreNex {
 					sumpb += (idxp & 255);
 				}
 				for (x = 0; x < width; ++x){
-					rgb[p] = blur[sumpr];
+					stackR[p] = blur[sumpr];
 					stackG[p] = blur[sumpg];
 					stackB[p] = blur[sumpb];
 					if (y == 0){
@@ -164,7 +164,7 @@ namespace NorreNex {
 				pk = -(radius) * width;
 				for (int i = -radius; i <= radius; i++){
 					p = Math.Min(h1 * width, Math.Max(0, pk)) + x;
-					sumpr += rgb[p];
+					sumpr += stackR[p];
 					sumpg += stackG[p];
 					sumpb += stackB[p];
 					pk += width;
@@ -182,7 +182,7 @@ namespace NorreNex {
 					}
 					rbs = x + r1[y];
 					pr = x + r2[y];
-					sumpr += rgb[rbs] - rgb[pr];
+					sumpr += stackR[rbs] - stackR[pr];
 					sumpg += stackG[rbs] - stackG[pr];
 					sumpb += stackB[rbs] - stackB[pr];
 					p += width;
