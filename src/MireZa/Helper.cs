@@ -12,12 +12,12 @@ namespace MireZa
 		/// </summary>
 		public static string formatAsNumber(string num)
 		{
-			String value2;
+			String formatted;
 			if (!String.IsNullOrEmpty(num))
-				value2 = String.Format("{0:#0.00}", Convert.ToDecimal(num) / 100).Replace(",", ".");
+				formatted = String.Format("{0:#0.00}", Convert.ToDecimal(num) / 100).Replace(",", ".");
 			else
-				value2 = "";
-			return value2;
+				formatted = "";
+			return formatted;
 		}
 
 		/// <summary>
@@ -26,18 +26,18 @@ namespace MireZa
 		/// </summary>
 		public static string formatFix(string stringData, string commitmentTotalValue)
 		{
-			string stringData2 = stringData,
-				stringData3 = stringData;
+			string truncated = stringData,
+				result = stringData;
 			if (stringData.Length > commitmentTotalValue.Length)
 			{
-				stringData2 = stringData.Substring(0, commitmentTotalValue.Length);
-				if (stringData2.IndexOf(",") != -1)
-					stringData3 = stringData2.Remove(stringData2.IndexOf(","), 1);
+				truncated = stringData.Substring(0, commitmentTotalValue.Length);
+				if (truncated.IndexOf(",") != -1)
+					result = truncated.Remove(truncated.IndexOf(","), 1);
 				else
-					stringData3 = stringData2;
+					result = truncated;
 
 			}
-			return stringData3;
+			return result;
 		}
 
 		/// <summary>
@@ -58,26 +58,25 @@ namespace MireZa
 
 		private static string checkIosFormatFix(string stringData, string commitmentTotalValue)
 		{
-			string stringData2 = stringData;
+			string result = stringData;
 
 			float formatted = float.Parse(stringData);
 			float commited = float.Parse(commitmentTotalValue);
 
 			if (formatted > commited)
 			{
-				string formattedString = stringData;
-				formattedString = stringData.Substring(0, stringData.Length - 1);
+				string formattedString = stringData.Substring(0, stringData.Length - 1);
 				if (formattedString.IndexOf(",") != -1)
 				{
-					stringData2 = formattedString.Remove(formattedString.IndexOf(","), 1);
+					result = formattedString.Remove(formattedString.IndexOf(","), 1);
 				}
 				else
 				{
-					stringData2 = formattedString;
+					result = formattedString;
 				}
 			}
 
-			return stringData2;
+			return result;
 		}
 	}
 }
