@@ -20,14 +20,12 @@ namespace MireZa
 		/// Builds a new Request for each call. The result is the raw response string, null or empty
 		/// on failure.
 		/// </summary>
-		public async Task<Object> request(Method r = Method.GET, String endpoint = null, 
+		public async Task<Object> request(Method method = Method.GET, String endpoint = null, 
 			String parameter = null, String parameter2 = null, String header = null, Object data = null) {
 
-			Request req = new Request(RequestResponse, r, endpoint, parameter, parameter2, header, data);
+			Request req = new Request(RequestResponse, method, endpoint, parameter, parameter2, header, data);
 
-			Object o = await req.getRawAsync();
-
-			return o;
+			return await req.getRawAsync();
 		}
 
 		public void RequestResponse(RequestReturnType rt, String errMessage) {
