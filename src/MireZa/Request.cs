@@ -108,17 +108,17 @@ namespace MireZa
 			}
 
 			Console.WriteLine("Will get raw stuff");
-			Object o = await getRaw(request);
+			Object content = await getRaw(request);
 			// Null or empty content is reported as SERVER_ERROR. The callback runs before the
 			// content is returned to the caller.
-			if (!String.IsNullOrEmpty((String)o)) {
+			if (!String.IsNullOrEmpty((String)content)) {
 				DataReceivedCallback(RequestReturnType.SUCCESS, "SUCESS");
 			} else {
 				DataReceivedCallback(RequestReturnType.SERVER_ERROR, "SERVE ERROR");
 			}
 			Console.WriteLine("Got raw stuff");
 
-			return o;
+			return content;
 		}
 
 		public T Execute<T>(RestRequest request) where T : new()
