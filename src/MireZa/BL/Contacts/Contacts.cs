@@ -102,25 +102,21 @@ namespace MireZa.BL.Contacts{
 		/// </summary>
 		public IList<User> GetContacts()
 		{
-			List<User> retVal = new List<User> ();
-			return retVal;
+			return new List<User> ();
 		}
 		#endregion
 
 		#region Groups
 		public IList<MireZa.BL.Commitments.Commitment> GetGroups()
 		{
-			List<MireZa.BL.Commitments.Commitment> retVal = 
-				new List<MireZa.BL.Commitments.Commitment> ();
-			return retVal;
+			return new List<MireZa.BL.Commitments.Commitment> ();
 		}
 		#endregion
 
 		#region Facebook Friends
 		public IList<User> GetFacebookFriends()
 		{
-			List<User> retVal = new List<User> ();
-			return retVal;
+			return new List<User> ();
 		}
 		#endregion
 
