@@ -312,17 +312,15 @@ namespace MireZa.BL.Session
 				var returnedValue = await SingletonBase<RequestManager>.Instance.request (Method.POST, Constants.POST_ITEMCOMMITMENT, null, null, this.userInfo.DMauthToken, mDataNewItemCommitment);
 
 				//Adding this commitment to usersessions
-				var json = returnedValue;
 				mEvent = NotificationEvent.NEW_COMMITMENT;
-				returnedItemCommitment = JsonConvert.DeserializeObject<ItemCommitment> ((string)json);
+				returnedItemCommitment = JsonConvert.DeserializeObject<ItemCommitment> ((string)returnedValue);
 
 			} else {
 				
 				var returnedValue = await SingletonBase<RequestManager>.Instance.request (Method.PUT, Constants.PUT_ITEMCOMMITMENT, newItemCommitment.id, null, this.userInfo.DMauthToken, mDataNewItemCommitment);
-				var json = returnedValue;
 
 				mEvent = NotificationEvent.COMMITMENT_EDITED;
-				returnedItemCommitment = JsonConvert.DeserializeObject<ItemCommitment> ((string)json);
+				returnedItemCommitment = JsonConvert.DeserializeObject<ItemCommitment> ((string)returnedValue);
 				// The edit response may come back without an id; the sent id is kept so the
 				// notifications below point to the right record.
 				if (returnedItemCommitment.id == null) {
@@ -450,16 +448,14 @@ namespace MireZa.BL.Session
 				var returnedValue = await SingletonBase<RequestManager>.Instance.request (Method.POST, Constants.POST_COMMITMENT, null, null, this.userInfo.DMauthToken, mDataNewCommitment);
 
 				//Adding this commitment to usersessions
-				var json = returnedValue;
 				mEvent = NotificationEvent.NEW_COMMITMENT;
-				returnedCommitment = JsonConvert.DeserializeObject<Commitment> ((string)json);
+				returnedCommitment = JsonConvert.DeserializeObject<Commitment> ((string)returnedValue);
 			} else {
 
 				var returnedValue = await SingletonBase<RequestManager>.Instance.request (Method.PUT, Constants.PUT_COMMITMENT, newCommitment.id, null, this.userInfo.DMauthToken, mDataNewCommitment);
-				var json = returnedValue;
 
 				mEvent = NotificationEvent.COMMITMENT_EDITED;
-				returnedCommitment = JsonConvert.DeserializeObject<Commitment> ((string)json);
+				returnedCommitment = JsonConvert.DeserializeObject<Commitment> ((string)returnedValue);
 				if(returnedCommitment.id == null){
 					returnedCommitment.id = newCommitment.id;
 				}
@@ -856,11 +852,9 @@ namespace MireZa.BL.Session
 			AndHUD.Shared.Show (MainActivity.instance, null, -1, MaskType.Black);
 			var returnedValue = await SingletonBase<RequestManager>.Instance.request (Method.POST, Constants.POST_NOTIFICATION, null, null, this.userInfo.DMauthToken, mData);
 
-			var json = returnedValue;
-
 			// The response is parsed only to detect a failure, which is logged and not rethrown.
 			try{
-				JsonConvert.DeserializeObject<object>((string)json);
+				JsonConvert.DeserializeObject<object>((string)returnedValue);
 			} catch {
 				Console.WriteLine ("ERROR POSTING NOTIFICATION!!!!!");
 			}
