@@ -203,7 +203,6 @@ namespace MireZa.BL.Session
 			UserFriend returnUser = null;
 			foreach (UserFriend user in userFriends.Friends) {
 				if (user.id == UserId) {
-					returnUser = new UserFriend ();
 					returnUser = user;
 					break;
 				}
@@ -728,8 +727,6 @@ namespace MireZa.BL.Session
 		{
 
 			// Get the value of the difference.
-			double aValue = Math.Abs (a);
-			double bValue = Math.Abs (b);
 			double diff = Math.Abs(a - b);
 			double epsilon = 0.05;
 
@@ -766,14 +763,14 @@ namespace MireZa.BL.Session
 
 		public async void DeleteMeme(string memeId, Callback mCallback){
 			AndHUD.Shared.Show (MainActivity.instance, null, -1, MaskType.Black);
-			var returnedValue = await SingletonBase<RequestManager>.Instance.request (Method.DELETE, Constants.DELETE_MEME, memeId, null, this.userInfo.DMauthToken, null);
+			await SingletonBase<RequestManager>.Instance.request (Method.DELETE, Constants.DELETE_MEME, memeId, null, this.userInfo.DMauthToken, null);
 			AndHUD.Shared.Dismiss (MainActivity.instance);
 			mCallback.DynamicInvoke ();
 		}
 
 		public async void DeleteCommitment(Commitment mCommitment, Callback mCallback){
 			AndHUD.Shared.Show (MainActivity.instance, null, -1, MaskType.Black);
-			var returnedValue = await SingletonBase<RequestManager>.Instance.request (Method.DELETE, Constants.DELETE_COMMITMENT, mCommitment.id, null, this.userInfo.DMauthToken, null);
+			await SingletonBase<RequestManager>.Instance.request (Method.DELETE, Constants.DELETE_COMMITMENT, mCommitment.id, null, this.userInfo.DMauthToken, null);
 
 			foreach (string user in mCommitment.Friends) {
 				if (user != userInfo.user.id) {
@@ -787,7 +784,7 @@ namespace MireZa.BL.Session
 
 		public async void DeleteItemCommitment(ItemCommitment mItemCommitment, Callback mCallback){
 			AndHUD.Shared.Show (MainActivity.instance, null, -1, MaskType.Black);
-			var returnedValue = await SingletonBase<RequestManager>.Instance.request (Method.DELETE, Constants.DELETE_ITEMCOMMITMENT, mItemCommitment.id, null, this.userInfo.DMauthToken, null);
+			await SingletonBase<RequestManager>.Instance.request (Method.DELETE, Constants.DELETE_ITEMCOMMITMENT, mItemCommitment.id, null, this.userInfo.DMauthToken, null);
 
 			foreach (string user in mItemCommitment.debtorList) {
 				if (user != userInfo.user.id) {
@@ -869,13 +866,13 @@ namespace MireZa.BL.Session
 				Status = mStatus
 			};
 
-			var returnedValue = await SingletonBase<RequestManager>.Instance.request (Method.PUT, Constants.PUT_NOTIFICATION_STATUS, notificationID, null, this.userInfo.DMauthToken, mData);
+			await SingletonBase<RequestManager>.Instance.request (Method.PUT, Constants.PUT_NOTIFICATION_STATUS, notificationID, null, this.userInfo.DMauthToken, mData);
 			AndHUD.Shared.Dismiss (MainActivity.instance);
 		}
 
 		public async void deleteNotification(string notificationID){
 			AndHUD.Shared.Show (MainActivity.instance, null, -1, MaskType.Black);
-			var returnedValue = await SingletonBase<RequestManager>.Instance.request (Method.DELETE, Constants.DELETE_NOTIFICATION, notificationID, null, this.userInfo.DMauthToken, null);
+			await SingletonBase<RequestManager>.Instance.request (Method.DELETE, Constants.DELETE_NOTIFICATION, notificationID, null, this.userInfo.DMauthToken, null);
 			AndHUD.Shared.Dismiss (MainActivity.instance);
 		}
 		#endregion
