@@ -161,14 +161,14 @@ namespace MireZa.BL.Session
 				);
 			}
 
-			var mData1 = new
+			var mDataFriends = new
 			{
 				friends = fbFriends
 			};
 
 			//Post to server with FB array
 			//Receive array from server
-			var friendsReturned = await SingletonBase<RequestManager>.Instance.request (Method.POST, Constants.POST_FRIENDS, null, null, DMAuthToken, mData1);
+			var friendsReturned = await SingletonBase<RequestManager>.Instance.request (Method.POST, Constants.POST_FRIENDS, null, null, DMAuthToken, mDataFriends);
 			userFriends = JsonConvert.DeserializeObject<MyFriends>((string)friendsReturned);
 
 			// The current user is added to their own friends list so getUserFriend and the split
