@@ -70,7 +70,7 @@ namespace NorreNex
 			string DMAuth = ss.GetUserData().DMauthToken;
 
 			// GET NOTIFICATIONS
-			var request = await SingletonBase<RequestManager>.Instance.request(
+			var notificationResponse = await SingletonBase<RequestManager>.Instance.request(
 				Method.GET,
 				Constants.GET_NOTIFICATION,
 				DMuserId, null, DMAuth, null);
@@ -80,7 +80,7 @@ namespace NorreNex
 			// partial one; the flag keeps its earlier value on failure.
 			try{
 				notifications = new List<UserNotification>();
-				notifications = JsonConvert.DeserializeObject<MyNotifications> ((string)request).notifications;
+				notifications = JsonConvert.DeserializeObject<MyNotifications> ((string)notificationResponse).notifications;
 				// The loop stops at the first NOT_VIEWED entry, so the flag is true if any
 				// notification is unread and false only when none are; a missing list reaches the
 				// check below.
@@ -147,13 +147,13 @@ namespace NorreNex
 				}
 				 //GET ITEM COMMITMENTS
 				try{
-					var response2 = await SingletonBase<RequestManager>.Instance.request(
+					var itemResponse = await SingletonBase<RequestManager>.Instance.request(
 						Method.GET,
 						Constants.GET_ITEMCOMMITMENTS,
 						DMuserId, null, DMAuth, null);
-					MyItemCommitments list2 = JsonConvert.DeserializeObject<MyItemCommitments> ((string)response2);
+					MyItemCommitments itemList = JsonConvert.DeserializeObject<MyItemCommitments> ((string)itemResponse);
 
-					foreach (var com in list2.itemCommitments) {
+					foreach (var com in itemList.itemCommitments) {
 						foreach(var friend in com.Friends){
 							if (friend != DMuserId) {
 								if (checkedFriend.Contains (friend)) {
@@ -186,16 +186,16 @@ namespace NorreNex
 					}
 					// Only friends not yet in the session are fetched, one request each, and added
 					// so later views can resolve their names.
-					foreach (var comment in userWithDebt) {
-						var friendId = comment.friendId;
+					foreach (var user in userWithDebt) {
+						var friendId = user.friendId;
 						if( ss.getUserFriend( friendId ) == null){
 							// SETTING CONTACTS
 
-							var request3 = await SingletonBase<RequestManager>.Instance.request(
+							var friendResponse = await SingletonBase<RequestManager>.Instance.request(
 								Method.GET,
 								Constants.GET_USER,
 								friendId, null, DMAuth, null);
-							MyUserFriend newFriend = JsonConvert.DeserializeObject<MyUserFriend> ((string)request3);
+							MyUserFriend newFriend = JsonConvert.DeserializeObject<MyUserFriend> ((string)friendResponse);
 
 							ss.userFriends.Friends.Add(newFriend.friend);
 						}
