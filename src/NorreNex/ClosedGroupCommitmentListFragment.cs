@@ -69,27 +69,27 @@ namespace NorreNex
             string userId = us.GetUserData().user.id;
             string DMauthToken = us.GetUserData().DMauthToken;
 
-            Object get = await RequestManager.Instance.request(RestSharp.Method.GET, Constants.GET_COMMITMENTS, userId, null, DMauthToken, null);
+            Object response = await RequestManager.Instance.request(RestSharp.Method.GET, Constants.GET_COMMITMENTS, userId, null, DMauthToken, null);
 
-            MyCommitments convertedObject = Helper.parseResponse<MyCommitments>(get);
+            MyCommitments convertedObject = Helper.parseResponse<MyCommitments>(response);
             Console.WriteLine(convertedObject?.commitments);
 
-            List<Commitment> arrayObj = convertedObject?.commitments ?? new List<Commitment>();
+            List<Commitment> commitments = convertedObject?.commitments ?? new List<Commitment>();
 
-            List<Commitment> arrayObjAux = new List<Commitment>();
+            List<Commitment> closedCommitments = new List<Commitment>();
 
-            foreach (Commitment c in arrayObj)
+            foreach (Commitment c in commitments)
             {
 
                 // The status is compared as a string, so it must render exactly "Open" for a
                 // commitment to stay out of this list.
                 if(c.Status.ToString() != "Open")
                 {
-                    arrayObjAux.Add(c);
+                    closedCommitments.Add(c);
                 }
             }
 
-            if (arrayObjAux.Count > 0)
+            if (closedCommitments.Count > 0)
             {
                 txt.Visibility = ViewStates.Gone;
             }
@@ -99,8 +99,8 @@ namespace NorreNex
             }
 
             // Members the session does not know yet are fetched, so the rows can show their names.
-            await us.getUsersForCommitment(arrayObjAux.SelectMany(c => c.Friends));
-            this.individualCommitmentsListAdapter = new IndividualCommitmentItemListAdapter(this.Activity, arrayObjAux);
+            await us.getUsersForCommitment(closedCommitments.SelectMany(c => c.Friends));
+            this.individualCommitmentsListAdapter = new IndividualCommitmentItemListAdapter(this.Activity, closedCommitments);
 
             this.individualCommitmentsList.Adapter = this.individualCommitmentsListAdapter;
 
