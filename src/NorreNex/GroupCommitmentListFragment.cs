@@ -106,12 +106,12 @@ namespace NorreNex {
 			// A failed request's empty or unparsable response, or one without the list, lists none.
 			MyCommitments cmt = Helper.parseResponse<MyCommitments> (response);
 			System.Console.WriteLine (cmt?.commitments);
-			var comFiltered = cmt?.commitments ?? new List<Commitment> ();
+			var comAll = cmt?.commitments ?? new List<Commitment> ();
 			var comOpen = new List<Commitment>();
 
 			// Only commitments whose status prints as "Open" are listed; the match is exact and
 			// case-sensitive, so any other status text is dropped.
-			foreach(Commitment  comm in comFiltered){
+			foreach(Commitment  comm in comAll){
 				if (comm.Status.ToString () == "Open") {
 					comOpen.Add (comm);
 				}
