@@ -55,10 +55,10 @@ namespace NorreNex
 			string authKey = session.GetUserData().DMauthToken;
 			this.notificationsList = new List<UserNotification> ();
 
-			object opFriends = await SingletonBase<RequestManager>.Instance.request(Method.GET,Constants.GET_NOTIFICATION, userId, null, authKey);
+			object opNotifications = await SingletonBase<RequestManager>.Instance.request(Method.GET,Constants.GET_NOTIFICATION, userId, null, authKey);
 			try{
 				
-				var apiResponse = (string)opFriends;
+				var apiResponse = (string)opNotifications;
 
 
 				this.notificationsList = new List<UserNotification> ();
@@ -103,7 +103,7 @@ namespace NorreNex
 			string authKey = session.GetUserData().DMauthToken;
 			string notificationID = this.nAdapter.getNotificationId(pos);
 
-			object opFriends = await SingletonBase<RequestManager>.Instance.request(Method.DELETE,Constants.DELETE_NOTIFICATION, notificationID, null, authKey);
+			object opDelete = await SingletonBase<RequestManager>.Instance.request(Method.DELETE,Constants.DELETE_NOTIFICATION, notificationID, null, authKey);
 		
 			try{
 				nAdapter.deleteNotificationFromLocalData ();
