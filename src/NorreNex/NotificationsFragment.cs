@@ -205,7 +205,7 @@ namespace NorreNex
 				holder.Image = view.FindViewById<ImageView> (Resource.Id.notification_img);
 				holder.DeleteIcon = view.FindViewById<ImageView> (Resource.Id.notification_delete);
 
-				view.Tag = (Java.Lang.Object)holder;
+				view.Tag = holder;
 				this.getCommitmentAndPopulateCell(items[position].Data.commitmentID, session, position,  holder);
 			}
 
