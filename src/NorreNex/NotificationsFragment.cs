@@ -206,7 +206,7 @@ namespace NorreNex
 				holder.DeleteIcon = view.FindViewById<ImageView> (Resource.Id.notification_delete);
 
 				view.Tag = holder;
-				this.getCommitmentAndPopulateCell(items[position].Data.commitmentID, session, position,  holder);
+				this.addClickHandlers(items[position].Data.commitmentID, session, position,  holder);
 			}
 
 			this.friend = session.getUserFriend(items[position].senderId);
@@ -235,7 +235,7 @@ namespace NorreNex
 		/// Click handlers are added once, when a row's holder is made, and read the row's position
 		/// from the widgets' tags. isInUpdate lets only the first tap act until the screen moves on.
 		/// </summary>
-		async void getCommitmentAndPopulateCell(string comID, UserSession session, int pos, NotificationHolder holder){
+		async void addClickHandlers(string comID, UserSession session, int pos, NotificationHolder holder){
 
 
 			holder.DeleteIcon.Click += (sender, e) => {
