@@ -106,7 +106,7 @@ namespace NorreNex
 		}
 
 		private void displayWithvalue(){
-			Color cRed =  new Color(98, 162, 196);
+			Color cBlue =  new Color(98, 162, 196);
 			Color cWhite = new Color(255, 255, 255);
 
 
@@ -116,7 +116,7 @@ namespace NorreNex
 		}
 
 		private void displayNoValue(){
-			Color cRed =  new Color(98, 162, 196);
+			Color cBlue =  new Color(98, 162, 196);
 			Color cWhite = new Color(255, 255, 255);
 
 			this.individualCommitmentsList.Visibility = ViewStates.Invisible;
