@@ -212,12 +212,10 @@ namespace NorreNex
 			// Any status other than Open is shown as finished.
 			if (items [position].Status.ToString () == "Open") {
 				status.Text = MireZa.LanguageConstants.getDictionary ("Aguardando");
-				Color auxColor = new Color((int)Color.Red);
-				status.SetTextColor(auxColor);
+				status.SetTextColor(Color.Red);
 			} else {
 				status.Text = MireZa.LanguageConstants.getDictionary ("Concluido");
-				Color auxColor = new Color((int)Color.Green);
-				status.SetTextColor(auxColor);
+				status.SetTextColor(Color.Green);
 			}
 			status.SetTypeface(tf, TypefaceStyle.Normal);
 			nameTV.Text = items [position].Name;
