@@ -207,7 +207,7 @@ namespace NorreNex
 				newCommitment.Payments.Add(paymentOp);
 			}
 
-			if (!session.getImageStatsuChange())
+			if (!session.getImageStatusChange())
 			{
 				_imageView.SetImageResource(Resource.Drawable.commitmentimagedefault);
 			}

@@ -364,7 +364,7 @@ namespace NorreNex{
 
 				// A new commitment with no image chosen is sent with the default gift icon taken
 				// from the ImageView.
-				if (! UserSession.getUserSession().getImageStatsuChange() && ! isEditingCommitment) {
+				if (! UserSession.getUserSession().getImageStatusChange() && ! isEditingCommitment) {
 					this._imageView.SetImageResource(Resource.Drawable.Velralia_new_icon_Gift);
 				}
 

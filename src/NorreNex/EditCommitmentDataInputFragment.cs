@@ -419,7 +419,7 @@ namespace NorreNex
                 //END OF PAYMENTS
 
                 //HANDLING THE IMAGE OVERLAYING
-                if ((!UserSession.getUserSession().getImageStatsuChange()) && (!isEditingCommitment))
+                if ((!UserSession.getUserSession().getImageStatusChange()) && (!isEditingCommitment))
                 {
                     this._imageView.SetImageResource(Resource.Drawable.commitmentimagedefault);
                 }

@@ -756,7 +756,7 @@ namespace MireZa.BL.Session
 			this.commitmentImageChanged = status;
 		}
 
-		public bool getImageStatsuChange()
+		public bool getImageStatusChange()
 		{
 			return this.commitmentImageChanged;
 		}
