@@ -379,14 +379,14 @@ namespace NorreNex
         /// </summary>
         private void displayItens()
         {
-            Android.Graphics.Color textColorGreen = new Color(255, 215, 51);
-            Android.Graphics.Color textColorYellow = new Color(65, 65, 65);
+            Android.Graphics.Color textColorYellow = new Color(255, 215, 51);
+            Android.Graphics.Color textColorGrey = new Color(65, 65, 65);
 
             btnItens.SetBackgroundResource(Resource.Drawable.btn_expenses_button);
-            btnItens.SetTextColor(textColorYellow);
+            btnItens.SetTextColor(textColorGrey);
 
             btnPayments.SetBackgroundResource(Resource.Drawable.btn_pay_button);
-            btnPayments.SetTextColor(textColorGreen);
+            btnPayments.SetTextColor(textColorYellow);
 
             ExpenseList.Visibility = ViewStates.Visible;
 
@@ -401,14 +401,14 @@ namespace NorreNex
 
         private void displayPayments()
         {
-            Android.Graphics.Color textColorGreen = new Color(255, 215, 51);
-            Android.Graphics.Color textColorYellow = new Color(65, 65, 65);
+            Android.Graphics.Color textColorYellow = new Color(255, 215, 51);
+            Android.Graphics.Color textColorGrey = new Color(65, 65, 65);
 
             btnItens.SetBackgroundResource(Resource.Drawable.btn_pay_button);
-            btnItens.SetTextColor(textColorGreen);
+            btnItens.SetTextColor(textColorYellow);
 
             btnPayments.SetBackgroundResource(Resource.Drawable.btn_expenses_button);
-            btnPayments.SetTextColor(textColorYellow);
+            btnPayments.SetTextColor(textColorGrey);
 
             ExpenseList.Visibility = ViewStates.Gone;
 
