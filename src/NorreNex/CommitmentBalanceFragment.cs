@@ -201,9 +201,9 @@ namespace NorreNex
             // Total is the plain sum of expense values, e.g. 10.5 and 4.5 give 15; an empty list
             // gives 0.
             double totalValue = 0;
-            foreach (Expense i in thisCommitment.Expenses)
+            foreach (Expense expense in thisCommitment.Expenses)
             {
-                totalValue += i.Value;
+                totalValue += expense.Value;
             }
 
             balanceValue.Text = "$" + Helper.formatAsNumber(totalValue.ToString());
@@ -287,11 +287,11 @@ namespace NorreNex
             {
                 // index counts payments whose debts do not sum to zero; it is only counted when
                 // the commitment is not split, so it stays 0 for split commitments.
-                foreach (Payment value in thisCommitment.Payments.AsEnumerable().Where(f => f.Debts.Sum(f1 => Convert.ToDouble(f1.Value)) != 0))
+                foreach (Payment payment in thisCommitment.Payments.AsEnumerable().Where(f => f.Debts.Sum(f1 => Convert.ToDouble(f1.Value)) != 0))
                 {
-                    if (UserSession.getUserSession().userInfo.user.id == value.Owner)
+                    if (UserSession.getUserSession().userInfo.user.id == payment.Owner)
                     {
-                        paymentPayer = value;
+                        paymentPayer = payment;
                     }
                     index++;
                 }
@@ -303,11 +303,11 @@ namespace NorreNex
 
             // Any debt that is not NOT_PAID marks the commitment as changed, which turns off editing
             // and hides the lists below.
-            foreach (Payment i in thisCommitment.Payments)
+            foreach (Payment payment in thisCommitment.Payments)
             {
-                foreach (Debt j in i.Debts)
+                foreach (Debt debt in payment.Debts)
                 {
-                    if (j.Status != DebtStatus.NOT_PAID)
+                    if (debt.Status != DebtStatus.NOT_PAID)
                     {
                         wasTheCommitmentEdited = true;
                     }
@@ -469,11 +469,11 @@ namespace NorreNex
         public void FinishCommitent()
         {
             List<Debt> mainUserDebts = new List<Debt>(); 
-            foreach (Payment i in thisCommitment.Payments)
+            foreach (Payment payment in thisCommitment.Payments)
             {
-                if (i.Owner == UserSession.getUserSession().GetUserData().user.id)
+                if (payment.Owner == UserSession.getUserSession().GetUserData().user.id)
                 {
-                    mainUserDebts = i.Debts;
+                    mainUserDebts = payment.Debts;
                 }
             }       
 
