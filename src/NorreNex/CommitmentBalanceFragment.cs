@@ -282,10 +282,10 @@ namespace NorreNex
             // no payment with a non-zero debt sum or the commitment is split.
             Payment paymentPayer = new Payment();
             isSplit = thisCommitment.Split;
-            int index = 0;
+            int paymentsWithDebt = 0;
             if (!isSplit)
             {
-                // index counts payments whose debts do not sum to zero; it is only counted when
+                // paymentsWithDebt counts payments whose debts do not sum to zero; it is only counted when
                 // the commitment is not split, so it stays 0 for split commitments.
                 foreach (Payment payment in thisCommitment.Payments.AsEnumerable().Where(f => f.Debts.Sum(f1 => Convert.ToDouble(f1.Value)) != 0))
                 {
@@ -293,7 +293,7 @@ namespace NorreNex
                     {
                         paymentPayer = payment;
                     }
-                    index++;
+                    paymentsWithDebt++;
                 }
             }
             if (paymentPayer.Debts != null)
@@ -317,7 +317,7 @@ namespace NorreNex
             // Finish is offered to the admin of an open commitment that has no total or no
             // payments with outstanding debt, and to anyone on an open split commitment; the later
             // admin check still hides it for non-admins.
-            if ((totalValue == 0 || index == 0) && (thisCommitment.Admin == UserSession.getUserSession().GetUserData().user.id && (thisCommitment.Status == CommitmentStatus.Open || thisCommitment.Status == CommitmentStatus.Open)))
+            if ((totalValue == 0 || paymentsWithDebt == 0) && (thisCommitment.Admin == UserSession.getUserSession().GetUserData().user.id && (thisCommitment.Status == CommitmentStatus.Open || thisCommitment.Status == CommitmentStatus.Open)))
             {
                 commitmentFinish.Visibility = ViewStates.Visible;
             }
