@@ -442,8 +442,7 @@ namespace NorreNex
             // constructBalance is async and not awaited, so the view is returned before the data
             // loads and the fields it sets are filled in later.
             currentView = inflater.Inflate(Resource.Layout.balance_fragment, null);
-            Commitment newList = thisCommitment;
-            constructBalance(newList, UserSession.getUserSession().userInfo.DMauthToken, currentView);
+            constructBalance(thisCommitment, UserSession.getUserSession().userInfo.DMauthToken, currentView);
             MainActivity.instance.checkMenu();
             return currentView;
         }

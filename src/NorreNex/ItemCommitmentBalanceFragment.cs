@@ -265,9 +265,7 @@ namespace NorreNex
             // constructBalance starts.
             this.currentView = inflater.Inflate(Resource.Layout.ClosedCommitmentBalance, null);
 			
-			ItemCommitment tmpCommitment = this.thisCommitment;
-
-			constructBalance(tmpCommitment, UserSession.getUserSession().userInfo.DMauthToken, this.currentView);
+			constructBalance(this.thisCommitment, UserSession.getUserSession().userInfo.DMauthToken, this.currentView);
 
 			MainActivity.instance.checkMenu();
 			MainActivity.instance.ActionBar.Title = LanguageConstants.getDictionary("Informação do Compromisso");
