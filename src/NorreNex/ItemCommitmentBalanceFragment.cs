@@ -81,14 +81,14 @@ namespace NorreNex
             AndHUD.Shared.Show(MainActivity.instance, null, -1, MaskType.Black, null, null, true, null);
 
             ThisItemCommitment thisItemCommit = new ThisItemCommitment();
-            Object get;
+            Object response;
             if (mCommitment != null)
             {
-                get = await RequestManager.Instance.request(RestSharp.Method.GET, Constants.GET_ITEMCOMMITMENT, mCommitment.id, null, DMtoken, null);
+                response = await RequestManager.Instance.request(RestSharp.Method.GET, Constants.GET_ITEMCOMMITMENT, mCommitment.id, null, DMtoken, null);
             }
             else
             {
-                get = await RequestManager.Instance.request(RestSharp.Method.GET, Constants.GET_ITEMCOMMITMENT, this.thisCommitmentID, null, DMtoken, null);
+                response = await RequestManager.Instance.request(RestSharp.Method.GET, Constants.GET_ITEMCOMMITMENT, this.thisCommitmentID, null, DMtoken, null);
             }
             // The HUD is dismissed before parsing so it does not stay up behind the error dialog.
             AndHUD.Shared.Dismiss(MainActivity.instance);
@@ -97,7 +97,7 @@ namespace NorreNex
             // deleted": the user is told so and sent back once they press Ok.
             try
             {
-                thisItemCommit = JsonConvert.DeserializeObject<ThisItemCommitment>((string)get);
+                thisItemCommit = JsonConvert.DeserializeObject<ThisItemCommitment>((string)response);
             }
             catch
             {
