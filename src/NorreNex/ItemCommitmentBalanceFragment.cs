@@ -136,14 +136,14 @@ namespace NorreNex
             btnPayers = currentView.FindViewById<Button>(Resource.Id.btnPayers);
             btnReceivers = currentView.FindViewById<Button>(Resource.Id.btnReceivers);
 
-            Button agreeButton = currentView.FindViewById<Button>(Resource.Id.btnEdit);
-            Button rejectButton = currentView.FindViewById<Button>(Resource.Id.btnDelete);
+            Button editButton = currentView.FindViewById<Button>(Resource.Id.btnEdit);
+            Button deleteButton = currentView.FindViewById<Button>(Resource.Id.btnDelete);
             Button sendMeme = currentView.FindViewById<Button>(Resource.Id.sendMeme);
 
             btnPayers.Text = LanguageConstants.getDictionary("Pagantes");
             btnReceivers.Text = LanguageConstants.getDictionary("Recebedores");
-            agreeButton.Text = LanguageConstants.getDictionary("Editar Compromisso");
-            rejectButton.Text = LanguageConstants.getDictionary("Excluir Compromisso");
+            editButton.Text = LanguageConstants.getDictionary("Editar Compromisso");
+            deleteButton.Text = LanguageConstants.getDictionary("Excluir Compromisso");
             sendMeme.Text = LanguageConstants.getDictionary("Enviar Meme");
 
             name.Text = this.thisCommitment.Name;
@@ -181,13 +181,13 @@ namespace NorreNex
 
             if (CCadmin != user.id)
             {
-                rejectButton.Visibility = ViewStates.Gone;
+                deleteButton.Visibility = ViewStates.Gone;
             }
             else
             {
                 // The delete handler is attached only for the admin; other users have the button
                 // removed from layout entirely.
-                rejectButton.Click += (a, b) =>
+                deleteButton.Click += (a, b) =>
                 {
                     UserSession.getUserSession().DeleteItemCommitment(thisCommitment,new Callback(deleteCommitmentDone));
                 };
@@ -195,7 +195,7 @@ namespace NorreNex
 
             // The edit handler is attached whatever the admin check says, so every viewer can open
             // the edit screen.
-            agreeButton.Click += (a, b) =>
+            editButton.Click += (a, b) =>
             {
                 CreateCommitmentFragment newCCFragment = new CreateCommitmentFragment(null, thisCommitment);
                 MainActivity.instance.FSMAdvanceToFromFragment(MainStates.NEWCOMMITMENTSTEP1);
