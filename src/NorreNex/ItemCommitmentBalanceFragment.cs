@@ -122,7 +122,7 @@ namespace NorreNex
             thisCommitment = thisItemCommit.itemCommitment;
             // Members the session does not know yet are fetched, so the lists can show their names.
             await UserSession.getUserSession().getUsersForCommitment(thisCommitment.Friends);
-            string CCadmin = thisCommitment.Admin;
+            string admin = thisCommitment.Admin;
             User user = UserSession.getUserSession().userInfo.user;
 
             RelativeLayout rlUser = currentView.FindViewById<RelativeLayout>(Resource.Id.rlResumeCommit);
@@ -179,7 +179,7 @@ namespace NorreNex
             
             // Remove button not admin
 
-            if (CCadmin != user.id)
+            if (admin != user.id)
             {
                 deleteButton.Visibility = ViewStates.Gone;
             }
@@ -218,9 +218,9 @@ namespace NorreNex
                 registerPayerArray.Add(UserSession.getUserSession().getUserFriend(debtorId));
             }
 
-            foreach (string owners in this.thisCommitment.ownerList)
+            foreach (string ownerId in this.thisCommitment.ownerList)
             {
-                registerReceiverArray.Add(UserSession.getUserSession().getUserFriend(owners));
+                registerReceiverArray.Add(UserSession.getUserSession().getUserFriend(ownerId));
             }
 
             ItemCommitmentOwnersListAdapter registerListViewOwners = new ItemCommitmentOwnersListAdapter(this.Activity, registerReceiverArray,receiversListView, false);
