@@ -175,7 +175,7 @@ namespace NorreNex
 
             // When ImageUrl is missing or shorter than 5 characters, novaurl is still "" and that
             // is passed on as is.
-            UrlImageViewHelper.SetUrlDrawable(image, (@novaurl), true);
+            UrlImageViewHelper.SetUrlDrawable(image, novaurl, true);
             
             // Remove button not admin
 
