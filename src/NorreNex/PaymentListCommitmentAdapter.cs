@@ -116,16 +116,16 @@ namespace NorreNex {
 			// A status other than these three leaves the text as the recycled view last showed it.
 			if (items [position].Status == DebtStatus.NOT_PAID) {
 				debtState.Text = MireZa.LanguageConstants.getDictionary("Pendente");
-				Color mcolorownerir = new Color (255, 102, 102);
-				debtState.SetTextColor (mcolorownerir);
+				Color statusColor = new Color (255, 102, 102);
+				debtState.SetTextColor (statusColor);
 			} else if (items [position].Status == DebtStatus.PENDING) {
 				debtState.Text = MireZa.LanguageConstants.getDictionary("Aguardando");
-				Color mcolorownerir = new Color (255, 212, 0);
-				debtState.SetTextColor (mcolorownerir);
+				Color statusColor = new Color (255, 212, 0);
+				debtState.SetTextColor (statusColor);
 			} else if (items [position].Status == DebtStatus.PAID) {
 				debtState.Text = MireZa.LanguageConstants.getDictionary("Pago");
-				Color mcolorownerir = new Color (31, 153, 71);
-				debtState.SetTextColor (mcolorownerir);
+				Color statusColor = new Color (31, 153, 71);
+				debtState.SetTextColor (statusColor);
 			}
 			Color topBarColor = new Color (51, 51, 51);
 			Color bottomBarColor = new Color (67, 67, 67);
