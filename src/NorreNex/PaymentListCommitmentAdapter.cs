@@ -75,14 +75,14 @@ namespace NorreNex {
 					}
 					// Uses ids worked out at click time, not the shared fields set while binding
 					// rows.
-					var prt = new PaymentCheckViewFragment (mPayments, items [position], mOwner.id, mDebtor.id, commitmentID, commitmentName, commitmentTotalValue);
+					var paymentCheckFragment = new PaymentCheckViewFragment (mPayments, items [position], mOwner.id, mDebtor.id, commitmentID, commitmentName, commitmentTotalValue);
 					// The remind handler goes through the static MainActivity instance, while the
 					// state change below uses the adapter's activity.
-					prt.remindFriend += () => {
+					paymentCheckFragment.remindFriend += () => {
 						MainActivity.instance.FSMAdvanceToFromFragment (MainStates.REMINDERMEME);
 					};
 					mActivity.FSMAdvanceToFromFragment (MainStates.PAYMENTCHECK);
-					mActivity.SwitchScreens (prt, true, false);
+					mActivity.SwitchScreens (paymentCheckFragment, true, false);
 				};
 			}
 			view.Tag = position;
