@@ -24,7 +24,7 @@ namespace NorreNex {
 		/// Written on every GetView call, so these fields only hold the values of the last row
 		/// bound.
 		/// </summary>
-		private string tempValue;
+		private string formattedValue;
 		private UserFriend mDebtor;
 		private string commitmentName;
 		private View view;
@@ -104,12 +104,12 @@ namespace NorreNex {
 				// Drops the leading minus before formatting. "-12.5" becomes "12.5".
 				int length = items [position].Value.Length;
 				string totalForm = MireZa.Helper.formatFix(new string (items [position].Value.ToCharArray(1, length-1)), commitmentTotalValue);
-				tempValue = MireZa.Helper.formatAsNumber(totalForm);
+				formattedValue = MireZa.Helper.formatAsNumber(totalForm);
 			} else {
 				mOwner = UserSession.getUserSession ().getUserFriend (UserSession.getUserSession ().userInfo.user.id);
 				mDebtor = UserSession.getUserSession ().getUserFriend (items [position].Debtor);
 				string totalForm = MireZa.Helper.formatFix(items [position].Value, commitmentTotalValue);
-				tempValue = MireZa.Helper.formatAsNumber(totalForm);
+				formattedValue = MireZa.Helper.formatAsNumber(totalForm);
 			}
 			firstFriendProfileImage.SetUrlDrawable (mOwner.ImageUrl);
 			secondFriendProfileImage.SetUrlDrawable (mDebtor.ImageUrl);
@@ -136,7 +136,7 @@ namespace NorreNex {
 			}
 			// The amount shown is always positive, and direction comes from which picture is on
 			// which side.
-			debtValueString.Text = "$ " + tempValue;
+			debtValueString.Text = "$ " + formattedValue;
 			return view;
 		}
 	}
