@@ -134,10 +134,10 @@ namespace NorreNex {
 					// null and is still sent below.
 					foreach (Payment mPayment in mPayments) {
 						if (mPayment.Owner == OwnerFriend.id || mPayment.Owner == DebtorFriend.id) { //paymentowner
-							foreach (Debt mDebtt in mPayment.Debts) {
-								if (mDebtt.Debtor == OwnerFriend.id || mDebtt.Debtor == DebtorFriend.id) {
-									if (mDebtt.PaymentId != thisDebt.PaymentId) {
-										analogPaymentID = mDebtt.PaymentId;
+							foreach (Debt debt in mPayment.Debts) {
+								if (debt.Debtor == OwnerFriend.id || debt.Debtor == DebtorFriend.id) {
+									if (debt.PaymentId != thisDebt.PaymentId) {
+										analogPaymentID = debt.PaymentId;
 									}
 								}
 							}
