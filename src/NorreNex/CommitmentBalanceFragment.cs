@@ -132,8 +132,8 @@ namespace NorreNex
             User mUser = UserSession.getUserSession().userInfo.user;
             
             View commitmentHeader = currentView.FindViewById<RelativeLayout>(Resource.Id.commitment_header);
-            ProgressBar progresBar = commitmentHeader.FindViewById<ProgressBar>(Resource.Id.commitment_image_progress_bar);
-            progresBar.OffsetLeftAndRight(0);
+            ProgressBar progressBar = commitmentHeader.FindViewById<ProgressBar>(Resource.Id.commitment_image_progress_bar);
+            progressBar.OffsetLeftAndRight(0);
             
             ImageView backgroundImage = commitmentHeader.FindViewById<ImageView>(Resource.Id.list_commitment_image_background);
             ImageView headerImage = commitmentHeader.FindViewById<ImageView>(Resource.Id.commitment_small_image);
@@ -193,7 +193,7 @@ namespace NorreNex
 
             commitmentFinish.Click += (a, b) =>
             {
-                FinishCommitent();
+                FinishCommitment();
             };
 
             balanceTitle.Text = LanguageConstants.getDateConvertLang(thisCommitment.Description);
@@ -465,7 +465,7 @@ namespace NorreNex
         /// owns no payment the list is empty and nothing is sent; with several, the last one found
         /// wins.
         /// </summary>
-        public void FinishCommitent()
+        public void FinishCommitment()
         {
             List<Debt> mainUserDebts = new List<Debt>(); 
             foreach (Payment payment in thisCommitment.Payments)

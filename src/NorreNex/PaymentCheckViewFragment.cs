@@ -26,7 +26,7 @@ namespace NorreNex {
 		private string analogPaymentID;
 		private string mCommitmentID;
 		private string mCommitmentName;
-		private bool canRemid;
+		private bool canRemind;
 		private bool canSendConfirm;
 		private View currentView;
 		private string commitmentTotalValue;
@@ -54,7 +54,7 @@ namespace NorreNex {
 
 		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) {
 			currentView = inflater.Inflate (Resource.Layout.PaymentCheckView, null);
-			canRemid = false;
+			canRemind = false;
 			canSendConfirm = true;
 			var friendProgressBar = currentView.FindViewById<ProgressBar> (Resource.Id.ProgressBarDonutProfile);
 			var friendProgressBarImage = currentView.FindViewById<ProgressBar> (Resource.Id.ProgressBarImageItem);
@@ -83,14 +83,14 @@ namespace NorreNex {
 			switch (thisDebt.Status) {
 				case DebtStatus.NOT_PAID:
 					// The current user owes the money and the debt is unpaid. The button becomes a
-					// reminder, and canRemid sends the click down the reminder path.
+					// reminder, and canRemind sends the click down the reminder path.
 					if (OwnerID != you.id) {
 						PaymentConfirm.Visibility = ViewStates.Visible;
 						WaitingText.Visibility = ViewStates.Visible;
 						WaitingText.Text = MireZa.LanguageConstants.getDictionary("Aguardando a confirmação deste pagamento");
 						PaymentConfirm.Text = MireZa.LanguageConstants.getDictionary("Lembre seu amigo com um meme");
 						WaitingText.SetTextColor(bgColorYellow);
-						canRemid = true;
+						canRemind = true;
 					} else {
 						PaymentConfirm.Visibility = ViewStates.Visible;
 						PaymentConfirm.SetBackgroundColor(bgColorRed);
@@ -123,7 +123,7 @@ namespace NorreNex {
 
 			PaymentConfirm.Click += (a, b) => {
 				// Selects only the owner as the meme recipient before raising remindFriend.
-				if (canRemid) { //add friend to selected list in selectedfriends
+				if (canRemind) { //add friend to selected list in selectedfriends
 					var friendslist = new List<UserFriend>();
 					friendslist.Add(OwnerFriend);
 					UserSession.getUserSession().userFriends.SelectedFriendForMeme = friendslist;
