@@ -117,7 +117,7 @@ namespace NorreNex
 
         void SelectItemGroupCommit(object s, int pos)
         {
-            CommitmentBalanceFragment frag = new CommitmentBalanceFragment(this.individualCommitmentsListAdapter.geCommitmentByPos(pos));
+            CommitmentBalanceFragment frag = new CommitmentBalanceFragment(this.individualCommitmentsListAdapter.getCommitmentByPos(pos));
             MainActivity.instance.FSMAdvanceToFromFragment(MainStates.COMMITMENTBALANCE);
             MainActivity.instance.SwitchScreens(frag, true, false);
         }

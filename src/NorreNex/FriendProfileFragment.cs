@@ -204,13 +204,13 @@ namespace NorreNex
 		/// balance screen. The state machine is advanced before the fragment is swapped in.
 		/// </summary>
 		private void SelectItemGroupCommit(object s, int pos){
-			CommitmentBalanceFragment commitmentFragment = new CommitmentBalanceFragment(this.individualCommitmentsListAdapter.geCommitmentByPos(pos));
+			CommitmentBalanceFragment commitmentFragment = new CommitmentBalanceFragment(this.individualCommitmentsListAdapter.getCommitmentByPos(pos));
 			MainActivity.instance.FSMAdvanceToFromFragment(MainStates.COMMITMENTBALANCE);
 			MainActivity.instance.SwitchScreens(commitmentFragment);
 		}
 
 		private void SelectItemNoValueCommit(object s, int pos){
-			ItemCommitmentBalanceFragment commitmentFragment = new ItemCommitmentBalanceFragment (noValueCommitmentListAdapter.geCommitmentByPos (pos));
+			ItemCommitmentBalanceFragment commitmentFragment = new ItemCommitmentBalanceFragment (noValueCommitmentListAdapter.getCommitmentByPos (pos));
 			MainActivity.instance.FSMAdvanceToFromFragment(MainStates.ITEMCOMMITMENTBALANCE);
 			
 			MainActivity.instance.SwitchScreens(commitmentFragment);

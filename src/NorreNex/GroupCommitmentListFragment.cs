@@ -164,12 +164,12 @@ namespace NorreNex {
 		/// advances before the screen switches to the balance view.
 		/// </summary>
 		private void SelectItemGroupCommit(object s, int pos){
-			var balance = new CommitmentBalanceFragment (individualCommitmentsListAdapter.geCommitmentByPos (pos));
+			var balance = new CommitmentBalanceFragment (individualCommitmentsListAdapter.getCommitmentByPos (pos));
 			MainActivity.instance.FSMAdvanceToFromFragment (MainStates.COMMITMENTBALANCE);
 			MainActivity.instance.SwitchScreens (balance, true, false);
 		}
 		private void SelectItemNoValueCommit(object s, int pos){
-			var balance = new ItemCommitmentBalanceFragment (noValueCommitmentListAdapter.geCommitmentByPos (pos));
+			var balance = new ItemCommitmentBalanceFragment (noValueCommitmentListAdapter.getCommitmentByPos (pos));
 			MainActivity.instance.FSMAdvanceToFromFragment (MainStates.ITEMCOMMITMENTBALANCE);
 			MainActivity.instance.SwitchScreens (balance, true, false);
 		}

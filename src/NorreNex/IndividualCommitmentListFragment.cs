@@ -189,7 +189,7 @@ namespace NorreNex
 			get { return items.Count; }
 		}
 
-		public Commitment geCommitmentByPos(int position)
+		public Commitment getCommitmentByPos(int position)
 		{
 			return items [position];
 		}

@@ -60,7 +60,7 @@ namespace NorreNex
         }
 		
         // Retorna o elemento na posição informada
-		public ItemCommitment geCommitmentByPos(int position)
+		public ItemCommitment getCommitmentByPos(int position)
 		{
             return items[position];
 		}
