@@ -52,7 +52,7 @@ namespace NorreNex {
 			return items [position].friendId;
 		}
 
-		public List<MireZa.BL.Commitments.Commitment> getFriendComitments(int position) {
+		public List<MireZa.BL.Commitments.Commitment> getFriendCommitments(int position) {
 			return items [position].commitments;
 		}
 

@@ -234,7 +234,7 @@ namespace NorreNex
 			// Stores the tapped friend and their commitments before raising userClicked, so
 			// listeners read these fields.
 			this.userId = this.commitmentListDebtAdapter.getFriendId(pos);
-			userCommitments = this.commitmentListDebtAdapter.getFriendComitments (pos);
+			userCommitments = this.commitmentListDebtAdapter.getFriendCommitments (pos);
 			userClicked();
 		}
 	}

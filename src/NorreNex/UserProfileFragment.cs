@@ -97,7 +97,7 @@ namespace NorreNex
 
 
 			this.userId = commitmentListDebtAdapter.getFriendId(pos);
-			this.userCommitments = commitmentListDebtAdapter.getFriendComitments (pos);
+			this.userCommitments = commitmentListDebtAdapter.getFriendCommitments (pos);
 			userClicked.Invoke ();
 
 		}
