@@ -84,7 +84,7 @@ namespace NorreNex
 				// Quality 100 is the highest JPEG quality.
 				bitmap.Compress(Bitmap.CompressFormat.Jpeg, 100, stream);
 
-				string based64 = Convert.ToBase64String(stream.ToArray());
+				string base64 = Convert.ToBase64String(stream.ToArray());
 
 				// Length is the length of the base64 text, not the raw byte count. For example,
 				// 3000 bytes become 4000 characters.
@@ -92,8 +92,8 @@ namespace NorreNex
 				{
 					ContentType = "image/jpeg",
 					Extension = "jpg",
-					Data = based64,
-					Length = based64.Length,
+					Data = base64,
+					Length = base64.Length,
 				};
 
 				try
