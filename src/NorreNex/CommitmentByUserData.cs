@@ -67,7 +67,7 @@ namespace NorreNex
 			return imageName;
 		}
 
-		public void setImageId(String imageName)
+		public void setImageName(String imageName)
 		{
 			this.imageName= imageName;
 		}

@@ -4,7 +4,6 @@ namespace NorreNex
 {
     /// <summary>
     /// One side-menu row. imageName is a URL for header rows and a drawable name for other rows.
-    /// setImageId stores that name, not a resource id.
     /// </summary>
     public class MenuItemData
     {
@@ -34,7 +33,7 @@ namespace NorreNex
             return imageName;
         }
 
-        public void setImageId(String imageName)
+        public void setImageName(String imageName)
         {
             this.imageName = imageName;
         }

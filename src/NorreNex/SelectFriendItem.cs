@@ -34,10 +34,7 @@ namespace NorreNex
             return this.imageName;
         }
 
-        /// <summary>
-        /// Sets imageName despite the name "ImageId".
-        /// </summary>
-        public void setImageId(String imageName)
+        public void setImageName(String imageName)
         {
             this.imageName = imageName;
         }
