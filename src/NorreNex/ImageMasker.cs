@@ -130,8 +130,8 @@ namespace NorreNex {
 				sumpb = 0;
 				for (int i = -radius; i <= radius; ++i){
 					idxp = blurredBitmap[p + Math.Min(w1, Math.Max(i, 0))];
-					sumpr += (idxp & 16711680) >> 16;
-					sumpg += (idxp & 65280) >> 8;
+					sumpr += (idxp & 0xff0000) >> 16;
+					sumpg += (idxp & 0xff00) >> 8;
 					sumpb += (idxp & 255);
 				}
 				for (x = 0; x < width; ++x){
@@ -148,8 +148,8 @@ namespace NorreNex {
 					pg = blurredBitmap[yw + r2[x]];
 					// Slides the window one pixel by adding the entering pixel and subtracting the
 					// leaving one, so each pixel costs the same for any radius.
-					sumpr += ((pr & 16711680) - (pg & 16711680)) >> 16;
-					sumpg += ((pr & 65280) - (pg & 65280)) >> 8;
+					sumpr += ((pr & 0xff0000) - (pg & 0xff0000)) >> 16;
+					sumpg += ((pr & 0xff00) - (pg & 0xff00)) >> 8;
 					sumpb += (pr & 255) - (pg & 255);
 					p++;
 				}
@@ -172,7 +172,7 @@ namespace NorreNex {
 				p = x;
 				for (y = 0; y < height; y++){
 					// Forces alpha to 255, so any transparency in the source is lost.
-					blurredBitmap[p] = (int)((uint)(4278190080L | (uint)(blur[sumpr] << 16) | (uint)(blur[sumpg] << 8) | (uint)blur[sumpb]));
+					blurredBitmap[p] = (int)((uint)(0xff000000L | (uint)(blur[sumpr] << 16) | (uint)(blur[sumpg] << 8) | (uint)blur[sumpb]));
 					if (x == 0){
 						// The offsets are stored as row starts already multiplied by width. r1 and
 						// r2 are reused here, which works because they are sized to the larger
