@@ -285,8 +285,8 @@ namespace NorreNex
             int paymentsWithDebt = 0;
             if (!isSplit)
             {
-                // paymentsWithDebt counts payments whose debts do not sum to zero; it is only counted when
-                // the commitment is not split, so it stays 0 for split commitments.
+                // paymentsWithDebt counts payments whose debts do not sum to zero; it is only
+                // counted when the commitment is not split, so it stays 0 for split commitments.
                 foreach (Payment payment in thisCommitment.Payments.AsEnumerable().Where(f => f.Debts.Sum(f1 => Convert.ToDouble(f1.Value)) != 0))
                 {
                     if (UserSession.getUserSession().userInfo.user.id == payment.Owner)
